@@ -1,7 +1,7 @@
 using System;
 
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace iFilter
 {

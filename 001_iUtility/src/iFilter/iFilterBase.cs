@@ -158,7 +158,7 @@ namespace iFilter
 			{
 				// Passing AlHc makes every branch recompute all layers and channels, so a full
 				// rebuild needs no special index.
-				if (m_interfaceType == iUtility.iEnum.InterfaceType.USU)
+				if (m_interfaceType == iUtility.iEnum.InterfaceType.Type1)
 				{
 					if (m_dataType == iUtility.iEnum.DataType.All)
 						return CreateUpdateImageType1All(AlHc);
@@ -236,7 +236,7 @@ namespace iFilter
 				// The value is stored before the rebuild, so the rebuild sees it; an index out of
 				// range throws before anything is recomputed.
 				m_alpha[no] = value;
-				if (m_interfaceType == iUtility.iEnum.InterfaceType.USU)
+				if (m_interfaceType == iUtility.iEnum.InterfaceType.Type1)
 				{
 					if (m_dataType == iUtility.iEnum.DataType.All)
 						return CreateUpdateImageType1All(no);
@@ -766,7 +766,7 @@ namespace iFilter
 			m_width = img.Width;
 			m_height = img.Height;
 			m_depth = img.Depth;
-			if (m_interfaceType == iUtility.iEnum.InterfaceType.USU)
+			if (m_interfaceType == iUtility.iEnum.InterfaceType.Type1)
 			{
 				AlHi = 0;
 				AlMi = 1;

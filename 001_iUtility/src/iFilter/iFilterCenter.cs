@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace iFilter
 {

@@ -1,7 +1,7 @@
 using System;
 
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace iFilter
 {
@@ -93,9 +93,9 @@ namespace iFilter
                 if (no != 0) m_alpha[no] = value;
                 else m_alpha[no] = ((float)value / ((float)50.0 / m_radius[0]));
 
-                if (InterfaceType.Try == m_interfaceType)
+                if (InterfaceType.Type1 == m_interfaceType)
                 {
-                    if (ImageType.Gray == m_dataType)
+                    if (DataType.All == m_dataType)
                         return CreateUpdateImageType1All(no);
                     else
                         return CreateUpdateImageType1Each(no);
@@ -205,11 +205,11 @@ namespace iFilter
                 // An alpha of zero clears this channel's layer instead of filtering it.
                 if (0 == alpha)
                 {
-                    for (int y = 0; y < Height; y++)
+                    for (int y0 = 0; y0 < Height; y0++)
                     {
-                        for (int x = 0; x < Width; x++)
+                        for (int x0 = 0; x0 < Width; x0++)
                         {
-                            m_fin[emNo][x, y, yccNo] = 0;
+                            m_fin[emNo][x0, y0, yccNo] = 0;
                         }
                     }
                     return;

@@ -159,7 +159,7 @@ namespace iUtility
         /// <param name="threshold_e">閾値終わり</param>
         /// <param name="opt">0:範囲内は白,それ以外は黒,1:範囲内はは黒,それ以外は白</param>
         /// <returns>二値化した画像</returns>
-        public static unsafe iImage CreateThresholdRange(iImage image, int threshold_s, int threshold_e, int opt)
+        public static unsafe iImage CreateThresholdRange(iImage image, int threshold_s, int threshold_e, int opt = 0)
         {
             int width = image.Width;
             int height = image.Height;
@@ -334,7 +334,7 @@ namespace iUtility
         /// <param name="index">選択する色番号</param>
         /// <param name="opt">0:範囲内は白,それ以外は黒,1:範囲内はは黒,それ以外は白</param>
         /// <returns>二値化した画像</returns>
-        public static unsafe iImage CreateThresholdRengeOneColor(iImage image, int threshold_s, int threshold_e, int index, int opt)
+        public static unsafe iImage CreateThresholdRengeOneColor(iImage image, int threshold_s, int threshold_e, int index, int opt = 0)
         {
             int width = image.Width;
             int height = image.Height;

@@ -248,6 +248,10 @@ namespace iUtility
 			Left	= 0x04,
 			Right	= 0x08,
 			LeftRight = 0x0C,
+			TopLeft	= 0x05,
+			LeftBottom = 0x06,
+			TopRight = 0x09,
+			RightBottom = 0x0A,
 			All		= 0x0F,
 		};
 

@@ -1,0 +1,25 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace iUtility
+{
+	/// <summary>
+	/// イメージを表示するだけのウィンドウ(iImageUtils.ImShow)
+	/// </summary>
+	public class iShowForm : Form
+	{
+		public PictureBox pictureBox;
+
+		public iShowForm(iImage img)
+		{
+			pictureBox = new PictureBox();
+			pictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
+			pictureBox.Image = img.GetBitmap();
+			Text = "iShowForm";
+			AutoScroll = true;
+			ClientSize = new Size(img.Width, img.Height);
+			Controls.Add(pictureBox);
+		}
+	}
+}
