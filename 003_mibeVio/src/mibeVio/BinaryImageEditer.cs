@@ -7,7 +7,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 
 
 namespace mibeVio
@@ -115,7 +116,7 @@ namespace mibeVio
         /// <summary>
         /// ペンクリックの設定
         /// </summary>
-        private void SetPenType(PenType penType)
+        private void SetPenType(EmPenType penType)
         {
             // Every tool button is unchecked first and then one is checked. With CheckOnClick set,
             // this keeps exactly one tool checked even after the user clicks the active one again.
@@ -127,32 +128,32 @@ namespace mibeVio
             tsbPen.Checked = false;
             tsbPolygon.Checked = false;
 
-            if (penType == PenType.Squere)
+            if (penType == EmPenType.Squere)
             {
                 tsbSquere.Checked = true;
-                ipbBinary.SelectType = SelectType.Square;
+                ipbBinary.SelectType = SelectType.Squere;
             }
-            else if (penType == PenType.Circle)
+            else if (penType == EmPenType.Circle)
             {
                 tsbCircle.Checked = true;
                 ipbBinary.SelectType = SelectType.Circle;
             }
-            else if (penType == PenType.Freehand)
+            else if (penType == EmPenType.Freehand)
             {
                 tsbFreehand.Checked = true;
-                ipbBinary.SelectType = SelectType.Freehand;
+                ipbBinary.SelectType = SelectType.Lariat;
             }
-            else if (penType == PenType.Polygon)
+            else if (penType == EmPenType.Polygon)
             {
                 tsbPolygon.Checked = true;
                 ipbBinary.SelectType = SelectType.Polygon;
             }
             else
             {
-                // The pen uses SelectType.None so the picture box draws no selection outline while
+                // The pen uses SelectType.Arrow so the picture box draws no selection outline while
                 // painting.
                 tsbPen.Checked = true;
-                ipbBinary.SelectType = SelectType.None;
+                ipbBinary.SelectType = SelectType.Arrow;
             }
         }
 
@@ -285,7 +286,7 @@ namespace mibeVio
 
         Bitmap m_OriginalBmp;
 
-        PenType m_PenType;
+        EmPenType m_PenType;
         #endregion
 
         private void BinaryImageEditer_Load(object sender, EventArgs e)
@@ -299,7 +300,7 @@ namespace mibeVio
             UndoRedoEnable();
 
             SetPenColor(EmPenColor.Black);
-            SetPenType(PenType.Squere);
+            SetPenType(EmPenType.Squere);
         }
 
         #region ボタンイベント
@@ -313,7 +314,7 @@ namespace mibeVio
             // zoom.
             Point pt = ipbBinary.Screen2ImagePos(e.X, e.Y);
 
-            if (m_PenType == PenType.Pen)
+            if (m_PenType == EmPenType.Pen)
             {
                 // A pen stroke changes the bitmap over many move events, so its undo state is
                 // taken once at press. Shape tools save at release instead.
@@ -343,9 +344,9 @@ namespace mibeVio
             // Cleared before any early return so that MouseMove stops painting.
             bMouse = false;
 
-            if (m_PenType == PenType.Squere ||
-                m_PenType == PenType.Circle ||
-                m_PenType == PenType.Freehand)
+            if (m_PenType == EmPenType.Squere ||
+                m_PenType == EmPenType.Circle ||
+                m_PenType == EmPenType.Freehand)
             {
                 // A click without a drag gives an empty selection. It is ignored, so no undo entry
                 // is pushed.
@@ -362,7 +363,7 @@ namespace mibeVio
                 //マスク処理イメージ
                 colOrigImage = new iImage(m_OriginalBmp);
             }
-            else if (m_PenType == PenType.Polygon)
+            else if (m_PenType == EmPenType.Polygon)
             {
                 // Polygon selections are applied only on a right-button release. Left releases
                 // fall through with no mask and change nothing.
@@ -417,7 +418,7 @@ namespace mibeVio
 
             if (bMouse)
             {
-                if (m_PenType == PenType.Pen)
+                if (m_PenType == EmPenType.Pen)
                 {
                     Point pt = ipbBinary.Screen2ImagePos(e.X, e.Y);
 
@@ -500,17 +501,17 @@ namespace mibeVio
             using (Graphics g = Graphics.FromImage(imgBitmap))
             {
 
-                if (m_PenType == PenType.Squere)
+                if (m_PenType == EmPenType.Squere)
                 {
                     Rectangle rect = new Rectangle(ptStart.X, ptStart.Y, ptEnd.X - ptStart.X + 1, ptEnd.Y - ptStart.Y + 1);
                     g.FillRectangle(brush, rect);
                 }
-                else if (m_PenType == PenType.Circle)
+                else if (m_PenType == EmPenType.Circle)
                 {
                     Rectangle rect = new Rectangle(ptStart.X, ptStart.Y, ptEnd.X - ptStart.X, ptEnd.Y - ptStart.Y);
                     g.FillEllipse(brush, rect);
                 }
-                else if (m_PenType == PenType.Freehand || m_PenType == PenType.Polygon)
+                else if (m_PenType == EmPenType.Freehand || m_PenType == EmPenType.Polygon)
                 {
                     Point[] pts = new Point[ptList.Count];
                     for (int i = 0; i < ptList.Count; i++)
@@ -602,7 +603,7 @@ namespace mibeVio
         /// <param name="e"></param>
         private void tsbSquere_Click(object sender, EventArgs e)
         {
-            SetPenType(PenType.Squere);
+            SetPenType(EmPenType.Squere);
         }
 
         /// <summary>
@@ -612,7 +613,7 @@ namespace mibeVio
         /// <param name="e"></param>
         private void tsbCircle_Click(object sender, EventArgs e)
         {
-            SetPenType(PenType.Circle);
+            SetPenType(EmPenType.Circle);
         }
 
         /// <summary>
@@ -622,7 +623,7 @@ namespace mibeVio
         /// <param name="e"></param>
         private void tsbFreehand_Click(object sender, EventArgs e)
         {
-            SetPenType(PenType.Freehand);
+            SetPenType(EmPenType.Freehand);
         }
 
         /// <summary>
@@ -632,7 +633,7 @@ namespace mibeVio
         /// <param name="e"></param>
         private void tsbPen_Click(object sender, EventArgs e)
         {
-            SetPenType(PenType.Pen);
+            SetPenType(EmPenType.Pen);
         }
 
         /// <summary>
@@ -642,7 +643,7 @@ namespace mibeVio
         /// <param name="e"></param>
         private void tsbPolygon_Click(object sender, EventArgs e)
         {
-            SetPenType(PenType.Polygon);
+            SetPenType(EmPenType.Polygon);
         }
 
         /// <summary>
@@ -996,7 +997,7 @@ namespace mibeVio
             this.ipbBinary.Name = "ipbBinary";
             this.ipbBinary.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbBinary.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbBinary.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbBinary.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbBinary.Size = new System.Drawing.Size(460, 274);
             this.ipbBinary.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinary.TabIndex = 0;

@@ -298,7 +298,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     colorNo = 0;
-                    loopData = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    loopData = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
                     break;
                 case Grid.R1:
                     colorNo = 0;
@@ -701,7 +701,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     colorNo = 0;
-                    loopData = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    loopData = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
                     break;
                 case Grid.R1:
                     colorNo = 0;
@@ -1061,7 +1061,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     dataType = 0;
-                    colorType = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    colorType = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
                     break;
                 case Grid.R1:
                     dataType = 0;
@@ -1620,7 +1620,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     colorNo = 0;
-                    loopData = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    loopData = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
                     break;
                 case Grid.R1:
                     colorNo = 0;
@@ -1934,7 +1934,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     colorNo = 0;
-                    loopData = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    loopData = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
                     break;
                 case Grid.R1:
                     colorNo = 0;
@@ -2119,7 +2119,7 @@ namespace mibeVio
             {
                 case Grid.ALL0:
                     colorNo = 0;
-                    loopData = m_imageType == iEnum.ImageType.RGBA ? 4 : 3;
+                    loopData = (m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4) ? 4 : 3;
 
                     break;
                 case Grid.R1:
@@ -2480,7 +2480,7 @@ namespace mibeVio
             if (index == 0)
             {
                 #region [全体画像]
-                if (m_imageType != iEnum.ImageType.RGBA)
+                if (!(m_imageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4))
                 {
                     //作成画像ポインター
                     fixed (float* pSrc = &tempIImage2.myData[0])
@@ -3120,7 +3120,7 @@ namespace mibeVio
                     else
                         tone = 128;
                     // RGBA images average four planes, including alpha; others average three.
-                    if (m_colorImage.ImageType != iEnum.ImageType.RGBA)
+                    if (!(m_colorImage.ImageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4))
                     {
                         for (j = 0; j < height; j++)
                         {
@@ -3628,10 +3628,10 @@ namespace mibeVio
 
             // In binary modes the shown bitmap is first replaced by a threshold at 128, so the
             // preview starts in black and white.
-            if (m_colorExecType == iEnum.ColorExecType.AREABINARY_GAMMA ||
-                m_colorExecType == iEnum.ColorExecType.AREABINARY_LEVEL ||
-                m_colorExecType == iEnum.ColorExecType.ALLBINARY_GAMA ||
-                m_colorExecType == iEnum.ColorExecType.ALLBINARY_LEVEL)
+            if (m_colorExecType == iEnum.ColorExecType.AreaBinaryGamma ||
+                m_colorExecType == iEnum.ColorExecType.AreaBinaryLevel ||
+                m_colorExecType == iEnum.ColorExecType.AllBinaryGamma ||
+                m_colorExecType == iEnum.ColorExecType.AllBinaryLevel)
             {
                 iImage m_TempImage = new iImage(m_srcBitmap);
 
@@ -3642,7 +3642,7 @@ namespace mibeVio
             // table units; X is table steps in ALLTONE and image pixels elsewhere.
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3654,7 +3654,7 @@ namespace mibeVio
                         DrawAllTone(i);
                     }
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3667,7 +3667,7 @@ namespace mibeVio
                         mouseDownPointNo[i] = -1;
                     }
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3681,7 +3681,7 @@ namespace mibeVio
                         mouseDownPointNo[i] = -1;
                     }
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3693,7 +3693,7 @@ namespace mibeVio
                         mouseDownPointNo[i] = -1;
                     }
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3706,7 +3706,7 @@ namespace mibeVio
                         mouseDownPointNo[i] = -1;
                     }
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3719,7 +3719,7 @@ namespace mibeVio
                         DrawAreaTone(i);
                     }
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3732,7 +3732,7 @@ namespace mibeVio
                         DrawAreaGamma(i);
                     }
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3751,7 +3751,7 @@ namespace mibeVio
                         DrawAreaLevel(i, 1);
                     }
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3764,7 +3764,7 @@ namespace mibeVio
                         DrawAreaBinaryGamma(i);
                     }
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     for (int i = 0; i < Grid.COUNT; i++)
                     {
                         ptImageLine[i].Clear();
@@ -3906,23 +3906,23 @@ namespace mibeVio
             // from their hot spots.
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     DrawAllTone(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     DrawAreaTone(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     DrawAreaGamma(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     DrawAreaLevel(m_SelectIndex, 0);
                     DrawAreaLevel(m_SelectIndex, 1);
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     DrawAreaBinaryGamma(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     DrawAreaBinaryLevel(m_SelectIndex, 0);
                     DrawAreaBinaryLevel(m_SelectIndex, 1);
                     break;
@@ -3938,9 +3938,9 @@ namespace mibeVio
             // repaints.
             m_imageType = itype;
             m_colorImage = new iImage(img);
-            if (m_colorExecType == iEnum.ColorExecType.ALLBINARY_GAMA || m_colorExecType == iEnum.ColorExecType.ALLBINARY_LEVEL)
+            if (m_colorExecType == iEnum.ColorExecType.AllBinaryGamma || m_colorExecType == iEnum.ColorExecType.AllBinaryLevel)
                 m_colorOutputImage = iImageUtils.CreateThreshold(m_colorImage, 128);
-            else if (m_colorExecType == iEnum.ColorExecType.AREABINARY_GAMMA || m_colorExecType == iEnum.ColorExecType.AREABINARY_LEVEL)
+            else if (m_colorExecType == iEnum.ColorExecType.AreaBinaryGamma || m_colorExecType == iEnum.ColorExecType.AreaBinaryLevel)
                 m_colorOutputImage = iImageUtils.CreateThresholdRange(m_colorImage, 0, 128);
             else
                 m_colorOutputImage = new iImage(img);
@@ -3957,40 +3957,40 @@ namespace mibeVio
             m_SelectIndex = no;
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     DrawAllTone(m_SelectIndex);
                     m_srcBitmap = AllToneImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     m_srcBitmap = AllGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     m_srcBitmap = AllLevelImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     m_srcBitmap = AllBinaryGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     m_srcBitmap = AllBinaryLevelImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     DrawAreaTone(m_SelectIndex);
                     m_srcBitmap = AreaToneImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     DrawAreaGamma(m_SelectIndex);
                     m_srcBitmap = AreaGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     DrawAreaLevel(m_SelectIndex, 0);
                     DrawAreaLevel(m_SelectIndex, 1);
                     m_srcBitmap = AreaLevelImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     DrawAreaBinaryGamma(m_SelectIndex);
                     m_srcBitmap = AreaBinaryGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     DrawAreaBinaryLevel(m_SelectIndex, 0);
                     DrawAreaBinaryLevel(m_SelectIndex, 1);
                     m_srcBitmap = AreaBinaryLevelImage(m_SelectIndex);
@@ -4085,7 +4085,7 @@ namespace mibeVio
                     int index = 0;
                     if (m_SelectIndex == 0)
                     {
-                        if (m_colorOutputImage.ImageType == iEnum.ImageType.RGBA)
+                        if (m_colorOutputImage.ImageType == iEnum.ImageType.Rgb && m_colorOutputImage.Depth == 4)
                             datano = 4;
                         else
                             datano = 3;
@@ -4146,7 +4146,7 @@ namespace mibeVio
                     if (m_SelectIndex == 0)
                     {
                         dataMin = 0;
-                        if (m_colorOutputImage.ImageType == iEnum.ImageType.RGBA)
+                        if (m_colorOutputImage.ImageType == iEnum.ImageType.Rgb && m_colorOutputImage.Depth == 4)
                             dataMax = 4;
                         else
                             dataMax = 3;
@@ -4285,34 +4285,34 @@ namespace mibeVio
             // Curves and handles are painted last, above the image, grid and overlays.
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     AllTonePaint(g);
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     AllGammaPaint(g);
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     AllLevelPaint(g);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     AllBinaryGammaPaint(g);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     AllBinaryLevelPaint(g);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     AreaTonePaint(g);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     AreaGammaPaint(g);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     AreaLevelPaint(g);
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     AreaBinaryGammaPaint(g);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     AreaBinaryLevelPaint(g);
                     break;
             }
@@ -4338,34 +4338,34 @@ namespace mibeVio
             // Every press ends with Refresh, which also resamples the selected curve.
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     AllToneMouseDown(e);
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     AllGammaMouseDown(e);
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     AllLevelMouseDown(e);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     AllBinaryGammaMouseDown(e);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     AllBinaryLevelMouseDown(e);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     AreaToneMouseDown(e);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     AreaGammaMouseDown(e);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     AreaLevelMouseDown(e);
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     AreaBinaryGammaMouseDown(e);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     AreaBinaryLevelMouseDown(e);
                     break;
             }
@@ -4384,34 +4384,34 @@ namespace mibeVio
 
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     AllToneMouseMove(e);
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     AllGammaMouseMove(e);
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     AllLevelMouseMove(e);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     AllBinaryGammaMouseMove(e);
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     AllBinaryLevelMouseMove(e);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     AreaToneMouseMove(e);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     AreaGammaMouseMove(e);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     AreaLevelMouseMove(e);
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     AreaBinaryGammaMouseMove(e);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     AreaBinaryLevelMouseMove(e);
                     break;
             }
@@ -4455,25 +4455,25 @@ namespace mibeVio
             mouse = false;
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     break;
-                case iEnum.ColorExecType.ALLGAMMA:
+                case iEnum.ColorExecType.AllGamma:
                     break;
-                case iEnum.ColorExecType.ALLLEVEL:
+                case iEnum.ColorExecType.AllLevel:
                     break;
-                case iEnum.ColorExecType.ALLBINARY_GAMA:
+                case iEnum.ColorExecType.AllBinaryGamma:
                     break;
-                case iEnum.ColorExecType.ALLBINARY_LEVEL:
+                case iEnum.ColorExecType.AllBinaryLevel:
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     break;
             }
 
@@ -4486,7 +4486,7 @@ namespace mibeVio
         {
             switch (m_colorExecType)
             {
-                case iEnum.ColorExecType.ALLTONE:
+                case iEnum.ColorExecType.AllTone:
                     // Only interior points can be removed: -1 and the end points are refused.
                     // Modes with fixed point sets are not handled and only repaint.
                     if (mouseDownPointNo[m_SelectIndex] <= 0 ||
@@ -4503,7 +4503,7 @@ namespace mibeVio
                     DrawAllTone(m_SelectIndex);
                     m_srcBitmap = AllToneImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREATONE:
+                case iEnum.ColorExecType.AreaTone:
                     if (mouseDownPointNo[m_SelectIndex] <= 0 ||
                         mouseDownPointNo[m_SelectIndex] >= ptHotSpot[m_SelectIndex].Count - 1)
                         return;
@@ -4514,7 +4514,7 @@ namespace mibeVio
                     DrawAreaTone(m_SelectIndex);
                     m_srcBitmap = AreaToneImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREAGAMMA:
+                case iEnum.ColorExecType.AreaGamma:
                     if (mouseDownPointNo[m_SelectIndex] <= 0 ||
                         mouseDownPointNo[m_SelectIndex] >= ptHotSpot[m_SelectIndex].Count - 1)
                         return;
@@ -4525,7 +4525,7 @@ namespace mibeVio
                     DrawAreaGamma(m_SelectIndex);
                     m_srcBitmap = AreaGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREALEVEL:
+                case iEnum.ColorExecType.AreaLevel:
                     // m_levleNo decides which curve loses its selected point.
                     if (m_levleNo == 0)
                     {
@@ -4552,7 +4552,7 @@ namespace mibeVio
                         m_srcBitmap = AreaLevelImage(m_SelectIndex);
                     }
                     break;
-                case iEnum.ColorExecType.AREABINARY_GAMMA:
+                case iEnum.ColorExecType.AreaBinaryGamma:
                     if (mouseDownPointNo[m_SelectIndex] <= 0 ||
                         mouseDownPointNo[m_SelectIndex] >= ptHotSpot[m_SelectIndex].Count - 1)
                         return;
@@ -4563,7 +4563,7 @@ namespace mibeVio
                     DrawAreaBinaryGamma(m_SelectIndex);
                     m_srcBitmap = AreaBinaryGammaImage(m_SelectIndex);
                     break;
-                case iEnum.ColorExecType.AREABINARY_LEVEL:
+                case iEnum.ColorExecType.AreaBinaryLevel:
                     if (m_levleNo == 0)
                     {
                         if (mouseDownPointNo[m_SelectIndex] <= 0 ||

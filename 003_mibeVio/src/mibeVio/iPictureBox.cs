@@ -22,7 +22,7 @@ namespace mibeVio
 		private iUtility.iImage	m_dataImage;
 		private Bitmap[]		m_srcBitmaps;
         private int             m_selectIndex;
-		private iUtility.iEnum.PictColorType m_colorType = iUtility.iEnum.PictColorType.icTypeHistram;
+		private iUtility.iEnum.PictColorType m_colorType = iUtility.iEnum.PictColorType.Histgram;
 
         /// <summary>
         /// Index 5 holds the fuzzy tool, as filled in the constructor.
@@ -75,20 +75,20 @@ namespace mibeVio
 			{
 				switch( (iUtility.iEnum.SelectType)pipi )
 				{
-					case iUtility.iEnum.SelectType.icSelectArrow:	m_selecteds[pipi] = new iSelected.iSelectedArrow	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectSquere:	m_selecteds[pipi] = new iSelected.iSelectedSquere	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectCircle:	m_selecteds[pipi] = new iSelected.iSelectedCircle	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectPolygon:	m_selecteds[pipi] = new iSelected.iSelectedPolygon	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectLariat:	m_selecteds[pipi] = new iSelected.iSelectedLariat	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectFuzzy:	m_selecteds[pipi] = new iSelected.iSelectedFuzzy	( this );	break;
-					case iUtility.iEnum.SelectType.icSelectMagnet:	m_selecteds[pipi] = new iSelected.iSelectedMagnet	( this );	break;
+					case iUtility.iEnum.SelectType.Arrow:	m_selecteds[pipi] = new iSelected.iSelectedArrow	( this );	break;
+					case iUtility.iEnum.SelectType.Squere:	m_selecteds[pipi] = new iSelected.iSelectedSquere	( this );	break;
+					case iUtility.iEnum.SelectType.Circle:	m_selecteds[pipi] = new iSelected.iSelectedCircle	( this );	break;
+					case iUtility.iEnum.SelectType.Polygon:	m_selecteds[pipi] = new iSelected.iSelectedPolygon	( this );	break;
+					case iUtility.iEnum.SelectType.Lariat:	m_selecteds[pipi] = new iSelected.iSelectedLariat	( this );	break;
+					case iUtility.iEnum.SelectType.Fuzzy:	m_selecteds[pipi] = new iSelected.iSelectedFuzzy	( this );	break;
+					case iUtility.iEnum.SelectType.Magnet:	m_selecteds[pipi] = new iSelected.iSelectedMagnet	( this );	break;
 				}
 			} 
 
 			m_HistgramWindow = new iHistgramWindow( this );
 			m_SpectrumWindow = new iSpectrumWindow( this );
 
-			m_currentSelectType = iUtility.iEnum.SelectType.icSelectArrow;
+			m_currentSelectType = iUtility.iEnum.SelectType.Arrow;
 		}
 
 
@@ -104,7 +104,7 @@ namespace mibeVio
 			// The overlay was built for the previous plane, so it is dropped.
 			m_colorMap = null;
 
-			if( m_colorType == iUtility.iEnum.PictColorType.icTypeHistram )
+			if( m_colorType == iUtility.iEnum.PictColorType.Histgram )
 				m_HistgramWindow.SetSelectIndex( m_selectIndex );
 			else 
 				m_SpectrumWindow.SetSelectIndex( m_selectIndex );
@@ -122,7 +122,7 @@ namespace mibeVio
 
 			// RGBA data gives four single-plane bitmaps and anything else gives three. Paint
 			// indexes this array with m_selectIndex-1.
-			int nImageType = ( image.ImageType == iUtility.iEnum.ImageType.icImageRGBA )? 4 : 3;
+			int nImageType = ( image.ImageType == iUtility.iEnum.ImageType.Rgb && image.Depth == 4 )? 4 : 3;
 
 			m_srcBitmaps = new Bitmap[nImageType];
 			for( int i = 0; i < nImageType; i++ )
@@ -131,7 +131,7 @@ namespace mibeVio
 			// The setter copies the bitmap and repaints.
 			Image = image.GetBitmap();
 
-			if( m_colorType == iUtility.iEnum.PictColorType.icTypeHistram )
+			if( m_colorType == iUtility.iEnum.PictColorType.Histgram )
 				m_HistgramWindow.SetHistgramImage( m_dataImage );
 			else 
 				m_SpectrumWindow.SetSpectrumImage( m_dataImage );
@@ -145,12 +145,12 @@ namespace mibeVio
 				bHistgram = value;
 				if( bHistgram )
 				{
-					if( m_colorType == iUtility.iEnum.PictColorType.icTypeHistram )	m_HistgramWindow.Show( this );
+					if( m_colorType == iUtility.iEnum.PictColorType.Histgram )	m_HistgramWindow.Show( this );
 					else															m_SpectrumWindow.Show( this );
 				}
 				else				
 				{
-					if( m_colorType == iUtility.iEnum.PictColorType.icTypeHistram )	m_HistgramWindow.Hide();
+					if( m_colorType == iUtility.iEnum.PictColorType.Histgram )	m_HistgramWindow.Hide();
 					else															m_SpectrumWindow.Hide();
 				}
 			}
@@ -330,9 +330,9 @@ namespace mibeVio
 
 		public void		SetDividePoint( int divide )
 		{
-			if( m_currentSelectType == iUtility.iEnum.SelectType.icSelectFuzzy ||
-				m_currentSelectType == iUtility.iEnum.SelectType.icSelectLariat ||
-				m_currentSelectType == iUtility.iEnum.SelectType.icSelectMagnet )
+			if( m_currentSelectType == iUtility.iEnum.SelectType.Fuzzy ||
+				m_currentSelectType == iUtility.iEnum.SelectType.Lariat ||
+				m_currentSelectType == iUtility.iEnum.SelectType.Magnet )
 			{
 				// The mask and the reverse flag are read before Clear so they carry over to the
 				// polygon tool. The mask is kept in m_PolygonMask so later calls can re-divide it.
@@ -342,7 +342,7 @@ namespace mibeVio
 				bool bReverse = m_selecteds[(int)m_currentSelectType].IsReverse();
 				m_selecteds[(int)m_currentSelectType].Clear();
 
-				m_currentSelectType = iUtility.iEnum.SelectType.icSelectPolygon;
+				m_currentSelectType = iUtility.iEnum.SelectType.Polygon;
 				if( bReverse )	( (iSelected.iSelectedPolygon)m_selecteds[(int)m_currentSelectType] ).SetReverse();
 				( (iSelected.iSelectedPolygon)m_selecteds[(int)m_currentSelectType] ).CreatePolygon( m_PolygonMask, divide );
 				// While IsPolygon is set, mouse events go to the polygon tool at index 3, whatever
@@ -363,7 +363,7 @@ namespace mibeVio
 		public void		SelectClear()
 		{
 			// The arrow tool holds no selection, so there is nothing to clear.
-			if( m_currentSelectType != iUtility.iEnum.SelectType.icSelectArrow )	m_selecteds[(int)m_currentSelectType].Clear();
+			if( m_currentSelectType != iUtility.iEnum.SelectType.Arrow )	m_selecteds[(int)m_currentSelectType].Clear();
 		}
 
 		public bool		IsFixed()				{	return m_selecteds[(int)m_currentSelectType].IsFixed;	}
@@ -482,7 +482,7 @@ namespace mibeVio
 
 		public List<Point>		GetPoints()
 		{		
-			if( m_currentSelectType == iUtility.iEnum.SelectType.icSelectPolygon )
+			if( m_currentSelectType == iUtility.iEnum.SelectType.Polygon )
 				return ( (iSelected.iSelectedPolygon)m_selecteds[(int)m_currentSelectType] ).GetPoints();
 			return null;
 		}
@@ -496,14 +496,14 @@ namespace mibeVio
 			// second time.
 			iUtility.iEnum.SelectType org = SelectType;
 
-			SelectType = iUtility.iEnum.SelectType.icSelectSquere;
+			SelectType = iUtility.iEnum.SelectType.Squere;
 			Point psta = Image2ScreenPos( 0, 0 );
 			// The full image size is converted to screen points because the tool takes its start
 			// and end in screen coordinates.
 			Point pend = Image2ScreenPos( Image.Width, Image.Height );
 			m_selecteds[(int)m_currentSelectType].SetStartPoint( psta );
 			m_selecteds[(int)m_currentSelectType].SetEndPoint( pend );
-			m_selecteds[(int)m_currentSelectType].Phase = mibeVio.iSelected.iSelectedBase.SelectedPhase.Selecting;
+			m_selecteds[(int)m_currentSelectType].Phase = iSelected.iSelectedBase.SelectedPhase.Selecting;
 			m_currentSelectType = org;
 			Refresh();
 		}
@@ -848,7 +848,7 @@ namespace mibeVio
 
 			if( m_dataImage != null )
 			{
-				if( m_colorType == iUtility.iEnum.PictColorType.icTypeHistram )
+				if( m_colorType == iUtility.iEnum.PictColorType.Histgram )
 				{
 					int width = m_dataImage.Width;
 					int height = m_dataImage.Height;
@@ -867,12 +867,12 @@ namespace mibeVio
 
 					// Only RGBA data has a fourth plane. -1 tells the histogram window that there
 					// is no alpha value.
-					if( m_dataImage.ImageType == iUtility.iEnum.ImageType.icImageRGBA )	alp = (int)m_dataImage.myData[width*height*3+width*p.Y+p.X];
+					if( m_dataImage.ImageType == iUtility.iEnum.ImageType.Rgb && m_dataImage.Depth == 4 )	alp = (int)m_dataImage.myData[width*height*3+width*p.Y+p.X];
 					else													alp = -1;
 
 					m_HistgramWindow.SetColorPoint( red, gre, blu, alp );
 				}
-				else if( m_colorType == iUtility.iEnum.PictColorType.icTypeSpcetram )
+				else if( m_colorType == iUtility.iEnum.PictColorType.Spectrum )
 				{
 					int width = m_dataImage.Width;
 					int height = m_dataImage.Height;
@@ -986,7 +986,7 @@ namespace mibeVio
                         index = 0;
                         // Index 0 means the composite view, where all colour planes are averaged.
                         // Otherwise only plane m_selectIndex-1 is tested.
-                        rightLength = (m_dataImage.ImageType == iUtility.iEnum.ImageType.icImageRGBA) ? 4 : 3;
+                        rightLength = (m_dataImage.ImageType == iUtility.iEnum.ImageType.Rgb && m_dataImage.Depth == 4) ? 4 : 3;
                     }
                     else
                     {

@@ -235,7 +235,7 @@ namespace mibeVio {
             // index analyses only the plane at index-1.
             if(m_selectIndex == 0) {
                 start = 0;
-                if(m_image.ImageType == iUtility.iEnum.ImageType.Color) loop = COLORMAX;
+                if(m_image.ImageType == iUtility.iEnum.ImageType.Rgb && m_image.Depth == 4) loop = COLORMAX;
                 else loop = COLORMAX - 1;
             } else {
                 start = m_selectIndex - 1;
