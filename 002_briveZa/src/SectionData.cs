@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace briveZa
 {
@@ -47,7 +47,7 @@ namespace briveZa
             this.m_ptMarginEnd = new Point(0,0);
             this.m_ptStart = new Point(0,0);
             this.m_ptEnd = new Point(0,0);
-            this.m_ClipType = SelectType.Rectangle;
+            this.m_ClipType = SelectType.Squere;
             this.m_PointList = new List<PointF>();
             this.m_BinaryMode = false;
             this.m_AntiAliasing = false;

@@ -155,9 +155,9 @@ namespace briveZa
                 m_execTyeps.fType = PictFamilyType.Replace;
             }
             // Defaults that match the normal Sharp tab and the RGB PF button.
-            m_execTyeps.bType = PictBinaryType.None;
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.BasicFrame;
+            m_execTyeps.bType = PictBinaryType.Normal;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.PF;
 
             // The Color handlers cast this index straight to ImageType, so the item order RGB,
             // YCC, HSL, XYZ, LAB, CMYK has to follow ImageType's numbering. Index 0 keeps the cast
@@ -189,50 +189,50 @@ namespace briveZa
         {
             // The binary or outline mode comes from the selected Sharp tab, already stored in
             // bType.
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.Sharp;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.SG;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_PF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.BasicFrame;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.PF;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.Shadow;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.SC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_SD_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.Shadow2;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.SD;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_SN_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.Shadow3;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.SN;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_PA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.BasicPaint;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.PA;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_RGB_SF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.sharpType = PictSharpType.SharpFrame;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.sharpType = PictSharpType.SF;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -241,50 +241,50 @@ namespace briveZa
         private void btnSP_YCC_SG_Click(object sender, EventArgs e)
         {
             // Same filters as the RGB group, sent with the YCC colour space.
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.Sharp;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.SG;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_PF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.BasicFrame;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.PF;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.Shadow;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.SC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_SD_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.Shadow2;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.SD;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_SN_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.Shadow3;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.SN;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_PA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.BasicPaint;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.PA;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnSP_YCC_SF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.sharpType = PictSharpType.SharpFrame;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.sharpType = PictSharpType.SF;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -294,70 +294,70 @@ namespace briveZa
         {
             // The colour space comes from cbColorType, unlike the other families, which fix it.
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AllTone;
+            m_execTyeps.colorType = PictColorType.All_TC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_ALL_GM_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AllGamma;
+            m_execTyeps.colorType = PictColorType.All_GM;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_ALL_LV_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AllLevel;
+            m_execTyeps.colorType = PictColorType.All_LV;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_ALL_BL_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AllBlend;
+            m_execTyeps.colorType = PictColorType.All_BL;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_ALL_BG_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AllBGamma;
+            m_execTyeps.colorType = PictColorType.All_BG;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_AREA_TC_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AreaTone;
+            m_execTyeps.colorType = PictColorType.Area_TC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_AREA_GM_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AreaGamma;
+            m_execTyeps.colorType = PictColorType.Area_GM;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_AREA_LV_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AreaLevel;
+            m_execTyeps.colorType = PictColorType.Area_LV;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_AREA_BL_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AreaBlend;
+            m_execTyeps.colorType = PictColorType.Area_BL;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnCL_AREA_BG_Click(object sender, EventArgs e)
         {
             m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.AreaBGamma;
+            m_execTyeps.colorType = PictColorType.Area_BG;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -380,15 +380,15 @@ namespace briveZa
         private void btnLY_NL_Click(object sender, EventArgs e)
         {
             // Layer, Border and Area filters are always sent as RGB.
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.layerType = PictLayerType.Normal;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.layerType = PictLayerType.NL;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnLY_CH_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.layerType = PictLayerType.Change;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.layerType = PictLayerType.CH;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -396,57 +396,57 @@ namespace briveZa
 
         private void btnBD_SPD_OC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.SpdoutLineDraw;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.SPD_OC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_SPD_MC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.SpdMakeComic;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.SPD_MC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_SPD_GR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.SpdGradationDraw;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.SPD_GR;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_SPD_BI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.SpdBilateralFilter;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.SPD_BI;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_QLT_OC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.QltoutLineDraw;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.QLT_OC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_QLT_MC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.QltMakeComic;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.QLT_MC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_QLT_GR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.QltGradationDraw;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.QLT_GR;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnBD_QLT_BI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.borderType = PictBorderType.QltBilateralFilter;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.borderType = PictBorderType.QLT_BI;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -454,57 +454,57 @@ namespace briveZa
 
         private void btnAR_RGB_GAT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.GathSmallArea;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.G_AT;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_RGB_GMA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.GathMergeArea;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.G_MA;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_RGB_TAT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.TableAllAddArea;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.T_AT;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_RGB_TMA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.TableMergeArea;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.T_MA;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_RGB_SP_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.SelectPoint;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.SP;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_RGB_QT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.QuickTableChange;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.QT;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_FR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.FaceRange;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.FR;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnAR_FRG_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.areaType = PictAreaType.FaceRangeGorgeous;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.areaType = PictAreaType.FR_G;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -513,106 +513,106 @@ namespace briveZa
         private void btnFM_WP_Click(object sender, EventArgs e)
         {
             // Every Form filter is sent as YCC, whatever cbColorType holds.
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.NormalWaterPaint;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.WARP;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_SWP_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.SkitterWaterPaint;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.SWARP;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_PS_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.PencilSketch;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.PS;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_TX_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.TileChanger;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.TEX;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_LS1_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.LowEmboss;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.LS1;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_LS2_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.LowSculpt;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.LS2;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_CS_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.ColorSoft;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.CS;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.Surprise;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.SC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_PL_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.Planer;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.PL;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_RC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.Rendering;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.RC;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_SSO_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.SoSharpOut;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.SSO;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_SSI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.SoSharpIn;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.SSI;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_eSA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.ElectronicSketchArea;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.ESA;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_eSM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.ElectronicSketchMergine;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.ESM;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
         private void btnFM_eM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.YCC;
-            m_execTyeps.formType = PictFormType.ElectronicMosaic;
+            m_execTyeps.iType = ImageType.Ycc;
+            m_execTyeps.formType = PictFormType.EM;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
 
@@ -800,14 +800,14 @@ namespace briveZa
                     break;
                 case 2:
                     tpOutLine.Controls.Add(ExecToolSharpPanel);
-                    m_execTyeps.bType = PictBinaryType.OutLine;
+                    m_execTyeps.bType = PictBinaryType.Outline;
                     // The PA buttons are hidden on the outline tab only.
                     btnSP_RGB_PA.Visible = false;
                     btnSP_YCC_PA.Visible = false;
                     break;
                 default:
                     tpNormal.Controls.Add(ExecToolSharpPanel);
-                    m_execTyeps.bType = PictBinaryType.None;
+                    m_execTyeps.bType = PictBinaryType.Normal;
                     btnSP_RGB_PA.Visible = true;
                     btnSP_YCC_PA.Visible = true;
                     break;
@@ -1051,8 +1051,8 @@ namespace briveZa
         private void cbReplace_Click(object sender, EventArgs e)
         {
             m_execTyeps.fType = PictFamilyType.Replace;
-            m_execTyeps.iType = ImageType.RGB;
-            m_execTyeps.replaceType = PictReplaceType.NormalReplace;
+            m_execTyeps.iType = ImageType.Rgb;
+            m_execTyeps.replaceType = PictReplaceType.NORMAL;
             ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
         }
     }

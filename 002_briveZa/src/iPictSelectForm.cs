@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 
 namespace briveZa
 {

@@ -164,6 +164,13 @@ namespace iUtility
 			PERIPHERY,
 		};
 
+		public enum iPictLabelerType
+		{
+			Auto,
+			Speedy,
+			Quality,
+		};
+
 		// インターフェイスの形式
 		public enum InterfaceType
 		{
