@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using torvaLio;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace briveZa
 {

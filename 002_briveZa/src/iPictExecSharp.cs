@@ -74,7 +74,7 @@ namespace briveZa
         //---------------------------------------------
         private const float allweight = 0.04F;  // 総合微調整
 
-        private iEnum.PenType m_PenType = iEnum.PenType.SelectSquare;
+        private iEnum.PenType m_PenType = iEnum.PenType.Squere;
         private byte m_PenColor = (byte)(0xFF);
         private bool m_alpha;
         // 矩形描画中
@@ -151,10 +151,10 @@ namespace briveZa
         {
             InitializeComponent();
 
-            // The binary tab is kept only for Binary and Contour. Its drawing tools stay hidden
+            // The binary tab is kept only for Binary and Outline. Its drawing tools stay hidden
             // until that tab is selected.
             if (extypes.bType == iEnum.PictBinaryType.Binary ||
-                extypes.bType == iEnum.PictBinaryType.Contour)
+                extypes.bType == iEnum.PictBinaryType.Outline)
             {
                 BinaryToolVisible(false);
             }
@@ -285,30 +285,30 @@ namespace briveZa
 
             switch (penType)
             {
-                case iEnum.PenType.SelectSquare:
+                case iEnum.PenType.Squere:
                     tsbSquere.Checked = true;
-                    ipbBinaryImage.SelectType = iEnum.SelectType.Square;
-                    ipbBinaryOriginal.SelectType = iEnum.SelectType.Square;
+                    ipbBinaryImage.SelectType = iEnum.SelectType.Squere;
+                    ipbBinaryOriginal.SelectType = iEnum.SelectType.Squere;
                     break;
-                case iEnum.PenType.SelectCircle:
+                case iEnum.PenType.Circle:
                     tsbCircle.Checked = true;
                     ipbBinaryImage.SelectType = iEnum.SelectType.Circle;
                     ipbBinaryOriginal.SelectType = iEnum.SelectType.Circle;
                     break;
-                case iEnum.PenType.SelectLariat:
+                case iEnum.PenType.Lariat:
                     tsbLariat.Checked = true;
                     ipbBinaryImage.SelectType = iEnum.SelectType.Lariat;
                     ipbBinaryOriginal.SelectType = iEnum.SelectType.Lariat;
                     break;
-                case iEnum.PenType.SelectPolygon:
+                case iEnum.PenType.Polygon:
                     tsbPolygon.Checked = true;
                     ipbBinaryImage.SelectType = iEnum.SelectType.Polygon;
                     ipbBinaryOriginal.SelectType = iEnum.SelectType.Polygon;
                     break;
                 default:
                     tsbPen.Checked = true;
-                    ipbBinaryImage.SelectType = iEnum.SelectType.None;
-                    ipbBinaryOriginal.SelectType = iEnum.SelectType.None;
+                    ipbBinaryImage.SelectType = iEnum.SelectType.Arrow;
+                    ipbBinaryOriginal.SelectType = iEnum.SelectType.Arrow;
                     break;
             }
         }
@@ -320,7 +320,7 @@ namespace briveZa
 
             // The freehand pen snapshots once at press, so a whole stroke undoes as one step.
             // Selection tools snapshot at release instead.
-            if (m_PenType == iEnum.PenType.SelectPen)
+            if (m_PenType == iEnum.PenType.Pen)
             {
                 SetUndo(new Bitmap(ipbBinaryImage.Image));
             }
@@ -371,9 +371,9 @@ namespace briveZa
             iImage mask = null;
             bMouse = false;
 
-            if (m_PenType == iEnum.PenType.SelectSquare ||
-                m_PenType == iEnum.PenType.SelectCircle ||
-                m_PenType == iEnum.PenType.SelectLariat)
+            if (m_PenType == iEnum.PenType.Squere ||
+                m_PenType == iEnum.PenType.Circle ||
+                m_PenType == iEnum.PenType.Lariat)
             {
                 // 移動なしは無視
                 if (ptStart.X == ptEnd.X && ptStart.Y == ptEnd.Y)
@@ -382,7 +382,7 @@ namespace briveZa
                 SetUndo(new Bitmap(ipbBinaryImage.Image));
                 mask = ipb.GetMaskImage();
             }
-            else if (m_PenType != iEnum.PenType.SelectPolygon)
+            else if (m_PenType != iEnum.PenType.Polygon)
             {
                 return;
             }
@@ -415,7 +415,7 @@ namespace briveZa
         {
             iPictureBox ipb = (iPictureBox)sender;
             // Only the freehand pen paints while dragging.
-            if (!bMouse || m_PenType != iEnum.PenType.SelectPen)
+            if (!bMouse || m_PenType != iEnum.PenType.Pen)
                 return;
 
             Point pt = ipb.Screen2ImagePos(e.X, e.Y);
@@ -513,13 +513,13 @@ namespace briveZa
             {
                 // 拡大、縮小を固定値に変更
                 ipbInputImage.ImageScale = scale;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryImage.ImageScale = scale;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryOriginal.ImageScale = scale;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbOutputImage.ImageScale = scale;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             }
             else
             {
@@ -635,21 +635,25 @@ namespace briveZa
             switch (m_ExecTypes.sharpType)
             {
                 //-------------------------------------------------------------
-                case iEnum.PictSharpType.Gauss:     /** ガウスシャープ */
-                    m_filter = new iFilterGauss(m_ExecTypes.iType, iEnum.InterfaceType.Alphas);
-                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.Alphas);
+                case iEnum.PictSharpType.SG:        /** ガウスシャープ */
+                    m_filter = new iFilterGauss(m_ExecTypes.iType, iEnum.InterfaceType.Type1);
+                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.Type1);
                     break;
 
                 //-------------------------------------------------------------
-                case iEnum.PictSharpType.Ave:       /** 平均シャープ */
-                    m_filter = new iFilterAverage(m_ExecTypes.iType, iEnum.InterfaceType.Alphas);
-                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.Alphas);
+                case iEnum.PictSharpType.PF:        /** 平均シャープ */
+                case iEnum.PictSharpType.SC:
+                case iEnum.PictSharpType.SD:
+                case iEnum.PictSharpType.SN:
+                    m_filter = new iFilterAverage(m_ExecTypes.iType, iEnum.InterfaceType.Type1);
+                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.Type1);
                     break;
 
                 //-------------------------------------------------------------
-                case iEnum.PictSharpType.Average:   /** 平均シャープ　インテグラル版 */
-                    m_filter = new iFilterIntegral(m_ExecTypes.iType, iEnum.InterfaceType.RadiusWeight);
-                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.RadiusWeight);
+                case iEnum.PictSharpType.PA:        /** 平均シャープ　インテグラル版 */
+                case iEnum.PictSharpType.SF:
+                    m_filter = new iFilterIntegral(m_ExecTypes.iType, iEnum.InterfaceType.Type2);
+                    CreateForm("シャープ", m_ExecTypes, iEnum.InterfaceType.Type2);
                     break;
 
                 //-------------------------------------------------------------
@@ -659,7 +663,7 @@ namespace briveZa
                     break;
             }
 
-            if (m_ExecTypes.bType == iEnum.PictBinaryType.Contour)
+            if (m_ExecTypes.bType == iEnum.PictBinaryType.Outline)
             {
                 switch (m_ExecTypes.sharpType)
                 {
@@ -668,9 +672,13 @@ namespace briveZa
                     case iEnum.PictSharpType.Unsharp: break;
                     // The outline filters always work on a gray image, whatever the main image
                     // type.
-                    case iEnum.PictSharpType.Gauss:   m_filterOutline = new iFilterGauss(iEnum.ImageType.GRAY, iEnum.InterfaceType.Alphas);  break;
-                    case iEnum.PictSharpType.Ave:     m_filterOutline = new iFilterAverage(iEnum.ImageType.GRAY, iEnum.InterfaceType.Alphas);  break;
-                    case iEnum.PictSharpType.Average: m_filterOutline = new iFilterIntegral(iEnum.ImageType.GRAY, iEnum.InterfaceType.RadiusWeight); break;
+                    case iEnum.PictSharpType.SG:      m_filterOutline = new iFilterGauss(iEnum.ImageType.Gray, iEnum.InterfaceType.Type1);  break;
+                    case iEnum.PictSharpType.PF:
+                    case iEnum.PictSharpType.SC:
+                    case iEnum.PictSharpType.SD:
+                    case iEnum.PictSharpType.SN:      m_filterOutline = new iFilterAverage(iEnum.ImageType.Gray, iEnum.InterfaceType.Type1);  break;
+                    case iEnum.PictSharpType.PA:
+                    case iEnum.PictSharpType.SF:      m_filterOutline = new iFilterIntegral(iEnum.ImageType.Gray, iEnum.InterfaceType.Type2); break;
                 }
             }
 
@@ -699,7 +707,7 @@ namespace briveZa
                         m_binaryOutImage = iImageUtils.Gray2Rgb(m_binaryImage);
                         ipbBinaryImage.Image = m_binaryImage.GetBitmap();
                     }
-                    else if (m_ExecTypes.bType == iEnum.PictBinaryType.Contour)
+                    else if (m_ExecTypes.bType == iEnum.PictBinaryType.Outline)
                     {
                         // 輪郭出力
                         //---------------------------------------------
@@ -716,7 +724,7 @@ namespace briveZa
                     }
 
                     SetPenColor(iEnum.PenColor.Black);
-                    SetPenType(iEnum.PenType.SelectSquare);
+                    SetPenType(iEnum.PenType.Squere);
                     UndoRedoEnable();
 
                     // Index 1 is the output tab whether or not tbpBinary was removed. Selecting it
@@ -847,7 +855,7 @@ namespace briveZa
             {
                 // ここで白黒のデータとシャープネス画像をミックス
                 if ((m_ExecTypes.bType == iEnum.PictBinaryType.Binary) ||
-                    (m_ExecTypes.bType == iEnum.PictBinaryType.Contour))
+                    (m_ExecTypes.bType == iEnum.PictBinaryType.Outline))
                 {
                     int bBinary = (m_bBlack == true) ? 1 : 0;
                     iImage sharpMixImage = iImageUtils.CreateMixedImage(m_binaryOutImage, m_inputImage, m_outputImage, 128, bBinary);
@@ -877,7 +885,7 @@ namespace briveZa
             {
                 // ここで白黒のデータとシャープネス画像をミックス
                 if ((m_ExecTypes.bType == iEnum.PictBinaryType.Binary) ||
-                    (m_ExecTypes.bType == iEnum.PictBinaryType.Contour))
+                    (m_ExecTypes.bType == iEnum.PictBinaryType.Outline))
                 {
                     int bBinary = (m_bBlack == true) ? 1 : 0;
                     iImage sharpMixImage = iImageUtils.CreateMixedImage(m_binaryOutImage, m_inputImage, m_outputImage, 128, bBinary);
@@ -1142,7 +1150,7 @@ namespace briveZa
             {
                 case "BinaryImage":
                     m_toolForm.Hide();
-                    // Binary mode uses m_binaryForm and Contour uses m_outlineForm, and only one
+                    // Binary mode uses m_binaryForm and Outline uses m_outlineForm, and only one
                     // of them is shown.
                     if (m_ExecTypes.bType == iEnum.PictBinaryType.Binary)
                     {
@@ -1160,7 +1168,7 @@ namespace briveZa
                             y = m_binaryForm.Location.Y;
                         m_binaryForm.Location = new Point(x, y);
                     }
-                    else if (m_ExecTypes.bType == iEnum.PictBinaryType.Contour)
+                    else if (m_ExecTypes.bType == iEnum.PictBinaryType.Outline)
                     {
                         m_outlineForm.Show(this);
                         m_binaryForm.Hide();
@@ -1233,27 +1241,27 @@ namespace briveZa
 
         private void tsbSquere_Click(object sender, EventArgs e)
         {
-            SetPenType(iEnum.PenType.SelectSquare);
+            SetPenType(iEnum.PenType.Squere);
         }
 
         private void tsbCircle_Click(object sender, EventArgs e)
         {
-            SetPenType(iEnum.PenType.SelectCircle);
+            SetPenType(iEnum.PenType.Circle);
         }
 
         private void tsbLariat_Click(object sender, EventArgs e)
         {
-            SetPenType(iEnum.PenType.SelectLariat);
+            SetPenType(iEnum.PenType.Lariat);
         }
 
         private void tsbPolygon_Click(object sender, EventArgs e)
         {
-            SetPenType(iEnum.PenType.SelectPolygon);
+            SetPenType(iEnum.PenType.Polygon);
         }
 
         private void tsbPen_Click(object sender, EventArgs e)
         {
-            SetPenType(iEnum.PenType.SelectPen);
+            SetPenType(iEnum.PenType.Pen);
         }
 
         // しきい値範囲で2値画像を作り直す
@@ -1270,9 +1278,9 @@ namespace briveZa
                 m_binaryOutImage = iImageUtils.Gray2Rgb(m_binaryImage);
                 ipbBinaryImage.Image = m_binaryImage.GetBitmap();
             }
-            else if (m_ExecTypes.bType == iEnum.PictBinaryType.Contour)
+            else if (m_ExecTypes.bType == iEnum.PictBinaryType.Outline)
             {
-                // Contour mode thresholds channel 0 of the latest outline set by
+                // Outline mode thresholds channel 0 of the latest outline set by
                 // OutlineDataChange. In both modes, hand edits to the mask are replaced by the
                 // fresh threshold result.
                 iImage outline = m_outlineImage.GetOneColorImage(0);
@@ -1320,13 +1328,13 @@ namespace briveZa
             if (StringCheckScale(out scale))
             {
                 ipbInputImage.ImageScale = scale;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryImage.ImageScale = scale;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryOriginal.ImageScale = scale;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbOutputImage.ImageScale = scale;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 // Clearing ActiveControl moves focus off the combo box, which raises Leave. The
                 // flag tells tscbScale_Leave the scale is already applied, so the text is not
                 // parsed a second time.
@@ -1396,13 +1404,13 @@ namespace briveZa
                 if (StringCheckScale(out scale))
                 {
                     ipbInputImage.ImageScale = scale;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryImage.ImageScale = scale;
-                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryOriginal.ImageScale = scale;
-                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbOutputImage.ImageScale = scale;
-                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else if (tscbScale.Text.CompareTo("Fit") == 0)
                 {
@@ -1428,13 +1436,13 @@ namespace briveZa
             if (StringCheckScale(out scale))
             {
                 ipbInputImage.ImageScale = scale;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryImage.ImageScale = scale;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryOriginal.ImageScale = scale;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbOutputImage.ImageScale = scale;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.AbsolutZoom;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             }
             else if (tscbScale.Text.CompareTo("Fit") == 0)
             {
@@ -1827,11 +1835,11 @@ namespace briveZa
             this.ipbInputImage.OneImage = false;
             this.ipbInputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbInputImage.SelectColor = System.Drawing.Color.FromArgb(128, 100, 100, 255);
-            this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbInputImage.Size = new System.Drawing.Size(770, 578);
             this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbInputImage.TabIndex = 0;
-            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.AbsolutZoom;
+            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // tbpOutput
             // 
@@ -1859,11 +1867,11 @@ namespace briveZa
             this.ipbOutputImage.OneImage = false;
             this.ipbOutputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbOutputImage.SelectColor = System.Drawing.Color.FromArgb(128, 100, 100, 255);
-            this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbOutputImage.Size = new System.Drawing.Size(770, 578);
             this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbOutputImage.TabIndex = 1;
-            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.AbsolutZoom;
+            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // tbpBinary
             // 
@@ -1891,11 +1899,11 @@ namespace briveZa
             this.ipbBinaryImage.OneImage = false;
             this.ipbBinaryImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbBinaryImage.SelectColor = System.Drawing.Color.FromArgb(128, 100, 100, 255);
-            this.ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbBinaryImage.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryImage.TabIndex = 1;
-            this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.AbsolutZoom;
+            this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             this.ipbBinaryImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbBinary_MouseDown);
             this.ipbBinaryImage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ipbBinary_MouseMove);
             this.ipbBinaryImage.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ipbBinary_MouseUp);
@@ -1914,11 +1922,11 @@ namespace briveZa
             this.ipbBinaryOriginal.OneImage = false;
             this.ipbBinaryOriginal.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbBinaryOriginal.SelectColor = System.Drawing.Color.FromArgb(128, 100, 100, 255);
-            this.ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbBinaryOriginal.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryOriginal.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryOriginal.TabIndex = 2;
-            this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.AbsolutZoom;
+            this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             this.ipbBinaryOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseDown);
             this.ipbBinaryOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseMove);
             this.ipbBinaryOriginal.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseUp);

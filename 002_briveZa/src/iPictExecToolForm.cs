@@ -300,56 +300,56 @@ namespace briveZa
             this.lblTitle1.Text = "Frequency";
 
             SetLocation(this.plData1);
-            SrDataSet(iEnum.DataNo.sy_alpha1, this.lblData1, this.trbData1, this.tbData1,
-                      "High", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha1]);
+            SrDataSet(iEnum.DataNo.Data1, this.lblData1, this.trbData1, this.tbData1,
+                      "High", 50, Alpha[ext][(int)iEnum.DataNo.Data1]);
 
             SetLocation(this.plData2);
-            SrDataSet(iEnum.DataNo.sy_alpha2, this.lblData2, this.trbData2, this.tbData2,
-                      "Middle", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha2]);
+            SrDataSet(iEnum.DataNo.Data2, this.lblData2, this.trbData2, this.tbData2,
+                      "Middle", 50, Alpha[ext][(int)iEnum.DataNo.Data2]);
 
             SetLocation(this.plData3);
-            SrDataSet(iEnum.DataNo.sy_alpha3, this.lblData3, this.trbData3, this.tbData3,
-                      "Low", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha3]);
+            SrDataSet(iEnum.DataNo.Data3, this.lblData3, this.trbData3, this.tbData3,
+                      "Low", 50, Alpha[ext][(int)iEnum.DataNo.Data3]);
 
             SetLocation(this.rbTitle1);
             this.rbTitle1.Text = "ColorSpaceAll";
 
             SetLocation(this.plData4);
-            SrDataSet(iEnum.DataNo.sy_alpha4, this.lblData4, this.trbData4, this.tbData4,
-                      "YCC", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha4]);
+            SrDataSet(iEnum.DataNo.Data4, this.lblData4, this.trbData4, this.tbData4,
+                      "YCC", 50, Alpha[ext][(int)iEnum.DataNo.Data4]);
 
             SetLocation(this.rbTitle2);
             this.rbTitle2.Text = "ColorSpaceEach";
 
             SetLocation(this.plData5);
-            SrDataSet(iEnum.DataNo.sy_alpha5, this.lblData5, this.trbData5, this.tbData5,
-                      "YccY", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha5]);
+            SrDataSet(iEnum.DataNo.Data5, this.lblData5, this.trbData5, this.tbData5,
+                      "YccY", 50, Alpha[ext][(int)iEnum.DataNo.Data5]);
 
             SetLocation(this.plData6);
-            SrDataSet(iEnum.DataNo.sy_alpha6, this.lblData6, this.trbData6, this.tbData6,
-                      "YccCr", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha6]);
+            SrDataSet(iEnum.DataNo.Data6, this.lblData6, this.trbData6, this.tbData6,
+                      "YccCr", 50, Alpha[ext][(int)iEnum.DataNo.Data6]);
 
             SetLocation(this.plData7);
-            SrDataSet(iEnum.DataNo.sy_alpha7, this.lblData7, this.trbData7, this.tbData7,
-                      "YccCb", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha7]);
+            SrDataSet(iEnum.DataNo.Data7, this.lblData7, this.trbData7, this.tbData7,
+                      "YccCb", 50, Alpha[ext][(int)iEnum.DataNo.Data7]);
 
             SetLocation(this.lblTitle2);
             this.lblTitle2.Text = "Contrast";
 
             SetLocation(this.plData8);
-            SrDataSet(iEnum.DataNo.sy_alpha8, this.lblData8, this.trbData8, this.tbData8,
-                      "High", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha8]);
+            SrDataSet(iEnum.DataNo.Data8, this.lblData8, this.trbData8, this.tbData8,
+                      "High", 100, Alpha[ext][(int)iEnum.DataNo.Data8]);
 
             SetLocation(this.plData9);
-            SrDataSet(iEnum.DataNo.sy_alpha9, this.lblData9, this.trbData9, this.tbData9,
-                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha9]);
+            SrDataSet(iEnum.DataNo.Data9, this.lblData9, this.trbData9, this.tbData9,
+                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.Data9]);
 
             SetLocation(this.lblTitle3);
             this.lblTitle3.Text = "Overlay";
 
             SetLocation(this.plData10);
-            SrDataSet(iEnum.DataNo.sy_alpha10, this.lblData10, this.trbData10, this.tbData10,
-                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha10]);
+            SrDataSet(iEnum.DataNo.Data10, this.lblData10, this.trbData10, this.tbData10,
+                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.Data10]);
             
             SetBotton(this.btnOK, false);
             SetBotton(this.btnCancel, true);
@@ -375,41 +375,41 @@ namespace briveZa
             this.lblTitle1.Text = "Frequency";
 
             SetLocation(this.plData1);
-            SrDataSet(iEnum.DataNo.sy_alpha1, this.lblData1, this.trbData1, this.tbData1,
-                      "HML", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha1]);
+            SrDataSet(iEnum.DataNo.Data1, this.lblData1, this.trbData1, this.tbData1,
+                      "HML", 50, Alpha[ext][(int)iEnum.DataNo.Data1]);
 
             SetLocation(this.lblTitle2);
             this.lblTitle2.Text = "ColorSpace";
 
             SetLocation(this.plData2);
-            SrDataSet(iEnum.DataNo.sy_alpha2, this.lblData2, this.trbData2, this.tbData2,
-                      "YccY", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha2]);
+            SrDataSet(iEnum.DataNo.Data2, this.lblData2, this.trbData2, this.tbData2,
+                      "YccY", 50, Alpha[ext][(int)iEnum.DataNo.Data2]);
 
             SetLocation(this.plData3);
-            SrDataSet(iEnum.DataNo.sy_alpha3, this.lblData3, this.trbData3, this.tbData3,
-                      "YccCr", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha3]);
+            SrDataSet(iEnum.DataNo.Data3, this.lblData3, this.trbData3, this.tbData3,
+                      "YccCr", 50, Alpha[ext][(int)iEnum.DataNo.Data3]);
 
             SetLocation(this.plData4);
-            SrDataSet(iEnum.DataNo.sy_alpha4, this.lblData4, this.trbData4, this.tbData4,
-                      "YccCb", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha4]);
+            SrDataSet(iEnum.DataNo.Data4, this.lblData4, this.trbData4, this.tbData4,
+                      "YccCb", 50, Alpha[ext][(int)iEnum.DataNo.Data4]);
 
             SetLocation(this.lblTitle3);
             this.lblTitle3.Text = "Contrast";
 
             SetLocation(this.plData5);
-            SrDataSet(iEnum.DataNo.sy_alpha5, this.lblData5, this.trbData5, this.tbData5,
-                      "High", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha5]);
+            SrDataSet(iEnum.DataNo.Data5, this.lblData5, this.trbData5, this.tbData5,
+                      "High", 100, Alpha[ext][(int)iEnum.DataNo.Data5]);
 
             SetLocation(this.plData6);
-            SrDataSet(iEnum.DataNo.sy_alpha6, this.lblData6, this.trbData6, this.tbData6,
-                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha6]);
+            SrDataSet(iEnum.DataNo.Data6, this.lblData6, this.trbData6, this.tbData6,
+                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.Data6]);
 
             SetLocation(this.lblTitle4);
             this.lblTitle4.Text = "Overlay";
 
             SetLocation(this.plData7);
-            SrDataSet(iEnum.DataNo.sy_alpha7, this.lblData7, this.trbData7, this.tbData7,
-                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha7]);
+            SrDataSet(iEnum.DataNo.Data7, this.lblData7, this.trbData7, this.tbData7,
+                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.Data7]);
 
             SetBotton(this.btnOK, false);
             SetBotton(this.btnCancel, true);
@@ -435,56 +435,56 @@ namespace briveZa
             this.lblTitle1.Text = "Frequency";
 
             SetLocation(this.plData1);
-            SrDataSet(iEnum.DataNo.sy_alpha1, this.lblData1, this.trbData1, this.tbData1,
-                      "High", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha1]);
+            SrDataSet(iEnum.DataNo.Data1, this.lblData1, this.trbData1, this.tbData1,
+                      "High", 50, Alpha[ext][(int)iEnum.DataNo.Data1]);
 
             SetLocation(this.plData2);
-            SrDataSet(iEnum.DataNo.sy_alpha2, this.lblData2, this.trbData2, this.tbData2,
-                      "Middle", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha2]);
+            SrDataSet(iEnum.DataNo.Data2, this.lblData2, this.trbData2, this.tbData2,
+                      "Middle", 50, Alpha[ext][(int)iEnum.DataNo.Data2]);
 
             SetLocation(this.plData3);
-            SrDataSet(iEnum.DataNo.sy_alpha3, this.lblData3, this.trbData3, this.tbData3,
-                      "Low", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha3]);
+            SrDataSet(iEnum.DataNo.Data3, this.lblData3, this.trbData3, this.tbData3,
+                      "Low", 50, Alpha[ext][(int)iEnum.DataNo.Data3]);
 
             SetLocation(this.rbTitle1);
             this.rbTitle1.Text = "ColorSpaceAll";
 
             SetLocation(this.plData4);
-            SrDataSet(iEnum.DataNo.sy_alpha4, this.lblData4, this.trbData4, this.tbData4,
-                      "RGB", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha4]);
+            SrDataSet(iEnum.DataNo.Data4, this.lblData4, this.trbData4, this.tbData4,
+                      "RGB", 50, Alpha[ext][(int)iEnum.DataNo.Data4]);
 
             SetLocation(this.rbTitle2);
             this.rbTitle2.Text = "ColorSpaceEach";
 
             SetLocation(this.plData5);
-            SrDataSet(iEnum.DataNo.sy_alpha5, this.lblData5, this.trbData5, this.tbData5,
-                      "RgbR", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha5]);
+            SrDataSet(iEnum.DataNo.Data5, this.lblData5, this.trbData5, this.tbData5,
+                      "RgbR", 50, Alpha[ext][(int)iEnum.DataNo.Data5]);
 
             SetLocation(this.plData6);
-            SrDataSet(iEnum.DataNo.sy_alpha6, this.lblData6, this.trbData6, this.tbData6,
-                      "RgbG", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha6]);
+            SrDataSet(iEnum.DataNo.Data6, this.lblData6, this.trbData6, this.tbData6,
+                      "RgbG", 50, Alpha[ext][(int)iEnum.DataNo.Data6]);
 
             SetLocation(this.plData7);
-            SrDataSet(iEnum.DataNo.sy_alpha7, this.lblData7, this.trbData7, this.tbData7,
-                      "RgbB", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha7]);
+            SrDataSet(iEnum.DataNo.Data7, this.lblData7, this.trbData7, this.tbData7,
+                      "RgbB", 50, Alpha[ext][(int)iEnum.DataNo.Data7]);
 
             SetLocation(this.lblTitle2);
             this.lblTitle2.Text = "Contrast";
 
             SetLocation(this.plData8);
-            SrDataSet(iEnum.DataNo.sy_alpha8, this.lblData8, this.trbData8, this.tbData8,
-                      "High", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha8]);
+            SrDataSet(iEnum.DataNo.Data8, this.lblData8, this.trbData8, this.tbData8,
+                      "High", 100, Alpha[ext][(int)iEnum.DataNo.Data8]);
 
             SetLocation(this.plData9);
-            SrDataSet(iEnum.DataNo.sy_alpha9, this.lblData9, this.trbData9, this.tbData9,
-                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha9]);
+            SrDataSet(iEnum.DataNo.Data9, this.lblData9, this.trbData9, this.tbData9,
+                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.Data9]);
 
             SetLocation(this.lblTitle3);
             this.lblTitle3.Text = "Overlay";
 
             SetLocation(this.plData10);
-            SrDataSet(iEnum.DataNo.sy_alpha10, this.lblData10, this.trbData10, this.tbData10,
-                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha10]);
+            SrDataSet(iEnum.DataNo.Data10, this.lblData10, this.trbData10, this.tbData10,
+                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.Data10]);
             
             SetBotton(this.btnOK, false);
             SetBotton(this.btnCancel, true);
@@ -506,41 +506,41 @@ namespace briveZa
             this.lblTitle1.Text = "Frequency";
 
             SetLocation(this.plData1);
-            SrDataSet(iEnum.DataNo.sy_alpha1, this.lblData1, this.trbData1, this.tbData1,
-                      "HML", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha1]);
+            SrDataSet(iEnum.DataNo.Data1, this.lblData1, this.trbData1, this.tbData1,
+                      "HML", 50, Alpha[ext][(int)iEnum.DataNo.Data1]);
 
             SetLocation(this.lblTitle2);
             this.lblTitle2.Text = "ColorSpace";
 
             SetLocation(this.plData2);
-            SrDataSet(iEnum.DataNo.sy_alpha2, this.lblData2, this.trbData2, this.tbData2,
-                      "RgbR", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha2]);
+            SrDataSet(iEnum.DataNo.Data2, this.lblData2, this.trbData2, this.tbData2,
+                      "RgbR", 50, Alpha[ext][(int)iEnum.DataNo.Data2]);
 
             SetLocation(this.plData3);
-            SrDataSet(iEnum.DataNo.sy_alpha3, this.lblData3, this.trbData3, this.tbData3,
-                      "RgbG", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha3]);
+            SrDataSet(iEnum.DataNo.Data3, this.lblData3, this.trbData3, this.tbData3,
+                      "RgbG", 50, Alpha[ext][(int)iEnum.DataNo.Data3]);
 
             SetLocation(this.plData4);
-            SrDataSet(iEnum.DataNo.sy_alpha4, this.lblData4, this.trbData4, this.tbData4,
-                      "RgbB", 50, Alpha[ext][(int)iEnum.DataNo.sy_alpha4]);
+            SrDataSet(iEnum.DataNo.Data4, this.lblData4, this.trbData4, this.tbData4,
+                      "RgbB", 50, Alpha[ext][(int)iEnum.DataNo.Data4]);
 
             SetLocation(this.lblTitle3);
             this.lblTitle3.Text = "Contrast";
 
             SetLocation(this.plData5);
-            SrDataSet(iEnum.DataNo.sy_alpha5, this.lblData5, this.trbData5, this.tbData5,
-                      "High", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha5]);
+            SrDataSet(iEnum.DataNo.Data5, this.lblData5, this.trbData5, this.tbData5,
+                      "High", 100, Alpha[ext][(int)iEnum.DataNo.Data5]);
 
             SetLocation(this.plData6);
-            SrDataSet(iEnum.DataNo.sy_alpha6, this.lblData6, this.trbData6, this.tbData6,
-                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha6]);
+            SrDataSet(iEnum.DataNo.Data6, this.lblData6, this.trbData6, this.tbData6,
+                      "Low", 100, Alpha[ext][(int)iEnum.DataNo.Data6]);
 
             SetLocation(this.lblTitle4);
             this.lblTitle4.Text = "Overlay";
 
             SetLocation(this.plData7);
-            SrDataSet(iEnum.DataNo.sy_alpha7, this.lblData7, this.trbData7, this.tbData7,
-                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.sy_alpha7]);
+            SrDataSet(iEnum.DataNo.Data7, this.lblData7, this.trbData7, this.tbData7,
+                      "Pass", 100, Alpha[ext][(int)iEnum.DataNo.Data7]);
 
             SetBotton(this.btnOK, false);
             SetBotton(this.btnCancel, true);
@@ -752,9 +752,9 @@ namespace briveZa
                     this.plData5.Enabled = false;
                     this.plData6.Enabled = false;
                     this.plData7.Enabled = false;
-                    // NoParts goes with the single all-space strength, and Parts goes with the
+                    // All goes with the single all-space strength, and Each goes with the
                     // three per-channel strengths.
-                    if (m_create) m_parent.DataTypeChange(iEnum.DataType.NoParts);
+                    if (m_create) m_parent.DataTypeChange(iEnum.DataType.All);
                 }
                 else
                 {
@@ -762,7 +762,7 @@ namespace briveZa
                     this.plData5.Enabled = true;
                     this.plData6.Enabled = true;
                     this.plData7.Enabled = true;
-                    if (m_create) m_parent.DataTypeChange(iEnum.DataType.Parts);
+                    if (m_create) m_parent.DataTypeChange(iEnum.DataType.Each);
                 }
             }
         }

@@ -319,6 +319,12 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Sharp:
+                    using (iPictExecSharp dlg = new iPictExecSharp(work, mask, m_execToolbox.GetRadius(), types))
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
                 default:
                     return;
             }

@@ -93,6 +93,8 @@ namespace iUtility
 			SN,              // ノイズ
 			PA,              // パターン
 			SF,				 // フェイス
+			Unsharp,		 // アンシャープマスク(ボタンなし)
+			Sy,
 
 		};
 
