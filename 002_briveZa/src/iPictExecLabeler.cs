@@ -10,7 +10,8 @@ using briveZa.Properties;
 
 using mibeVio;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 
 namespace briveZa
 {
@@ -276,7 +277,7 @@ namespace briveZa
       
       // tool初期化
       SetPenColor(PenColor.Black);
-      SetPenType(PenType.Square);
+      SetPenType(PenType.Squere);
       UndoRedoEnable();
       
       // Form
@@ -376,17 +377,17 @@ namespace briveZa
     {
       if(ipbInputImage.Image != null)
       {
-        // Only the Value and Outline binary types recompute. Outline reads channel 0 of
+        // Only the Binary and Outline binary types recompute. Outline reads channel 0 of
         // FOutlineImage, so that image must be set before this type is used. The thresholded
         // result is shown, and an RGB copy of it is kept as the editing target.
-        if(FExecTypes.bType == iUtility.iEnum.iPictBinaryType.Value)
+        if(FExecTypes.bType == iUtility.iEnum.PictBinaryType.Binary)
         {
           iUtility.iImage srcImage = new iUtility.iImage(new Bitmap(ipbInputImage.Image));
           FBinaryImage = iUtility.iImageUtils.CreateThresholdRange(srcImage, min, max, 0);
           FBinaryOutImage = iUtility.iImageUtils.Gray2Rgb(FBinaryImage);
           ipbBinaryImage.Image = (Image)FBinaryImage.GetBitmap();
         }
-        else if(FExecTypes.bType == iUtility.iEnum.iPictBinaryType.Outline)
+        else if(FExecTypes.bType == iUtility.iEnum.PictBinaryType.Outline)
         {
           iUtility.iImage srcImage = FOutlineImage.GetOneColorImage(0);
           FBinaryImage = iUtility.iImageUtils.CreateThresholdRange(srcImage, min, max, 0);
@@ -447,7 +448,7 @@ namespace briveZa
     /// <param name="e"></param>
     void tsbSquere_Click(object sender, EventArgs e)
     {
-      SetPenType(PenType.Square);
+      SetPenType(PenType.Squere);
     }
 
     /// <summary>
@@ -963,11 +964,11 @@ namespace briveZa
       this.ipbInputImage.OneImage = false;
       this.ipbInputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
       this.ipbInputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-      this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Null;
+      this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Arrow;
       this.ipbInputImage.Size = new System.Drawing.Size(770, 578);
       this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
       this.ipbInputImage.TabIndex = 0;
-      this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.NoMove;
+      this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
       // 
       // ipbOutputImage
       // 
@@ -984,11 +985,11 @@ namespace briveZa
       this.ipbOutputImage.OneImage = false;
       this.ipbOutputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
       this.ipbOutputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-      this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Null;
+      this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Arrow;
       this.ipbOutputImage.Size = new System.Drawing.Size(770, 578);
       this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
       this.ipbOutputImage.TabIndex = 1;
-      this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.NoMove;
+      this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
       // 
       // ipbBinaryImage
       // 
@@ -1004,11 +1005,11 @@ namespace briveZa
       this.ipbBinaryImage.OneImage = false;
       this.ipbBinaryImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
       this.ipbBinaryImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-      this.ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Null;
+      this.ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Arrow;
       this.ipbBinaryImage.Size = new System.Drawing.Size(599, 359);
       this.ipbBinaryImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
       this.ipbBinaryImage.TabIndex = 1;
-      this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.NoMove;
+      this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
       this.ipbBinaryImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryImage_MouseDown);
       this.ipbBinaryImage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryImage_MouseMove);
       this.ipbBinaryImage.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryImage_MouseUp);
@@ -1027,11 +1028,11 @@ namespace briveZa
       this.ipbBinaryOriginal.OneImage = false;
       this.ipbBinaryOriginal.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
       this.ipbBinaryOriginal.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-      this.ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Null;
+      this.ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Arrow;
       this.ipbBinaryOriginal.Size = new System.Drawing.Size(599, 359);
       this.ipbBinaryOriginal.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
       this.ipbBinaryOriginal.TabIndex = 2;
-      this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.NoMove;
+      this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
       this.ipbBinaryOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseDown);
       this.ipbBinaryOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseMove);
       this.ipbBinaryOriginal.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ipbBinaryOriginal_MouseUp);
@@ -1146,11 +1147,11 @@ namespace briveZa
       tsbPen.Checked = false;
       tsbPolygon.Checked = false;
 
-      if(penType==PenType.Square)
+      if(penType==PenType.Squere)
       {
         tsbSquere.Checked = true;
-        ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Square;
-        ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Square;
+        ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Squere;
+        ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Squere;
       }
       else if(penType==PenType.Circle)
       {
@@ -1175,8 +1176,8 @@ namespace briveZa
         tsbPen.Checked = true;
         // The freehand pen uses no selection shape on the picture boxes, so drags on them draw
         // directly instead of building a mask.
-        ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Null;
-        ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Null;
+        ipbBinaryImage.SelectType = iUtility.iEnum.SelectType.Arrow;
+        ipbBinaryOriginal.SelectType = iUtility.iEnum.SelectType.Arrow;
       }
     }
 
@@ -1240,7 +1241,7 @@ namespace briveZa
       
       bMouse = false;
       
-      if(m_PenType == PenType.Square || m_PenType == PenType.Circle || m_PenType == PenType.Lariat)
+      if(m_PenType == PenType.Squere || m_PenType == PenType.Circle || m_PenType == PenType.Lariat)
       {
         // A click with no drag does not change the image and does not push an undo entry.
         if(ptStart.X==ptEnd.X && ptStart.Y==ptEnd.Y)
