@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using iUtility;
-using iUtility.Attribute;
-using iUtility.Common;
 
 namespace briveZa
 {

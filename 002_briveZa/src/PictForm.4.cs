@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using mibeVio;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 
 namespace briveZa
@@ -366,7 +366,7 @@ namespace briveZa
         {
             // Only warp and magnify views use the map. It is rebuilt at the new box size on every
             // resize, and this discards earlier entries.
-            if (FType == PictFormType.Warp || FType == PictFormType.Magnify)
+            if (FType == PictFormType.WARP || FType == PictFormType.PS)
             {
                 int w = ipbOutputImage.Width;
                 int h = ipbOutputImage.Height;
@@ -421,7 +421,7 @@ namespace briveZa
                     FMouse = true;
                     return;
                 }
-                if (FType == PictFormType.Warp)
+                if (FType == PictFormType.WARP)
                 {
                     // 変形
                     // ベジェ制御点

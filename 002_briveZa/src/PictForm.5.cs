@@ -131,7 +131,7 @@ namespace briveZa
 
 								// In E3G mode the 8 curves and 9 areas depend on grid points, so
 								// they are recomputed after the grid moves.
-								if (FType == iUtility.iEnum.PictFormType.E3G)
+								if (FType == iUtility.iEnum.PictFormType.WARP)
 								{
 									for (int i = 0; i < 8; i++)
 										CurveClac(i);
@@ -215,7 +215,7 @@ namespace briveZa
 									}
 								}
 
-								if (FType == iUtility.iEnum.PictFormType.E3G)
+								if (FType == iUtility.iEnum.PictFormType.WARP)
 								{
 									for (int i = 0; i < 8; i++)
 										CurveClac(i);
@@ -299,7 +299,7 @@ namespace briveZa
 									}
 								}
 
-								if (FType == iUtility.iEnum.PictFormType.E3G)
+								if (FType == iUtility.iEnum.PictFormType.WARP)
 								{
 									for (int i = 0; i < 8; i++)
 										CurveClac(i);
@@ -385,7 +385,7 @@ namespace briveZa
 								}
 
 
-								if (FType == iUtility.iEnum.PictFormType.E3G)
+								if (FType == iUtility.iEnum.PictFormType.WARP)
 								{
 									for (int i = 0; i < 8; i++)
 										CurveClac(i);
@@ -412,7 +412,7 @@ namespace briveZa
 						// Moving an area point can shift grid points, so in E3G mode all 8 curves
 						// are recomputed afterwards.
 						Func(FAreaPoint, e.X, e.Y);
-						if (FType == iUtility.iEnum.PictFormType.E3G)
+						if (FType == iUtility.iEnum.PictFormType.WARP)
 							for (int i = 0; i < 8; i++)
 								CurveClac(i);
 					}
@@ -494,7 +494,7 @@ namespace briveZa
 						{
 							// E3G draws only the 4 columns and 4 rows listed in F3GridPointX and
 							// F3GridPointY, not the whole grid. E9G draws no grid lines at all.
-							if (FType == iUtility.iEnum.PictFormType.E3G)
+							if (FType == iUtility.iEnum.PictFormType.WARP)
 							{
 								for (int i = 0; i < 4; i++)
 								{
@@ -607,7 +607,7 @@ namespace briveZa
 			int MapsX = FPaintPoint[0].Length;
 			int MapsY = FPaintPoint[0][0].Length;
 
-			if (FType == iUtility.iEnum.PictFormType.E3G)
+			if (FType == iUtility.iEnum.PictFormType.WARP)
 			{
 				// Each of the 4 curves has two blue handles. Each handle is tied by a line to the
 				// grid corner it belongs to: curves 0 and 1 link to the top and bottom corners,

@@ -4,7 +4,7 @@ namespace briveZa {
     using System.Windows.Forms;
 
     using iUtility;
-    using iUtility.iEnum;
+    using static iUtility.iEnum;
 
     public partial class PictForm : iUtility.iStickParentWindow {
 

@@ -28,12 +28,12 @@ namespace briveZa
                 {
                     if (!FBinaryForm.ShiftLock)
                     {
-                        if (m.Msg == WM_KEYDOWN)
+                        if (m.Msg == iWM.KEYDOWN)
                         {
                             ipbBinaryOriginal.Visible = true;
                             ipbBinaryImage.Visible = false;
                         }
-                        else if (m.Msg == WM_KEYUP)
+                        else if (m.Msg == iWM.KEYUP)
                         {
                             ipbBinaryOriginal.Visible = false;
                             ipbBinaryImage.Visible = true;
@@ -114,8 +114,8 @@ namespace briveZa
         {
             string s = "";
             Form2WindowState state = new Form2WindowState();
-            if (iEnum.PictFormType.PICT_FORM_LENS_CONVEX == type ||
-                iEnum.PictFormType.PICT_FORM_LENS_CONCAVE == type)
+            if (iEnum.PictFormType.LS1 == type ||
+                iEnum.PictFormType.LS2 == type)
             {
                 s = Settings.Default.WindowState_Form_LS;
             }
@@ -201,7 +201,7 @@ namespace briveZa
 
             switch (FType)
             {
-                case iEnum.PictFormType.PICT_FORM_TEXTURE:
+                case iEnum.PictFormType.TEX:
                     {
                         tsbTool.Visible = false;
                         tsSep2.Visible = false;
@@ -239,8 +239,8 @@ namespace briveZa
                         InitVertex(FSrcImage.Width, FSrcImage.Height, w, h);
                     }
                     break;
-                case iEnum.PictFormType.PICT_FORM_WARP:
-                case iEnum.PictFormType.PICT_FORM_PARSPECTIVE:
+                case iEnum.PictFormType.WARP:
+                case iEnum.PictFormType.PS:
                     {
                         tsbTool.Visible = false;
                         tsSep1.Visible = false;
@@ -291,20 +291,20 @@ namespace briveZa
             if (StringCheckScale(out scale) == true)
             {
                 ipbInputImage.ImageScale = scale;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.MODE_NORMAL;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryImage.ImageScale = scale;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.MODE_NORMAL;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryOriginal.ImageScale = scale;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.MODE_NORMAL;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbOutputImage.ImageScale = scale;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.MODE_NORMAL;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             }
             else if (tscbScale.Text.CompareTo("Fit") == 0)
             {
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.MODE_FIT_BOTH;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.MODE_FIT_BOTH;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.MODE_FIT_BOTH;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.MODE_FIT_BOTH;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
             }
 
             // A zero saved size means there is no usable stored layout. The form is then centred,
@@ -319,37 +319,37 @@ namespace briveZa
 
                 switch (FType)
                 {
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONVEX:
+                    case iEnum.PictFormType.LS1:
                         FToolForm = new PictFormLensToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONCAVE:
+                    case iEnum.PictFormType.LS2:
                         FToolForm = new PictFormLensToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_POLAR_COL:
+                    case iEnum.PictFormType.RC:
                         FToolForm = new PictFormPolarToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_POLAR_ROW:
+                    case iEnum.PictFormType.PL:
                         FToolForm = new PictFormPolarToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_CIRCLE_NOR:  //追加11/09/28
+                    case iEnum.PictFormType.SC:  //追加11/09/28
                         FToolForm = new PictFormCircleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_CIRCLE_INV: //追加11/09/28
+                    case iEnum.PictFormType.CS: //追加11/09/28
                         FToolForm = new PictFormCircleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_NOR:  //追加11/10/01
+                    case iEnum.PictFormType.SSO:  //追加11/10/01
                         FToolForm = new PictFormSquareToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_INV: //追加11/10/01
+                    case iEnum.PictFormType.SSI: //追加11/10/01
                         FToolForm = new PictFormSquareToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_AUTO:  //追加11/10/02
+                    case iEnum.PictFormType.ESA:  //追加11/10/02
                         FToolForm = new PictFormFisheyeSingleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_MANUAL: //追加11/10/02
+                    case iEnum.PictFormType.ESM: //追加11/10/02
                         FToolForm = new PictFormFisheyeSingleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_MULTI:  //追加11/10/05
+                    case iEnum.PictFormType.EM:  //追加11/10/05
                         FToolForm = new PictFormFisheyeMultiToolBox(this, FType);
                         break;
                     default:
@@ -399,37 +399,37 @@ namespace briveZa
 
                 switch (FType)
                 {
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONVEX:
+                    case iEnum.PictFormType.LS1:
                         FToolForm = new PictFormLensToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONCAVE:
+                    case iEnum.PictFormType.LS2:
                         FToolForm = new PictFormLensToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_POLAR_COL:
+                    case iEnum.PictFormType.RC:
                         FToolForm = new PictFormPolarToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_POLAR_ROW:
+                    case iEnum.PictFormType.PL:
                         FToolForm = new PictFormPolarToolBox(this, FType);
                         break;
-                     case iEnum.PictFormType.PICT_FORM_CIRCLE_NOR:  //追加11/09/28
+                     case iEnum.PictFormType.SC:  //追加11/09/28
                         FToolForm = new PictFormCircleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_CIRCLE_INV: //追加11/09/28
+                    case iEnum.PictFormType.CS: //追加11/09/28
                         FToolForm = new PictFormCircleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_NOR:  //追加11/10/01
+                    case iEnum.PictFormType.SSO:  //追加11/10/01
                         FToolForm = new PictFormSquareToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_INV: //追加11/10/01
+                    case iEnum.PictFormType.SSI: //追加11/10/01
                         FToolForm = new PictFormSquareToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_AUTO: //追加11/10/02
+                    case iEnum.PictFormType.ESA: //追加11/10/02
                         FToolForm = new PictFormFisheyeSingleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_MANUAL: //追加11/10/02
+                    case iEnum.PictFormType.ESM: //追加11/10/02
                         FToolForm = new PictFormFisheyeSingleToolBox(this, FType);
                         break;
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_MULTI:  //追加11/10/05
+                    case iEnum.PictFormType.EM:  //追加11/10/05
                         FToolForm = new PictFormFisheyeMultiToolBox(this, FType);
                         break;
                     default:
@@ -483,46 +483,46 @@ namespace briveZa
 
             switch (FType)
             {
-                case iEnum.PictFormType.PICT_FORM_WARP:
+                case iEnum.PictFormType.WARP:
                     this.Text = "PictForm [Warp]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_PARSPECTIVE:
+                case iEnum.PictFormType.PS:
                     this.Text = "PictForm [Parspective]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_TEXTURE:
+                case iEnum.PictFormType.TEX:
                     this.Text = "PictForm [Texture]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_LENS_CONVEX:
+                case iEnum.PictFormType.LS1:
                     this.Text = "PictForm [Lens凸]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_LENS_CONCAVE:
+                case iEnum.PictFormType.LS2:
                     this.Text = "PictForm [Lens凹]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_POLAR_COL:
+                case iEnum.PictFormType.RC:
                     this.Text = "PictForm [Polar]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_POLAR_ROW:
+                case iEnum.PictFormType.PL:
                     this.Text = "PictForm [Rectangle]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_CIRCLE_NOR:
+                case iEnum.PictFormType.SC:
                     this.Text = "PictForm [Circle]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_CIRCLE_INV:
+                case iEnum.PictFormType.CS:
                     this.Text = "PictForm [Square]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_SQUARE_NOR:
+                case iEnum.PictFormType.SSO:
                     this.Text = "PictForm [Square凸]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_SQUARE_INV:
+                case iEnum.PictFormType.SSI:
                     this.Text = "PictForm [Square凹]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_AUTO:
+                case iEnum.PictFormType.ESA:
                     this.Text = "PictForm [Cube(AUTO)]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_MANUAL:
+                case iEnum.PictFormType.ESM:
                     this.Text = "PictForm [Cube(MANUAL)]";
                     break;
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_MULTI:
+                case iEnum.PictFormType.EM:
                     this.Text = "PictForm [魚眼複合]";
                     break;
                 default:
@@ -538,11 +538,11 @@ namespace briveZa
             ipbBinaryOriginal.Image = ipbInputImage.Image;
             ipbOutputImage.Image = FSrcImage.GetBitmap();
 
-            if ((FType == iEnum.PictFormType.PICT_FORM_LENS_CONVEX) || (FType == iEnum.PictFormType.PICT_FORM_LENS_CONCAVE))
+            if ((FType == iEnum.PictFormType.LS1) || (FType == iEnum.PictFormType.LS2))
             {
                 CreateDefalutLine();
             }
-            else if ((FType == iEnum.PictFormType.PICT_FORM_WARP) || (FType == iEnum.PictFormType.PICT_FORM_PARSPECTIVE))
+            else if ((FType == iEnum.PictFormType.WARP) || (FType == iEnum.PictFormType.PS))
             {
                 // The address map is sized to the output picture box, not to the image, and every
                 // entry starts at -1.
@@ -567,7 +567,7 @@ namespace briveZa
                 FPointDraw = new Point(ipbOutputImage.Width / 2 - FDestImage.Width / 2, ipbOutputImage.Height / 2 - FDestImage.Height / 2);
                 WarpDataCreate();
             }
-            else if (FType == iEnum.PictFormType.PICT_FORM_ATATCH)
+            else if (FType == iEnum.PictFormType.SWARP)
             {
                 int w = ipbOutputImage.Width;
                 int h = ipbOutputImage.Height;
@@ -625,8 +625,8 @@ namespace briveZa
 
             // Only the lens types have a settings slot. Other types save no layout string, but
             // Settings.Save still runs.
-            if ((FType == iEnum.PictFormType.PICT_FORM_LENS_CONVEX) ||
-                (FType == iEnum.PictFormType.PICT_FORM_LENS_CONCAVE))
+            if ((FType == iEnum.PictFormType.LS1) ||
+                (FType == iEnum.PictFormType.LS2))
             {
                 Settings.Default.WindowState_Form_LS = s;
             }
@@ -651,10 +651,10 @@ namespace briveZa
                     // Warp, attach, perspective and texture are edited directly on the result tab,
                     // so they never show the tool window. Other types show it on tab 1 and show
                     // the binary window on later tabs.
-                    if ((FType == iEnum.PictFormType.PICT_FORM_WARP) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_ATATCH) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_PARSPECTIVE) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_TEXTURE))
+                    if ((FType == iEnum.PictFormType.WARP) ||
+                        (FType == iEnum.PictFormType.SWARP) ||
+                        (FType == iEnum.PictFormType.PS) ||
+                        (FType == iEnum.PictFormType.TEX))
                     {
                         FToolForm.Hide();
                         FBinaryForm.Hide();
@@ -666,10 +666,10 @@ namespace briveZa
                     }
                     break;
                 default:
-                    if ((FType == iEnum.PictFormType.PICT_FORM_WARP) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_ATATCH) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_PARSPECTIVE) ||
-                        (FType == iEnum.PictFormType.PICT_FORM_TEXTURE))
+                    if ((FType == iEnum.PictFormType.WARP) ||
+                        (FType == iEnum.PictFormType.SWARP) ||
+                        (FType == iEnum.PictFormType.PS) ||
+                        (FType == iEnum.PictFormType.TEX))
                     {
                         FToolForm.Hide();
                         FBinaryForm.Hide();
@@ -697,10 +697,10 @@ namespace briveZa
                 // The tool window only appears for the result tab and types that use it. Switching
                 // tabs later applies the same rule.
                 if ((tbcMain.SelectedIndex == 1) &&
-                    (FType != iEnum.PictFormType.PICT_FORM_WARP) &&
-                    (FType != iEnum.PictFormType.PICT_FORM_ATATCH) &&
-                    (FType != iEnum.PictFormType.PICT_FORM_PARSPECTIVE) &&
-                    (FType != iEnum.PictFormType.PICT_FORM_TEXTURE))
+                    (FType != iEnum.PictFormType.WARP) &&
+                    (FType != iEnum.PictFormType.SWARP) &&
+                    (FType != iEnum.PictFormType.PS) &&
+                    (FType != iEnum.PictFormType.TEX))
                 {
                     FToolForm.Show(this);
                 }
@@ -736,8 +736,8 @@ namespace briveZa
             FNewTab = true;
             switch (FType)
             {
-                case iEnum.PictFormType.PICT_FORM_WARP:
-                case iEnum.PictFormType.PICT_FORM_PARSPECTIVE:
+                case iEnum.PictFormType.WARP:
+                case iEnum.PictFormType.PS:
                     {
                         if (FWarpBuffer != null)
                         {
@@ -750,7 +750,7 @@ namespace briveZa
                         }
                     }
                     break;
-                case iEnum.PictFormType.PICT_FORM_TEXTURE:
+                case iEnum.PictFormType.TEX:
                     {
                         if (FDestImage != null)
                         {
@@ -763,17 +763,17 @@ namespace briveZa
                         }
                     }
                     break;
-                case iEnum.PictFormType.PICT_FORM_LENS_CONVEX:
-                case iEnum.PictFormType.PICT_FORM_LENS_CONCAVE:
-                case iEnum.PictFormType.PICT_FORM_POLAR_ROW:
-                case iEnum.PictFormType.PICT_FORM_POLAR_COL:
-                case iEnum.PictFormType.PICT_FORM_CIRCLE_NOR:
-                case iEnum.PictFormType.PICT_FORM_CIRCLE_INV:
-                case iEnum.PictFormType.PICT_FORM_SQUARE_NOR:
-                case iEnum.PictFormType.PICT_FORM_SQUARE_INV:
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_AUTO:
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_MANUAL:
-                case iEnum.PictFormType.PICT_FORM_FISHEYE_MULTI:
+                case iEnum.PictFormType.LS1:
+                case iEnum.PictFormType.LS2:
+                case iEnum.PictFormType.PL:
+                case iEnum.PictFormType.RC:
+                case iEnum.PictFormType.SC:
+                case iEnum.PictFormType.CS:
+                case iEnum.PictFormType.SSO:
+                case iEnum.PictFormType.SSI:
+                case iEnum.PictFormType.ESA:
+                case iEnum.PictFormType.ESM:
+                case iEnum.PictFormType.EM:
                     {
                         if (FDestImage != null)
                         {
@@ -828,8 +828,8 @@ namespace briveZa
             {
                 switch (FType)
                 {
-                    case iEnum.PictFormType.PICT_FORM_WARP:
-                    case iEnum.PictFormType.PICT_FORM_PARSPECTIVE:
+                    case iEnum.PictFormType.WARP:
+                    case iEnum.PictFormType.PS:
                         {
                             if (FWarpBuffer != null)
                             {
@@ -845,7 +845,7 @@ namespace briveZa
                             }
                         }
                         break;
-                    case iEnum.PictFormType.PICT_FORM_TEXTURE:
+                    case iEnum.PictFormType.TEX:
                         {
                             if (FDestImage != null)
                             {
@@ -858,17 +858,17 @@ namespace briveZa
                             }
                         }
                         break;
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONVEX:
-                    case iEnum.PictFormType.PICT_FORM_LENS_CONCAVE:
-                    case iEnum.PictFormType.PICT_FORM_POLAR_ROW:
-                    case iEnum.PictFormType.PICT_FORM_POLAR_COL:
-                    case iEnum.PictFormType.PICT_FORM_CIRCLE_NOR:
-                    case iEnum.PictFormType.PICT_FORM_CIRCLE_INV:
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_NOR:
-                    case iEnum.PictFormType.PICT_FORM_SQUARE_INV:
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_AUTO:
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_SINGLE_MANUAL:
-                    case iEnum.PictFormType.PICT_FORM_FISHEYE_MULTI:
+                    case iEnum.PictFormType.LS1:
+                    case iEnum.PictFormType.LS2:
+                    case iEnum.PictFormType.PL:
+                    case iEnum.PictFormType.RC:
+                    case iEnum.PictFormType.SC:
+                    case iEnum.PictFormType.CS:
+                    case iEnum.PictFormType.SSO:
+                    case iEnum.PictFormType.SSI:
+                    case iEnum.PictFormType.ESA:
+                    case iEnum.PictFormType.ESM:
+                    case iEnum.PictFormType.EM:
                         {
                             if (FDestImage != null)
                             {

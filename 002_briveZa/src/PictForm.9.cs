@@ -6,10 +6,7 @@ using System.Security.Permissions;
 using System.Timers;
 using System.Windows.Forms;
 using mibeVio;
-using iMap;
 using iUtility;
-using iAPI;
-using iNet;
 using torvaLio;
 
 namespace briveZa
@@ -281,11 +278,11 @@ namespace briveZa
             this.ipbInputImage.OneImage = false;
             this.ipbInputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbInputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbInputImage.SelectType = iEnum.SelectType.None;
+            this.ipbInputImage.SelectType = iEnum.SelectType.Arrow;
             this.ipbInputImage.Size = new System.Drawing.Size(770, 579);
             this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbInputImage.TabIndex = 0;
-            this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.None;
+            this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             // 
             // tbpOutput
             // 
@@ -313,11 +310,11 @@ namespace briveZa
             this.ipbOutputImage.OneImage = false;
             this.ipbOutputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbOutputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbOutputImage.SelectType = iEnum.SelectType.None;
+            this.ipbOutputImage.SelectType = iEnum.SelectType.Arrow;
             this.ipbOutputImage.Size = new System.Drawing.Size(770, 579);
             this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbOutputImage.TabIndex = 1;
-            this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.None;
+            this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             this.ipbOutputImage.Paint += new System.Windows.Forms.PaintEventHandler(this.ipbOutputImage_Paint);
             this.ipbOutputImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbOutputImage_MouseDown);
             this.ipbOutputImage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ipbOutputImage_MouseMove);
@@ -350,11 +347,11 @@ namespace briveZa
             this.ipbBinaryImage.OneImage = false;
             this.ipbBinaryImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbBinaryImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbBinaryImage.SelectType = iEnum.SelectType.None;
+            this.ipbBinaryImage.SelectType = iEnum.SelectType.Arrow;
             this.ipbBinaryImage.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryImage.TabIndex = 1;
-            this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.None;
+            this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             // 
             // ipbBinaryOriginal
             // 
@@ -370,11 +367,11 @@ namespace briveZa
             this.ipbBinaryOriginal.OneImage = false;
             this.ipbBinaryOriginal.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbBinaryOriginal.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbBinaryOriginal.SelectType = iEnum.SelectType.None;
+            this.ipbBinaryOriginal.SelectType = iEnum.SelectType.Arrow;
             this.ipbBinaryOriginal.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryOriginal.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryOriginal.TabIndex = 2;
-            this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.None;
+            this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
             // 
             // menuMainStrip
             // 
@@ -726,25 +723,25 @@ namespace briveZa
             {
                 switch (this.FType)
                 {
-                    case iEnum.PictFormType.AffineLiner:
+                    case iEnum.PictFormType.RC:
                         // The array layout depends on the tool type: affine tools take four slots
                         // and filter tools take three. A -1 is passed in the leading slots, and
                         // only width and height carry the dragged size.
                         FToolForm.Update(new int[] { -1, -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
-                    case iEnum.PictFormType.AffineNN:
+                    case iEnum.PictFormType.PL:
                         FToolForm.Update(new int[] { -1, -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
-                    case iEnum.PictFormType.CrossConvolution:
+                    case iEnum.PictFormType.SC:
                         FToolForm.Update(new int[] { -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
-                    case iEnum.PictFormType.HighPassFilter:
+                    case iEnum.PictFormType.CS:
                         FToolForm.Update(new int[] { -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
-                    case iEnum.PictFormType.LowPassFilter:
+                    case iEnum.PictFormType.SSO:
                         FToolForm.Update(new int[] { -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
-                    case iEnum.PictFormType.MedianFilter:
+                    case iEnum.PictFormType.SSI:
                         FToolForm.Update(new int[] { -1, FSizeChangeSize.Width, FSizeChangeSize.Height });
                         break;
                 }

@@ -8,10 +8,7 @@ using System.IO.Pipes;
 using System.Security.Permissions;
 using System.Windows.Forms;
 
-using iNet;
-using iExtension;
 using iFilter;
-using iPlugin;
 using iUtility;
 using mibeVio;
 

@@ -70,12 +70,12 @@ namespace briveZa
             switch (FType)
             {
 
-                case iEnum.PictFormType.Circle2Square:
+                case iEnum.PictFormType.CS:
                     this.btnOK.Location = new Point(this.btnOK.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
                     this.btnCancel.Location = new Point(this.btnCancel.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
                     this.btnNewTab.Location = new Point(this.btnNewTab.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
                     break;
-                case iEnum.PictFormType.Square2Circle:
+                case iEnum.PictFormType.SC:
                     this.btnOK.Location = new Point(this.btnOK.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
                     this.btnCancel.Location = new Point(this.btnCancel.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
                     this.btnNewTab.Location = new Point(this.btnNewTab.Location.X, this.gbCircleTool.Location.Y + this.gbCircleTool.Size.Height + 6);
@@ -113,18 +113,18 @@ namespace briveZa
             // The size change is applied to the parent first, and the warp then runs at the same
             // width and height. int.Parse throws if either box is empty or not a whole number. The
             // digit-only PermitChars do not prevent an empty box.
-            FParent.SizeChangeSizeChange(int.Parse(this.tbDestWidth.Text), int.Parse(this.tbDestHeight.Text));
+            ((PictForm)FParent).SizeChangeSizeChange(int.Parse(this.tbDestWidth.Text), int.Parse(this.tbDestHeight.Text));
 
             switch (FType)
             {
-                case iEnum.PictFormType.Circle2Square:
+                case iEnum.PictFormType.CS:
                     // The slider runs 0..100 and is scaled to 0.0..1.0. For example, 75 becomes
                     // 0.75.
-                    FParent.CircleToSquare((double)this.trbSigma.Value * 0.01,
+                    ((PictForm)FParent).CircleToSquare((double)this.trbSigma.Value * 0.01,
                         int.Parse(this.tbDestWidth.Text), int.Parse(this.tbDestHeight.Text), this.GetTypeNo(), this.cbEdge.Checked);
                     break;
-                case iEnum.PictFormType.Square2Circle:
-                    FParent.SquareToCircle((double)this.trbSigma.Value * 0.01,
+                case iEnum.PictFormType.SC:
+                    ((PictForm)FParent).SquareToCircle((double)this.trbSigma.Value * 0.01,
                         int.Parse(this.tbDestWidth.Text), int.Parse(this.tbDestHeight.Text), this.GetTypeNo(), this.cbEdge.Checked);
                     break;
                 default:

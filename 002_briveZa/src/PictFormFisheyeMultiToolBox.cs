@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace briveZa
 {

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using iUtility.iGeneral;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 
 namespace briveZa
 {
@@ -73,7 +73,7 @@ namespace briveZa
             // group to the sigma trackbar and move the buttons below it.
             switch (this.FType)
             {
-                case PictFormType.FisheyeSingleAutoTool:
+                case PictFormType.ESA:
                     this.gbCompRange.Visible = false;
                     this.cbEdge.Visible = false;
                     this.lblView.Location = new Point(6, this.gbType.Location.Y + this.gbType.Size.Height + 6);
@@ -98,7 +98,7 @@ namespace briveZa
                     this.btnCancel.Location = new Point(btnCancel.Location.X, this.gbFisheyeTool.Location.Y + this.gbFisheyeTool.Size.Height + 6);
                     this.btnNewTab.Location = new Point(btnNewTab.Location.X, this.gbFisheyeTool.Location.Y + this.gbFisheyeTool.Size.Height + 6);
                     break;
-                case PictFormType.FisheyeSingleManualTool:
+                case PictFormType.ESM:
                     this.gbCompRange.Visible = true;
                     this.cbEdge.Visible = false;
                     // The manual layout relies on the designer position of trbSigma, which lies
@@ -123,10 +123,10 @@ namespace briveZa
         {
             switch (this.FType)
             {
-                case PictFormType.FisheyeSingleAutoTool:
+                case PictFormType.ESA:
                     ((PictForm)this.FParent).FisheyeSingleAutoInit((double)this.trbView.Value, this.trbType.Value);
                     break;
-                case PictFormType.FisheyeSingleManualTool:
+                case PictFormType.ESM:
                     ((PictForm)this.FParent).FisheyeSingleManualInit((double)this.trbView.Value, this.trbType.Value);
                     break;
             }

@@ -28,13 +28,13 @@ namespace briveZa
             if (StringCheckScale(out dZoom) == true)
             {
                 ipbInputImage.ImageScale = dZoom;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryImage.ImageScale = dZoom;
-                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbBinaryOriginal.ImageScale = dZoom;
-                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 ipbOutputImage.ImageScale = dZoom;
-                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 // Clearing ActiveControl below makes the combo box raise Leave. This flag tells
                 // tscbScale_Leave that the zoom was already applied, so Leave skips it once and
                 // resets the flag.
@@ -68,13 +68,13 @@ namespace briveZa
                 if (StringCheckScale(out dZoom) == true)
                 {
                     ipbInputImage.ImageScale = dZoom;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryImage.ImageScale = dZoom;
-                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryOriginal.ImageScale = dZoom;
-                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbOutputImage.ImageScale = dZoom;
-                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -99,13 +99,13 @@ namespace briveZa
                 if (StringCheckScale(out dZoom) == true)
                 {
                     ipbInputImage.ImageScale = dZoom;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryImage.ImageScale = dZoom;
-                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbBinaryOriginal.ImageScale = dZoom;
-                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     ipbOutputImage.ImageScale = dZoom;
-                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Actual;
+                    ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -136,45 +136,45 @@ namespace briveZa
             // shape mappings all use the size-change drag. The fisheye modes ignore the mouse.
             switch (FType)
             {
-                case iUtility.iEnum.PictFormType.Warp:
-                case iUtility.iEnum.PictFormType.Morph:
+                case iUtility.iEnum.PictFormType.WARP:
+                case iUtility.iEnum.PictFormType.PS:
                     WarpMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.SWarp:
+                case iUtility.iEnum.PictFormType.SWARP:
                     SWarpMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.Tex:
+                case iUtility.iEnum.PictFormType.TEX:
                     TexMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.Lens:
+                case iUtility.iEnum.PictFormType.LS1:
                     LensMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.YuUpSideDown:
+                case iUtility.iEnum.PictFormType.LS2:
                     LensMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.RPolar:
+                case iUtility.iEnum.PictFormType.RC:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.PRect:
+                case iUtility.iEnum.PictFormType.PL:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqCi:
+                case iUtility.iEnum.PictFormType.SC:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.CiSq:
+                case iUtility.iEnum.PictFormType.CS:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqOut:
+                case iUtility.iEnum.PictFormType.SSO:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqIn:
+                case iUtility.iEnum.PictFormType.SSI:
                     SizeChangeMouseDown(e);
                     break;
-                case iUtility.iEnum.PictFormType.FSingle:
+                case iUtility.iEnum.PictFormType.ESA:
                     break;
-                case iUtility.iEnum.PictFormType.FSingleManual:
+                case iUtility.iEnum.PictFormType.ESM:
                     break;
-                case iUtility.iEnum.PictFormType.FMulti:
+                case iUtility.iEnum.PictFormType.EM:
                     break;
                 default:
                     break;
@@ -186,45 +186,45 @@ namespace briveZa
             // started, moved and finished by the same handler family.
             switch (FType)
             {
-                case iUtility.iEnum.PictFormType.Warp:
-                case iUtility.iEnum.PictFormType.Morph:
+                case iUtility.iEnum.PictFormType.WARP:
+                case iUtility.iEnum.PictFormType.PS:
                     WarpMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.SWarp:
+                case iUtility.iEnum.PictFormType.SWARP:
                     SWarpMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.Tex:
+                case iUtility.iEnum.PictFormType.TEX:
                     TexMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.Lens:
+                case iUtility.iEnum.PictFormType.LS1:
                     LensMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.YuUpSideDown:
+                case iUtility.iEnum.PictFormType.LS2:
                     LensMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.RPolar:
+                case iUtility.iEnum.PictFormType.RC:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.PRect:
+                case iUtility.iEnum.PictFormType.PL:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqCi:
+                case iUtility.iEnum.PictFormType.SC:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.CiSq:
+                case iUtility.iEnum.PictFormType.CS:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqOut:
+                case iUtility.iEnum.PictFormType.SSO:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqIn:
+                case iUtility.iEnum.PictFormType.SSI:
                     SizeChangeMouseMove(e);
                     break;
-                case iUtility.iEnum.PictFormType.FSingle:
+                case iUtility.iEnum.PictFormType.ESA:
                     break;
-                case iUtility.iEnum.PictFormType.FSingleManual:
+                case iUtility.iEnum.PictFormType.ESM:
                     break;
-                case iUtility.iEnum.PictFormType.FMulti:
+                case iUtility.iEnum.PictFormType.EM:
                     break;
                 default:
                     break;
@@ -234,45 +234,45 @@ namespace briveZa
         {
             switch (FType)
             {
-                case iUtility.iEnum.PictFormType.Warp:
-                case iUtility.iEnum.PictFormType.Morph:
+                case iUtility.iEnum.PictFormType.WARP:
+                case iUtility.iEnum.PictFormType.PS:
                     WarpMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.SWarp:
+                case iUtility.iEnum.PictFormType.SWARP:
                     SWarpMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.Tex:
+                case iUtility.iEnum.PictFormType.TEX:
                     TexMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.Lens:
+                case iUtility.iEnum.PictFormType.LS1:
                     LensMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.YuUpSideDown:
+                case iUtility.iEnum.PictFormType.LS2:
                     LensMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.RPolar:
+                case iUtility.iEnum.PictFormType.RC:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.PRect:
+                case iUtility.iEnum.PictFormType.PL:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqCi:
+                case iUtility.iEnum.PictFormType.SC:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.CiSq:
+                case iUtility.iEnum.PictFormType.CS:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqOut:
+                case iUtility.iEnum.PictFormType.SSO:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.SqIn:
+                case iUtility.iEnum.PictFormType.SSI:
                     SizeChangeMouseUp(e);
                     break;
-                case iUtility.iEnum.PictFormType.FSingle:
+                case iUtility.iEnum.PictFormType.ESA:
                     break;
-                case iUtility.iEnum.PictFormType.FSingleManual:
+                case iUtility.iEnum.PictFormType.ESM:
                     break;
-                case iUtility.iEnum.PictFormType.FMulti:
+                case iUtility.iEnum.PictFormType.EM:
                     break;
                 default:
                     break;
@@ -284,35 +284,35 @@ namespace briveZa
             // All other modes keep their state.
             switch (FType)
             {
-                case iUtility.iEnum.PictFormType.Warp:
+                case iUtility.iEnum.PictFormType.WARP:
                     WarpChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.SWarp:
+                case iUtility.iEnum.PictFormType.SWARP:
                     SWarpChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.RPolar:
+                case iUtility.iEnum.PictFormType.RC:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.PRect:
+                case iUtility.iEnum.PictFormType.PL:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.SqCi:
+                case iUtility.iEnum.PictFormType.SC:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.CiSq:
+                case iUtility.iEnum.PictFormType.CS:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.SqOut:
+                case iUtility.iEnum.PictFormType.SSO:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.SqIn:
+                case iUtility.iEnum.PictFormType.SSI:
                     SizeChangeResize();
                     break;
-                case iUtility.iEnum.PictFormType.FSingle:
+                case iUtility.iEnum.PictFormType.ESA:
                     break;
-                case iUtility.iEnum.PictFormType.FSingleManual:
+                case iUtility.iEnum.PictFormType.ESM:
                     break;
-                case iUtility.iEnum.PictFormType.FMulti:
+                case iUtility.iEnum.PictFormType.EM:
                     break;
                 default:
                     break;
@@ -335,65 +335,65 @@ namespace briveZa
             // bitmap here first, so their overlays are painted on top of it.
             switch (FType)
             {
-                case iUtility.iEnum.PictFormType.Warp:
-                case iUtility.iEnum.PictFormType.Morph:
+                case iUtility.iEnum.PictFormType.WARP:
+                case iUtility.iEnum.PictFormType.PS:
                     WarpPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.SWarp:
+                case iUtility.iEnum.PictFormType.SWARP:
                     SWarpPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.Tex:
+                case iUtility.iEnum.PictFormType.TEX:
                     TexPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.Lens:
+                case iUtility.iEnum.PictFormType.LS1:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     LensPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.YuUpSideDown:
+                case iUtility.iEnum.PictFormType.LS2:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     LensPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.RPolar:
+                case iUtility.iEnum.PictFormType.RC:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     // Order matters: the guide lines come first and the size rectangle second, so
                     // the rectangle stays visible above the lines.
                     RectToPolarPaint(e);    // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.PRect:
+                case iUtility.iEnum.PictFormType.PL:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     PolarToRectPaint(e);    // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.SqCi:
+                case iUtility.iEnum.PictFormType.SC:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     SquareToCirclePaint(e); // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.CiSq:
+                case iUtility.iEnum.PictFormType.CS:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     CircleToSquarePaint(e); // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.SqOut:
+                case iUtility.iEnum.PictFormType.SSO:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     SquareToSquareOutPaint(e); // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.SqIn:
+                case iUtility.iEnum.PictFormType.SSI:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     SquareToSquareInPaint(e); // 線描画
                     SizeChangePaint(e);     // 矩形描画
                     break;
-                case iUtility.iEnum.PictFormType.FSingle:
+                case iUtility.iEnum.PictFormType.ESA:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     FisheyeSingleAutoPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.FSingleManual:
+                case iUtility.iEnum.PictFormType.ESM:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     FisheyeSingleManualPaint(e);
                     break;
-                case iUtility.iEnum.PictFormType.FMulti:
+                case iUtility.iEnum.PictFormType.EM:
                     e.Graphics.DrawImage(FDestImage.GetBitmap(), FPointDraw);
                     FisheyeMultiPaint(e);
                     break;
@@ -407,8 +407,8 @@ namespace briveZa
             //原画像の各画素が変換後どの位置にくるのかを記録するメモリを確保
             //※１つの変換ごとに画像がリサイズされるので逐一作りなおす
             //====================================================================================
-            if (FType == iUtility.iEnum.PictFormType.Warp ||
-                FType == iUtility.iEnum.PictFormType.Morph)
+            if (FType == iUtility.iEnum.PictFormType.WARP ||
+                FType == iUtility.iEnum.PictFormType.PS)
             {
                 int nHeight = ipbOutputImage.Width;
                 int nWidth = ipbOutputImage.Height;

@@ -67,7 +67,7 @@ namespace briveZa {
         /// </summary>
         public void ControlPositioning() {
             switch (FType) {
-                case iUtility.iEnum.PictFormType.PositionAIR:
+                case iUtility.iEnum.PictFormType.RC:
                     // The OK, Cancel and new-tab buttons go 6 pixels below the group box. With the
                     // designer layout that is 6 + 203 + 6 = 215. Other form types keep their
                     // existing positions.
@@ -75,7 +75,7 @@ namespace briveZa {
                     this.btnCancel.Location = new System.Drawing.Point(btnCancel.Location.X, gbPolarTool.Location.Y + gbPolarTool.Size.Height + 6);
                     this.btnNewTab.Location = new System.Drawing.Point(btnNewTab.Location.X, gbPolarTool.Location.Y + gbPolarTool.Size.Height + 6);
                     break;
-                case iUtility.iEnum.PictFormType.PositionPTR:
+                case iUtility.iEnum.PictFormType.PL:
                     this.btnOK.Location = new System.Drawing.Point(btnOK.Location.X, gbPolarTool.Location.Y + gbPolarTool.Size.Height + 6);
                     this.btnCancel.Location = new System.Drawing.Point(btnCancel.Location.X, gbPolarTool.Location.Y + gbPolarTool.Size.Height + 6);
                     this.btnNewTab.Location = new System.Drawing.Point(btnNewTab.Location.X, gbPolarTool.Location.Y + gbPolarTool.Size.Height + 6);
@@ -93,20 +93,20 @@ namespace briveZa {
             // Only the two polar form types run an init. Any other type goes straight to filtering
             // with the previous setup.
             switch (FType) {
-                case iUtility.iEnum.PictFormType.PositionAIR:
+                case iUtility.iEnum.PictFormType.RC:
                     // The init takes height before width, the reverse of the order used by
                     // SizeChangeSizeChange in Compute.
-                    FParent.RectToPolarInit((double)trbAngle.Value, Int32.Parse(tbDestHeight.Text), Int32.Parse(tbDestWidth.Text));
+                    ((PictForm)FParent).RectToPolarInit((double)trbAngle.Value, Int32.Parse(tbDestHeight.Text), Int32.Parse(tbDestWidth.Text));
                     break;
-                case iUtility.iEnum.PictFormType.PositionPTR:
-                    FParent.PolarToRectInit((double)trbAngle.Value, Int32.Parse(tbDestHeight.Text), Int32.Parse(tbDestWidth.Text));
+                case iUtility.iEnum.PictFormType.PL:
+                    ((PictForm)FParent).PolarToRectInit((double)trbAngle.Value, Int32.Parse(tbDestHeight.Text), Int32.Parse(tbDestWidth.Text));
                     break;
             }
 
             // The sigma slider runs 0 to 100 and is scaled by 0.01, so the designer default of 100
             // passes 1.0 and 25 passes 0.25.
-            FParent.FormImageCompute((double)trbSigma.Value * 0.01, cbEdge.Checked);
-            FParent.ImageRefresh();
+            ((PictForm)FParent).FormImageCompute((double)trbSigma.Value * 0.01, cbEdge.Checked);
+            ((PictForm)FParent).ImageRefresh();
         }
         /// <summary>
         /// イメージの計算
@@ -114,9 +114,9 @@ namespace briveZa {
         private void Compute() {
             // Compute skips the polar init and only resizes and refilters. Sigma and clamp changes
             // use it because they leave the angle unchanged. Width is passed before height here.
-            FParent.SizeChangeSizeChange(Int32.Parse(tbDestWidth.Text), Int32.Parse(tbDestHeight.Text));
-            FParent.FormImageCompute((double)trbSigma.Value * 0.01, cbEdge.Checked);
-            FParent.ImageRefresh();
+            ((PictForm)FParent).SizeChangeSizeChange(Int32.Parse(tbDestWidth.Text), Int32.Parse(tbDestHeight.Text));
+            ((PictForm)FParent).FormImageCompute((double)trbSigma.Value * 0.01, cbEdge.Checked);
+            ((PictForm)FParent).ImageRefresh();
         }
         #endregion
         #region メソッド

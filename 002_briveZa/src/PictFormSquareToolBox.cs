@@ -2,7 +2,7 @@
 //.............................................................................
 using System;
 using System.Windows.Forms;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 using mibeVio;
 //.............................................................................
 namespace briveZa
@@ -41,12 +41,12 @@ namespace briveZa
         {
             switch (FType)
             {
-                case PictFormType.PftSquareToSquareOut:
+                case PictFormType.SSO:
                     btnOK.Location = new System.Drawing.Point(btnOK.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
                     btnCancel.Location = new System.Drawing.Point(btnCancel.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
                     btnNewTab.Location = new System.Drawing.Point(btnNewTab.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
                     break;
-                case PictFormType.PftSquareToSquareIn:
+                case PictFormType.SSI:
                     btnOK.Location = new System.Drawing.Point(btnOK.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
                     btnCancel.Location = new System.Drawing.Point(btnCancel.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
                     btnNewTab.Location = new System.Drawing.Point(btnNewTab.Location.X, gbSquareTool.Location.Y + gbSquareTool.Size.Height + 6);
@@ -90,10 +90,10 @@ namespace briveZa
             switch (FType)
             {
                 // Sigma is the 0..100 trackbar value scaled to 0.0..1.0. Example: 75 gives 0.75.
-                case PictFormType.PftSquareToSquareOut:
+                case PictFormType.SSO:
                     ((PictForm)FParent).SquareToSquareOut(trbSigma.Value * 0.01, int.Parse(tbDestWidth.Text), int.Parse(tbDestHeight.Text), GetTypeNo(), cbEdge.Checked);
                     break;
-                case PictFormType.PftSquareToSquareIn:
+                case PictFormType.SSI:
                     ((PictForm)FParent).SquareToSquareIn(trbSigma.Value * 0.01, int.Parse(tbDestWidth.Text), int.Parse(tbDestHeight.Text), GetTypeNo(), cbEdge.Checked);
                     break;
                 default:

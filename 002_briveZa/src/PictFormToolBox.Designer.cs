@@ -2,15 +2,10 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using UtilityFunctions;
-using ImageContainer;
-using CanvasContainer;
-using PrintImageUtility;
-using GLOB;
 using iUtility;
 
 using torvaLio;
-using iPictUtil = briveZa.PictUtility;
+using iPictUtil = briveZa.iPictUtil;
 
 
 namespace briveZa

@@ -1,15 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using UtilityFunctions;
-using ImageContainer;
-using CanvasContainer;
-using PrintImageUtility;
-using GLOB;
 using iUtility;
 
 using torvaLio;
-using iPictUtil = briveZa.PictUtility;
+using iPictUtil = briveZa.iPictUtil;
 
 namespace briveZa
 {
@@ -233,7 +228,7 @@ namespace briveZa
             // Any other FType leaves the designer layout and texts unchanged.
             switch(FType){
                 //レンズ屈折
-                case iEnum.PictFormType.LensRefract:
+                case iEnum.PictFormType.LS1:
                     cbMirror.Visible      = true;
                     cbMirror.Text         = "Mirror";
                     btnCompute.Visible    = true;
@@ -255,7 +250,7 @@ namespace briveZa
                     break;
 
                 //レンズ屈折ズーム
-                case iEnum.PictFormType.LensRefractZoom:
+                case iEnum.PictFormType.LS2:
                 cbMirror.Visible      = true;
                 cbMirror.Text         = "Mirror";
                     btnCompute.Visible    = true;
@@ -293,12 +288,12 @@ namespace briveZa
             // Only refraction passes the Mirror setting. Other FType values do nothing.
             switch(FType){
                 //レンズ屈折
-                case iEnum.PictFormType.LensRefract:
+                case iEnum.PictFormType.LS1:
                     ((PictForm)FParent).LensCompute(cbMirror.Checked);
                     break;
 
                 //レンズ屈折ズーム
-                case iEnum.PictFormType.LensRefractZoom:
+                case iEnum.PictFormType.LS2:
                     ((PictForm)FParent).LensRecompute();
                     break;
             }

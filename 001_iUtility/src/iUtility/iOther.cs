@@ -114,6 +114,9 @@ namespace iUtility
 			ESA,
 			ESM,
 			EM,
+			OTHER,
+			E9G,
+			Color,
 
 		};
 
