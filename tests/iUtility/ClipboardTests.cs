@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using iUtility;
+using Xunit;
+
+namespace Tests.iUtilityTests
+{
+    // iClipboard runs on stubs/winclip.c here; each test gets its own clipboard folder, which the
+    // stand-in reads from BRIVEZA_CLIPBOARD_DIR at every call.
+    public class ClipboardTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "briveza-clip-" + Guid.NewGuid().ToString("N"));
+
+        public ClipboardTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("BRIVEZA_CLIPBOARD_DIR", dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void CopiedImageComesBackThroughPngThenThroughDib()
+        {
+            Bitmap bmp = new Bitmap(17, 9, PixelFormat.Format32bppArgb);
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                    bmp.SetPixel(x, y, Color.FromArgb(255, x * 15, y * 28, (x + y) * 9));
+            MemoryStream png = new MemoryStream();
+            bmp.Save(png, ImageFormat.Png);
+            DataObject data = new DataObject();
+            data.SetData(DataFormats.Bitmap, bmp);
+            data.SetData("PNG", png);
+            iClipboard.SetDataObject(data);
+
+            AssertSamePixels(bmp, new Bitmap((MemoryStream)iClipboard.GetDataObject().GetData("PNG")));
+
+            File.Delete(Path.Combine(dir, "PNG"));
+            IDataObject dib = iClipboard.GetDataObject();
+            Assert.Null(dib.GetData("PNG"));
+            AssertSamePixels(bmp, (Bitmap)dib.GetData(DataFormats.Bitmap));
+        }
+
+        [Fact]
+        public void EmptyClipboardGivesNull()
+        {
+            Assert.Null(iClipboard.GetDataObject());
+        }
+
+        static void AssertSamePixels(Bitmap expected, Bitmap actual)
+        {
+            Assert.Equal(expected.Size, actual.Size);
+            for (int y = 0; y < expected.Height; y++)
+                for (int x = 0; x < expected.Width; x++)
+                    Assert.Equal(expected.GetPixel(x, y).ToArgb(), actual.GetPixel(x, y).ToArgb());
+        }
+    }
+}
