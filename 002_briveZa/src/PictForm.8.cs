@@ -594,6 +594,8 @@ namespace briveZa
             // before the result tab is shown.
             FToolForm.Initialize();
             tbcMain.SelectedIndex = 1;
+            // Mono disables every other window once the modal loop starts, the tool box too: enable it again then
+            BeginInvoke((MethodInvoker)delegate { FToolForm.Enabled = false; FToolForm.Enabled = true; });
         }
 
         private void PictForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -319,6 +319,38 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Form:
+                    {
+                        PictForm dlg;
+                        if (types.formType == iEnum.PictFormType.SWARP)
+                        {
+                            // SW warps the whole picture along the polygon selection, so the result goes back over the whole picture
+                            iImage src = ipbMain.GetImage();
+                            rect = new Rectangle(0, 0, src.Width, src.Height);
+                            dlg = new PictForm(src, work, mask, ipbMain.GetPoints(), types);
+                        }
+                        else
+                        {
+                            dlg = new PictForm(work, mask, types);
+                        }
+                        using (dlg)
+                        {
+                            if (dlg.ShowDialog(this) == DialogResult.OK)
+                            {
+                                // the tool box's NewTab: the result becomes the current picture
+                                if (dlg.NewTab)
+                                {
+                                    ipbMain.SelectClear();
+                                    ipbMain.Image = dlg.OutputImage.GetBitmap();
+                                }
+                                else
+                                {
+                                    output = dlg.OutputImage;
+                                }
+                            }
+                        }
+                    }
+                    break;
                 default:
                     return;
             }
