@@ -129,7 +129,7 @@ namespace briveZa
 									}
 								}
 
-								// In E3G mode the 8 curves and 9 areas depend on grid points, so
+								// In WARP mode the 8 curves and 9 areas depend on grid points, so
 								// they are recomputed after the grid moves.
 								if (FType == iUtility.iEnum.PictFormType.WARP)
 								{
@@ -409,7 +409,7 @@ namespace briveZa
 					}
 					else if (FAreaPoint >= 0)
 					{
-						// Moving an area point can shift grid points, so in E3G mode all 8 curves
+						// Moving an area point can shift grid points, so in WARP mode all 8 curves
 						// are recomputed afterwards.
 						Func(FAreaPoint, e.X, e.Y);
 						if (FType == iUtility.iEnum.PictFormType.WARP)
@@ -492,7 +492,7 @@ namespace briveZa
 
 						using (Pen p = new Pen(Color.Red))
 						{
-							// E3G draws only the 4 columns and 4 rows listed in F3GridPointX and
+							// WARP draws only the 4 columns and 4 rows listed in F3GridPointX and
 							// F3GridPointY, not the whole grid. E9G draws no grid lines at all.
 							if (FType == iUtility.iEnum.PictFormType.WARP)
 							{

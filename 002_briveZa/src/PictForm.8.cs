@@ -276,7 +276,7 @@ namespace briveZa
             this.FormBorderStyle = FormBorderStyle.FixedDialog; // 枠をフィックス
             this.MaximizeBox = false; // 拡大無効
 
-            // The caller supplies this point list. It is used only for the ATATCH type in Load to
+            // The caller supplies this point list. It is used only for the SWARP type in Load to
             // build the vertices.
             mySWarpPointList = point;
         }

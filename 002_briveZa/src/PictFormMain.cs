@@ -132,7 +132,7 @@ namespace briveZa
         private void ipbOutputImage_MouseDown(object sender, MouseEventArgs e)
         {
             // Mouse input on the result view adjusts the transform according to the current mode.
-            // Warp and Morph share one handler, Lens and YuUpSideDown share another, and the six
+            // WARP and PS share one handler, LS1 and LS2 share another, and the six
             // shape mappings all use the size-change drag. The fisheye modes ignore the mouse.
             switch (FType)
             {
@@ -331,7 +331,7 @@ namespace briveZa
             // a 301-wide image give 250 - 150 = 100. The offset goes negative when the image is
             // larger than the box, and the image is then cropped evenly on both sides.
             FPointDraw = new System.Drawing.Point(ipbOutputImage.Width / 2 - FDestImage.Width / 2, ipbOutputImage.Height / 2 - FDestImage.Height / 2);
-            // Warp, Morph, SWarp and Tex draw the image themselves. The other modes draw the
+            // WARP, PS, SWARP and TEX draw the image themselves. The other modes draw the
             // bitmap here first, so their overlays are painted on top of it.
             switch (FType)
             {

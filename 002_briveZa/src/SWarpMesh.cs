@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace briveZa
 {
     /// <summary>
-    /// SWarp 用の三角形メッシュ。多角形の境界と内部に節点を置き、デローニー分割で三角形要素を作る。
+    /// SWarp 用の三角形メッシュ。多角形の境界を節点間隔で分けて耳切りで三角形に分け、内部に三角格子の節点を
+    /// 足しながら、境界の辺を保ったままデローニー分割にする(辺の入れ替え)。
     /// 節点表 m_px/m_py と要素表 m_mtj は 1 から数える(添字 0 は使わない)。
     /// </summary>
     public class SWarpMesh
@@ -21,6 +22,13 @@ namespace briveZa
         private double[] m_h;       // 境界の点の X [0..nps-1]
         private double[] m_k;       // 境界の点の Y [0..nps-1]
 
+        private List<double> x;                 // 節点 (0 から数える)
+        private List<double> y;
+        private List<int[]> tri;                // 要素 (0 から数えた節点番号, 面積が正になる向き)
+        private Dictionary<long, int> edge;     // 向きのある辺 (a, b) -> それを持つ要素
+        private HashSet<long> fixedEdge;        // 境界の辺 (入れ替えない)
+        private double eps;                     // 外接円の判定の許し (同じ円の上の 4 点で入れ替えを繰り返さない)
+
         /// <summary>
         /// node: 目標の節点数, ns: 境界の辺の数, nps: 境界の点の数, n: 領域の数(この多角形 1 つ),
         /// h/k: 境界の点の座標(0 から nps-1)
@@ -36,9 +44,6 @@ namespace briveZa
             m_nelm = 0;
         }
 
-        /// <summary>
-        /// 境界を節点間隔で分け、内部に三角格子の節点を置き、デローニー分割して多角形の外の要素を除く
-        /// </summary>
         public void Model()
         {
             // 境界の点(続けて同じ点は 1 つにする)
@@ -58,6 +63,12 @@ namespace briveZa
             int np = bx.Count;
             int nside = Math.Min(m_ns, np);
 
+            x = new List<double>();
+            y = new List<double>();
+            tri = new List<int[]>();
+            edge = new Dictionary<long, int>();
+            fixedEdge = new HashSet<long>();
+
             double area = 0, perimeter = 0;
             for (int i = 0; i < np; i++)
             {
@@ -66,55 +77,61 @@ namespace briveZa
                 perimeter += Math.Sqrt((bx[j] - bx[i]) * (bx[j] - bx[i]) + (by[j] - by[i]) * (by[j] - by[i]));
             }
             area = Math.Abs(area) / 2;
-
-            List<double> x = new List<double>();
-            List<double> y = new List<double>();
-            List<int[]> seg = new List<int[]>();
             if (np < 3 || area <= 0)
             {
                 x.AddRange(bx);
                 y.AddRange(by);
-                Store(x, y, new List<int[]>());
+                Store();
                 return;
             }
 
             // 節点間隔 d: 内部の三角格子 (1 節点あたり d*d*√3/2) と境界 (d ごと) で目標の節点数になる間隔
             int target = Math.Max(m_target, np);
             double a = area * 2 / Math.Sqrt(3);
-            double t = (-perimeter + Math.Sqrt(perimeter * perimeter + 4 * a * target)) / (2 * a);
-            double d = 1 / t;
+            double d = 2 * a / (-perimeter + Math.Sqrt(perimeter * perimeter + 4 * a * target));
+            eps = d * d * d * d * 1e-9;
 
-            // 境界の節点(多角形の頂点と、辺を d ごとに分けた点)
-            int[] vertexNode = new int[np];
-            List<int> sideEnd = new List<int>();
+            // 境界の節点(多角形の頂点と、辺を d ごとに分けた点)を周の順に
             for (int i = 0; i < np; i++)
             {
                 int j = (i + 1) % np;
-                vertexNode[i] = x.Count;
                 x.Add(bx[i]);
                 y.Add(by[i]);
                 if (i >= nside) continue;
                 double len = Math.Sqrt((bx[j] - bx[i]) * (bx[j] - bx[i]) + (by[j] - by[i]) * (by[j] - by[i]));
                 int m = Math.Max(1, (int)Math.Round(len / d));
-                int prev = x.Count - 1;
                 for (int s = 1; s < m; s++)
                 {
                     x.Add(bx[i] + (bx[j] - bx[i]) * s / m);
                     y.Add(by[i] + (by[j] - by[i]) * s / m);
-                    seg.Add(new int[] { prev, x.Count - 1 });
-                    prev = x.Count - 1;
                 }
-                seg.Add(new int[] { prev, -1 });
-                sideEnd.Add(j);
             }
             int nb = x.Count;
-            // 辺の終わりは次の頂点
-            for (int s = 0, c = 0; s < seg.Count; s++)
+            for (int i = 0; i < nb; i++)
             {
-                if (seg[s][1] < 0) seg[s][1] = vertexNode[sideEnd[c++]];
+                fixedEdge.Add(Key(Math.Min(i, (i + 1) % nb), Math.Max(i, (i + 1) % nb)));
             }
 
-            // 内部の節点(三角格子, 境界から d/2 以上離れたもの)
+            EarClip(nb);
+
+            // 境界の辺のほかは、外接円に向かいの節点が入らなくなるまで辺を入れ替える
+            for (bool flipped = true; flipped; )
+            {
+                flipped = false;
+                for (int t = 0; t < tri.Count; t++)
+                {
+                    for (int e = 0; e < 3; e++)
+                    {
+                        if (Legalize(tri[t][e], tri[t][(e + 1) % 3]))
+                        {
+                            flipped = true;
+                            break;
+                        }
+                    }
+                }
+            }
+
+            // 内部の節点(三角格子, 境界から d/2 以上離れたもの)を 1 つずつ入れる
             double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
             for (int i = 0; i < np; i++)
             {
@@ -127,163 +144,185 @@ namespace briveZa
                 double py = minY + r * rowH;
                 for (double px = minX + ((r % 2) == 0 ? d : d / 2); px < maxX; px += d)
                 {
-                    if (!Inside(bx, by, px, py)) continue;
                     bool near = false;
                     for (int i = 0; i < np && !near; i++)
                     {
                         int j = (i + 1) % np;
                         near = SegmentDistance(bx[i], by[i], bx[j], by[j], px, py) < d / 2;
                     }
-                    if (!near)
-                    {
-                        x.Add(px);
-                        y.Add(py);
-                    }
+                    if (!near) Insert(px, py);
                 }
             }
 
-            // 境界の辺の直径円に入る節点をなくす: 内部の節点は除き、境界の節点なら辺を中点で分ける
-            // (そうすればどの境界の辺もデローニー分割の辺になる。1 画素より短い辺はもう分けない)
-            for (bool changed = true; changed; )
-            {
-                changed = false;
-                for (int s = 0; s < seg.Count; s++)
-                {
-                    int p0 = seg[s][0], p1 = seg[s][1];
-                    double mx = (x[p0] + x[p1]) / 2, my = (y[p0] + y[p1]) / 2;
-                    double rr = ((x[p1] - x[p0]) * (x[p1] - x[p0]) + (y[p1] - y[p0]) * (y[p1] - y[p0])) / 4;
-                    for (int i = 0; i < x.Count; i++)
-                    {
-                        if (i == p0 || i == p1) continue;
-                        if ((x[i] - mx) * (x[i] - mx) + (y[i] - my) * (y[i] - my) >= rr * (1 - 1e-9)) continue;
-                        if (i >= nb)
-                        {
-                            x.RemoveAt(i);
-                            y.RemoveAt(i);
-                            i--;
-                        }
-                        else if (rr > 0.25)
-                        {
-                            // 新しい境界節点は境界節点の最後 (nb) に入れる(境界節点の番号は変わらない)
-                            x.Insert(nb, mx);
-                            y.Insert(nb, my);
-                            seg[s] = new int[] { p0, nb };
-                            seg.Insert(s + 1, new int[] { nb, p1 });
-                            nb++;
-                            changed = true;
-                            break;
-                        }
-                    }
-                }
-            }
-
-            Store(x, y, Triangulate(x, y, bx, by));
+            Store();
         }
 
         /// <summary>
-        /// Bowyer-Watson 法のデローニー分割。外接三角形の頂点を含む要素と、重心が多角形の外にある要素を除く
+        /// 境界の節点 0..nb-1 の多角形を耳切りで三角形に分ける
         /// </summary>
-        private static List<int[]> Triangulate(List<double> x, List<double> y, List<double> bx, List<double> by)
+        private void EarClip(int nb)
         {
-            int n = x.Count;
-            double minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
-            for (int i = 0; i < n; i++)
+            List<int> poly = new List<int>();
+            for (int i = 0; i < nb; i++) poly.Add(i);
+            double s = 0;
+            for (int i = 0; i < nb; i++)
             {
-                minX = Math.Min(minX, x[i]); maxX = Math.Max(maxX, x[i]);
-                minY = Math.Min(minY, y[i]); maxY = Math.Max(maxY, y[i]);
+                int j = (i + 1) % nb;
+                s += x[i] * y[j] - x[j] * y[i];
             }
-            double size = Math.Max(maxX - minX, maxY - minY) + 1;
-            double cx = (minX + maxX) / 2, cy = (minY + maxY) / 2;
-            double[] vx = new double[n + 3];
-            double[] vy = new double[n + 3];
-            for (int i = 0; i < n; i++)
-            {
-                vx[i] = x[i];
-                vy[i] = y[i];
-            }
-            vx[n] = cx - 20 * size; vy[n] = cy - 10 * size;
-            vx[n + 1] = cx + 20 * size; vy[n + 1] = cy - 10 * size;
-            vx[n + 2] = cx; vy[n + 2] = cy + 20 * size;
+            if (s < 0) poly.Reverse();      // 面積が正になる向きにそろえる
 
-            List<int[]> tri = new List<int[]>();
-            List<double[]> circle = new List<double[]>();
-            tri.Add(new int[] { n, n + 1, n + 2 });
-            circle.Add(Circumcircle(vx, vy, n, n + 1, n + 2));
-
-            for (int p = 0; p < n; p++)
+            while (poly.Count > 3)
             {
-                // 外接円に点 p を含む要素を除き、その穴の縁の辺と点 p で要素を作る
-                List<int[]> edges = new List<int[]>();
-                for (int t = tri.Count - 1; t >= 0; t--)
+                int n = poly.Count;
+                int ear = -1;
+                for (int i = 0; i < n && ear < 0; i++)
                 {
-                    double[] c = circle[t];
-                    double dx = vx[p] - c[0], dy = vy[p] - c[1];
-                    if (dx * dx + dy * dy >= c[2] * (1 - 1e-12)) continue;
-                    int[] tr = tri[t];
-                    for (int e = 0; e < 3; e++)
+                    int p = poly[(i + n - 1) % n], c = poly[i], q = poly[(i + 1) % n];
+                    if (Cross(p, c, q) <= 0) continue;
+                    bool empty = true;
+                    for (int k = 0; k < n && empty; k++)
                     {
-                        int a = tr[e], b = tr[(e + 1) % 3];
-                        int found = edges.FindIndex(ed => (ed[0] == b && ed[1] == a) || (ed[0] == a && ed[1] == b));
-                        if (found >= 0) edges.RemoveAt(found);
-                        else edges.Add(new int[] { a, b });
+                        int v = poly[k];
+                        if (v == p || v == c || v == q) continue;
+                        empty = !(Cross(p, c, v) >= 0 && Cross(c, q, v) >= 0 && Cross(q, p, v) >= 0);
                     }
-                    tri.RemoveAt(t);
-                    circle.RemoveAt(t);
+                    if (empty) ear = i;
                 }
-                foreach (int[] ed in edges)
+                if (ear < 0)
                 {
-                    tri.Add(new int[] { ed[0], ed[1], p });
-                    circle.Add(Circumcircle(vx, vy, ed[0], ed[1], p));
+                    // 自分と交わる多角形などで耳が無いときは、凸な頂点を切る
+                    for (int i = 0; i < n && ear < 0; i++)
+                    {
+                        if (Cross(poly[(i + n - 1) % n], poly[i], poly[(i + 1) % n]) > 0) ear = i;
+                    }
+                    if (ear < 0) return;
                 }
+                AddTri(poly[(ear + n - 1) % n], poly[ear], poly[(ear + 1) % n]);
+                poly.RemoveAt(ear);
             }
-
-            List<int[]> elements = new List<int[]>();
-            foreach (int[] tr in tri)
-            {
-                if (tr[0] >= n || tr[1] >= n || tr[2] >= n) continue;
-                double gx = (vx[tr[0]] + vx[tr[1]] + vx[tr[2]]) / 3;
-                double gy = (vy[tr[0]] + vy[tr[1]] + vy[tr[2]]) / 3;
-                if (!Inside(bx, by, gx, gy)) continue;
-                double cross = (vx[tr[1]] - vx[tr[0]]) * (vy[tr[2]] - vy[tr[0]]) - (vy[tr[1]] - vy[tr[0]]) * (vx[tr[2]] - vx[tr[0]]);
-                if (Math.Abs(cross) < 1e-9) continue;
-                elements.Add(cross > 0 ? new int[] { tr[0], tr[1], tr[2] } : new int[] { tr[0], tr[2], tr[1] });
-            }
-            return elements;
+            if (Cross(poly[0], poly[1], poly[2]) > 0) AddTri(poly[0], poly[1], poly[2]);
         }
 
         /// <summary>
-        /// 外接円の中心と半径の 2 乗
+        /// 点を含む要素を 3 つ(辺の上なら両側の要素を 2 つずつ)に分け、新しい節点の向かいの辺を正す
         /// </summary>
-        private static double[] Circumcircle(double[] vx, double[] vy, int a, int b, int c)
+        private void Insert(double px, double py)
         {
-            double ax = vx[a], ay = vy[a];
-            double bx = vx[b] - ax, by = vy[b] - ay;
-            double cx = vx[c] - ax, cy = vy[c] - ay;
-            double d = 2 * (bx * cy - by * cx);
-            if (d == 0)
+            x.Add(px);
+            y.Add(py);
+            int p = x.Count - 1;
+            for (int t = 0; t < tri.Count; t++)
             {
-                return new double[] { ax, ay, double.MaxValue };
+                int a = tri[t][0], b = tri[t][1], c = tri[t][2];
+                double ca = Cross(a, b, p), cb = Cross(b, c, p), cc = Cross(c, a, p);
+                if (ca < 0 || cb < 0 || cc < 0) continue;
+                if (ca == 0 || cb == 0 || cc == 0)
+                {
+                    // 辺 (u, v) の上: その辺の両側の要素を分ける
+                    int u = ca == 0 ? a : cb == 0 ? b : c;
+                    int v = ca == 0 ? b : cb == 0 ? c : a;
+                    int w = ca == 0 ? c : cb == 0 ? a : b;
+                    int t2;
+                    if (fixedEdge.Contains(Key(Math.Min(u, v), Math.Max(u, v))) || !edge.TryGetValue(Key(v, u), out t2)) break;
+                    int z = Third(t2, v, u);
+                    SetTri(t, u, p, w);
+                    AddTri(p, v, w);
+                    SetTri(t2, v, p, z);
+                    AddTri(p, u, z);
+                    Legalize(v, w);
+                    Legalize(w, u);
+                    Legalize(u, z);
+                    Legalize(z, v);
+                    return;
+                }
+                SetTri(t, a, b, p);
+                AddTri(b, c, p);
+                AddTri(c, a, p);
+                Legalize(a, b);
+                Legalize(b, c);
+                Legalize(c, a);
+                return;
             }
-            double ux = (cy * (bx * bx + by * by) - by * (cx * cx + cy * cy)) / d;
-            double uy = (bx * (cx * cx + cy * cy) - cx * (bx * bx + by * by)) / d;
-            return new double[] { ax + ux, ay + uy, ux * ux + uy * uy };
+            // どの要素にも入らない点は使わない
+            x.RemoveAt(p);
+            y.RemoveAt(p);
         }
 
         /// <summary>
-        /// 点 (px, py) が多角形の内側か(交差数の偶奇)
+        /// 辺 (a, b) を持つ要素 (a, b, p) の外接円に、向かいの要素 (b, a, q) の q が入るなら辺を (p, q) に
+        /// 入れ替え、新しくできた外側の辺も正す。入れ替えたとき true
         /// </summary>
-        private static bool Inside(List<double> bx, List<double> by, double px, double py)
+        private bool Legalize(int a, int b)
         {
-            bool inside = false;
-            for (int i = 0, j = bx.Count - 1; i < bx.Count; j = i++)
+            int t1, t2;
+            if (fixedEdge.Contains(Key(Math.Min(a, b), Math.Max(a, b)))) return false;
+            if (!edge.TryGetValue(Key(a, b), out t1) || !edge.TryGetValue(Key(b, a), out t2)) return false;
+            int p = Third(t1, a, b);
+            int q = Third(t2, b, a);
+            if (InCircle(a, b, p, q) <= eps) return false;
+            if (Cross(a, q, p) <= 0 || Cross(q, b, p) <= 0) return false;
+            SetTri(t1, a, q, p);
+            SetTri(t2, q, b, p);
+            Legalize(a, q);
+            Legalize(q, b);
+            return true;
+        }
+
+        private void AddTri(int a, int b, int c)
+        {
+            tri.Add(null);
+            SetTri(tri.Count - 1, a, b, c);
+        }
+
+        private void SetTri(int t, int a, int b, int c)
+        {
+            if (tri[t] != null)
             {
-                if ((by[i] > py) != (by[j] > py) &&
-                    px < (bx[j] - bx[i]) * (py - by[i]) / (by[j] - by[i]) + bx[i])
+                for (int e = 0; e < 3; e++)
                 {
-                    inside = !inside;
+                    long k = Key(tri[t][e], tri[t][(e + 1) % 3]);
+                    int o;
+                    if (edge.TryGetValue(k, out o) && o == t) edge.Remove(k);
                 }
             }
-            return inside;
+            tri[t] = new int[] { a, b, c };
+            edge[Key(a, b)] = t;
+            edge[Key(b, c)] = t;
+            edge[Key(c, a)] = t;
+        }
+
+        private int Third(int t, int a, int b)
+        {
+            int[] v = tri[t];
+            for (int e = 0; e < 3; e++)
+            {
+                if (v[e] != a && v[e] != b) return v[e];
+            }
+            return -1;
+        }
+
+        private static long Key(int a, int b)
+        {
+            return ((long)a << 32) | (uint)b;
+        }
+
+        private double Cross(int a, int b, int c)
+        {
+            return (x[b] - x[a]) * (y[c] - y[a]) - (y[b] - y[a]) * (x[c] - x[a]);
+        }
+
+        /// <summary>
+        /// 面積が正の (a, b, c) の外接円の中に d があれば正
+        /// </summary>
+        private double InCircle(int a, int b, int c, int d)
+        {
+            double ax = x[a] - x[d], ay = y[a] - y[d];
+            double bx = x[b] - x[d], by = y[b] - y[d];
+            double cx = x[c] - x[d], cy = y[c] - y[d];
+            return (ax * ax + ay * ay) * (bx * cy - by * cx)
+                 - (bx * bx + by * by) * (ax * cy - ay * cx)
+                 + (cx * cx + cy * cy) * (ax * by - ay * bx);
         }
 
         private static double SegmentDistance(double x0, double y0, double x1, double y1, double px, double py)
@@ -299,7 +338,7 @@ namespace briveZa
         /// <summary>
         /// 0 から数えた節点と要素を 1 から数える表にする
         /// </summary>
-        private void Store(List<double> x, List<double> y, List<int[]> elements)
+        private void Store()
         {
             m_node = x.Count;
             m_px = new double[m_node + 1];
@@ -309,12 +348,12 @@ namespace briveZa
                 m_px[i + 1] = x[i];
                 m_py[i + 1] = y[i];
             }
-            m_nelm = elements.Count;
+            m_nelm = tri.Count;
             m_mtj = new int[m_nelm + 1][];
             m_mtj[0] = new int[4];
             for (int e = 0; e < m_nelm; e++)
             {
-                m_mtj[e + 1] = new int[] { 0, elements[e][0] + 1, elements[e][1] + 1, elements[e][2] + 1 };
+                m_mtj[e + 1] = new int[] { 0, tri[e][0] + 1, tri[e][1] + 1, tri[e][2] + 1 };
             }
         }
     }
