@@ -12,7 +12,8 @@ using iFilter;
 using briveZa.Properties;
 using mibeVio;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 using Control = System.Windows.Forms.Control;
 
 #endregion
@@ -155,12 +156,12 @@ namespace briveZa
                 {
                     if (!this.FBinaryForm.ShiftLock)
                     {
-                        if (m.Msg == (int)WindowsMessages.WM_KEYDOWN)
+                        if (m.Msg == iWM.KEYDOWN)
                         {
                             this.ipbBinaryOriginal.Visible = true;
                             this.ipbBinaryImage.Visible = false;
                         }
-                        else if (m.Msg == (int)WindowsMessages.WM_KEYUP)
+                        else if (m.Msg == iWM.KEYUP)
                         {
                             this.ipbBinaryOriginal.Visible = false;
                             this.ipbBinaryImage.Visible = true;
@@ -190,7 +191,7 @@ namespace briveZa
         private iPictExecAreaList FListForm = null;
         private iPictExecAreaList2 FListForm2 = null;
         private iPictExecAreaTool FToolForm = null;
-        private iPictExecAreaBinary FBinaryForm = null;
+        private iPictExecFormBinary FBinaryForm = null;
         private iEnum.PictAreaType FType = iEnum.PictAreaType.G_AT;
         private iFilter.iFilterBase FOutlineFilter = null;
         private int[] FRadius = null;
@@ -378,13 +379,13 @@ namespace briveZa
             if (StringCheckScale(out real))
             {
                 this.ipbInputImage.ImageScale = real;
-                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbBinaryImage.ImageScale = real;
-                this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbBinaryOriginal.ImageScale = real;
-                this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbOutputImage.ImageScale = real;
-                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
             }
             else
             {
@@ -411,7 +412,7 @@ namespace briveZa
                 this.FListForm2.ShowInTaskbar = false;
                 this.ChildAdd(this.FListForm2);
 
-                this.FBinaryForm = new iPictExecAreaBinary(this, this.FType);
+                this.FBinaryForm = new iPictExecFormBinary(this, this.FType);
                 this.FBinaryForm.Size = new Size(this.FBinaryForm.Width, this.Size.Height);
                 this.FBinaryForm.ShowInTaskbar = false;
                 this.ChildAdd(this.FBinaryForm);
@@ -482,7 +483,7 @@ namespace briveZa
                 this.FListForm2.ShowInTaskbar = false;
                 this.ChildAdd(this.FListForm2);
 
-                this.FBinaryForm = new iPictExecAreaBinary(this, this.FType);
+                this.FBinaryForm = new iPictExecFormBinary(this, this.FType);
                 this.FBinaryForm.Size = state.FToolSize;
                 this.FBinaryForm.ShowInTaskbar = false;
                 this.ChildAdd(this.FBinaryForm);
@@ -611,7 +612,7 @@ namespace briveZa
             {
                 // Only the G types create the outline filter. BinaryChange and the G branches of
                 // BinaryCompute depend on it being non-null.
-                this.FOutlineFilter = new iFilterAverage(ImageType.Auto, InterfaceType.GUI);
+                this.FOutlineFilter = new iFilterAverage(ImageType.Rgb, InterfaceType.Type1);
                 int[] method = { 0, 0, 0, 50, 50, 50, 50, 100, 100, 100 };
                 float v = 0.04f;
                 // The weights are 0.12, 0.08, 0.04 and 0.04, in that order.
@@ -2499,13 +2500,13 @@ namespace briveZa
             if (StringCheckScale(out real))
             {
                 this.ipbInputImage.ImageScale = real;
-                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbBinaryImage.ImageScale = real;
-                this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbBinaryOriginal.ImageScale = real;
-                this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 this.ipbOutputImage.ImageScale = real;
-                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 // Clearing ActiveControl moves focus off the combo box and raises Leave. The flag
                 // makes Leave skip a second pass and then resets itself.
                 this.FScaleLeave = true;
@@ -2536,13 +2537,13 @@ namespace briveZa
                 if (StringCheckScale(out real))
                 {
                     this.ipbInputImage.ImageScale = real;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbBinaryImage.ImageScale = real;
-                    this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbBinaryOriginal.ImageScale = real;
-                    this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbOutputImage.ImageScale = real;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -2566,13 +2567,13 @@ namespace briveZa
                 if (StringCheckScale(out real))
                 {
                     this.ipbInputImage.ImageScale = real;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbBinaryImage.ImageScale = real;
-                    this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbBinaryImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbBinaryOriginal.ImageScale = real;
-                    this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbBinaryOriginal.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     this.ipbOutputImage.ImageScale = real;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -2930,7 +2931,7 @@ namespace briveZa
             this.ipbInputImage.Size = new System.Drawing.Size(770, 579);
             this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbInputImage.TabIndex = 0;
-            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // tbpOutput
             // 
@@ -2962,7 +2963,7 @@ namespace briveZa
             this.ipbOutputImage.Size = new System.Drawing.Size(770, 579);
             this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbOutputImage.TabIndex = 1;
-            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             this.ipbOutputImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ipbOutputImage_MouseDown);
             // 
             // tbpBinary
@@ -2995,7 +2996,7 @@ namespace briveZa
             this.ipbBinaryImage.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryImage.TabIndex = 1;
-            this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbBinaryImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // ipbBinaryOriginal
             // 
@@ -3015,7 +3016,7 @@ namespace briveZa
             this.ipbBinaryOriginal.Size = new System.Drawing.Size(599, 359);
             this.ipbBinaryOriginal.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbBinaryOriginal.TabIndex = 2;
-            this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbBinaryOriginal.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // menuMainStrip
             // 

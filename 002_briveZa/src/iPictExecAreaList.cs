@@ -78,8 +78,8 @@ namespace briveZa
             imageList.ImageSize = new Size(1, 25);
             lvLabel.SmallImageList = imageList;
 
-            if ((FType == iEnum.PictAreaType.SHORT_ROOT) ||
-                (FType == iEnum.PictAreaType.SHORT_ROOT_SAME))
+            if ((FType == iEnum.PictAreaType.QT) ||
+                (FType == iEnum.PictAreaType.SP))
             {
                 // Path mode replaces the designer's area columns with its own 22 headers. The
                 // order of these headers must match the item array built in SetDataShortRoot.
@@ -418,8 +418,8 @@ namespace briveZa
         {
             // In area mode the parent highlights the selected rows. In path mode the clicked row's
             // start, end and range are sent back so the parent can re-run the path.
-            if ((FType != iEnum.PictAreaType.SHORT_ROOT) &&
-                (FType != iEnum.PictAreaType.SHORT_ROOT_SAME))
+            if ((FType != iEnum.PictAreaType.QT) &&
+                (FType != iEnum.PictAreaType.SP))
             {
                 ((iPictExecArea)FParent).DataColors(lvLabel.SelectedItems);
             }
@@ -462,8 +462,8 @@ namespace briveZa
             sizes = sizes.Remove(sizes.Length - 1);
             // Widths are stored under a separate setting for each list type, so each layout
             // restores its own column count.
-            if ((FType == iEnum.PictAreaType.SHORT_ROOT) ||
-                (FType == iEnum.PictAreaType.SHORT_ROOT_SAME))
+            if ((FType == iEnum.PictAreaType.QT) ||
+                (FType == iEnum.PictAreaType.SP))
             {
                 Properties.Settings.Default.AreaListSRCulumnSize = sizes;
             }
@@ -512,8 +512,8 @@ namespace briveZa
                 {
                     // In label modes, column 1 holds no text, only a colour, so it is written as
                     // #RRGGBB from its BackColor. For example, red becomes #FF0000.
-                    if ((FType == iEnum.PictAreaType.SHORT_ROOT_LABEL) ||
-                        (FType == iEnum.PictAreaType.LABEL))
+                    if ((FType == iEnum.PictAreaType.T_MA) ||
+                        (FType == iEnum.PictAreaType.T_AT))
                     {
                         if (j == 1)
                         {

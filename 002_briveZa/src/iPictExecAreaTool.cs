@@ -107,7 +107,7 @@ namespace briveZa
             // visible controls from the top-left corner of gbEraseArea with a 6 pixel gap. For
             // example, btnReset at y=12 and 33 high puts btnOriginal at 12+33+6=51. OK and Cancel
             // always go under the last visible control.
-            if ((type == iEnum.PictAreaType.Inner) || (type == iEnum.PictAreaType.Outer))
+            if ((type == iEnum.PictAreaType.T_AT) || (type == iEnum.PictAreaType.T_MA))
             {
                 gbEraseArea.Visible = false;
                 gbThresh.Visible = false;
@@ -129,7 +129,7 @@ namespace briveZa
                 btnOK.Location = new Point(btnOK.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
                 btnCancel.Location = new Point(btnCancel.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
             }
-            else if ((type == iEnum.PictAreaType.Erase) || (type == iEnum.PictAreaType.Fill))
+            else if ((type == iEnum.PictAreaType.G_AT) || (type == iEnum.PictAreaType.G_MA))
             {
                 gbEraseArea.Visible = true;
                 gbThresh.Visible = true;
@@ -154,7 +154,7 @@ namespace briveZa
                 btnOK.Location = new Point(btnOK.Location.X, gbColor.Location.Y + gbColor.Size.Height + 6);
                 btnCancel.Location = new Point(btnCancel.Location.X, gbColor.Location.Y + gbColor.Size.Height + 6);
             }
-            else if (type == iEnum.PictAreaType.Gray)
+            else if (type == iEnum.PictAreaType.SP)
             {
                 gbEraseArea.Visible = false;
                 gbThresh.Visible = false;
@@ -174,7 +174,7 @@ namespace briveZa
                 this.btnOK.Location = new Point(btnOK.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
                 this.btnCancel.Location = new Point(btnCancel.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
             }
-            else if (type == iEnum.PictAreaType.Binary)
+            else if (type == iEnum.PictAreaType.QT)
             {
                 gbEraseArea.Visible = false;
                 gbThresh.Visible = true;
@@ -196,7 +196,7 @@ namespace briveZa
                 this.btnOK.Location = new Point(btnOK.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
                 this.btnCancel.Location = new Point(btnCancel.Location.X, btnBinary.Location.Y + btnBinary.Size.Height + 6);
             }
-            else if ((type == iEnum.PictAreaType.ShapeFilter) || (type == iEnum.PictAreaType.ShapeErase))
+            else if ((type == iEnum.PictAreaType.FR) || (type == iEnum.PictAreaType.FR_G))
             {
                 gbEraseArea.Visible = false;
                 gbThresh.Visible = false;
@@ -234,7 +234,7 @@ namespace briveZa
             FThresh = this.trbThresh.Value;
             // In Binary mode only the threshold reaches the owner, through ThreshChange. Every
             // other type sends all four values together.
-            if (FType != iEnum.PictAreaType.Binary)
+            if (FType != iEnum.PictAreaType.QT)
             {
                 ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
             }
@@ -290,7 +290,7 @@ namespace briveZa
             }
             // This call runs for every key. In Binary mode, typing in the box never notifies the
             // owner. Only the slider sends ThreshChange.
-            if (FType != iEnum.PictAreaType.Binary)
+            if (FType != iEnum.PictAreaType.QT)
             {
                 ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
             }
@@ -571,12 +571,12 @@ namespace briveZa
 
         private void btnReset_Click(object sender, EventArgs e)
         {
-            if ((FType == iEnum.PictAreaType.Inner) || (FType == iEnum.PictAreaType.Outer) ||
-                (FType == iEnum.PictAreaType.Erase) || (FType == iEnum.PictAreaType.Fill))
+            if ((FType == iEnum.PictAreaType.T_AT) || (FType == iEnum.PictAreaType.T_MA) ||
+                (FType == iEnum.PictAreaType.G_AT) || (FType == iEnum.PictAreaType.G_MA))
             {
                 ((iPictExecArea)FParent).AreaPull();
             }
-            else if ((FType == iEnum.PictAreaType.Gray) || (FType == iEnum.PictAreaType.Binary))
+            else if ((FType == iEnum.PictAreaType.SP) || (FType == iEnum.PictAreaType.QT))
             {
                 ((iPictExecArea)FParent).Reset();
                 // After Reset, all four view buttons are disabled until the owner re-enables them
@@ -586,7 +586,7 @@ namespace briveZa
                 this.btnGray.Enabled = false;
                 this.btnBinary.Enabled = false;
             }
-            else if ((FType == iEnum.PictAreaType.ShapeFilter) || (FType == iEnum.PictAreaType.ShapeErase))
+            else if ((FType == iEnum.PictAreaType.FR) || (FType == iEnum.PictAreaType.FR_G))
             {
                 ((iPictExecArea)FParent).ListAdd();
             }
@@ -594,7 +594,7 @@ namespace briveZa
 
         private void btnOriginal_Click(object sender, EventArgs e)
         {
-            if ((FType == iEnum.PictAreaType.ShapeFilter) || (FType == iEnum.PictAreaType.ShapeErase))
+            if ((FType == iEnum.PictAreaType.FR) || (FType == iEnum.PictAreaType.FR_G))
             {
                 ((iPictExecArea)FParent).ListEdit();
             }
