@@ -658,6 +658,8 @@ namespace briveZa
                     this.FListForm.Show(this);
                 }
             }
+            // Mono disables every other window once the modal loop starts, the tool and list windows too: enable them again then
+            BeginInvoke((MethodInvoker)delegate { foreach (Form f in OwnedForms) { f.Enabled = false; f.Enabled = true; } });
         }
         #endregion
 

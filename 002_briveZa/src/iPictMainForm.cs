@@ -322,12 +322,6 @@ namespace briveZa
                 case iEnum.PictFamilyType.Area:
                     using (iPictExecArea dlg = new iPictExecArea(work, mask, m_execToolbox.GetRadius(), types))
                     {
-                        // Mono disables every window the modal dialog owns once its Load has shown
-                        // them (Windows only disables those that existed before); enable them again.
-                        dlg.Shown += (s, e) => dlg.BeginInvoke((MethodInvoker)delegate
-                        {
-                            foreach (Form f in dlg.OwnedForms) { f.Enabled = false; f.Enabled = true; }
-                        });
                         if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
                     }
                     break;
