@@ -516,8 +516,7 @@ namespace mibeVio
 			if( mask == null )	return null;
 
 			Rectangle rt = GetMaskingRectangle( mask );
-			// Width and Height are max minus min, so a single selected pixel also gives 0x0 and
-			// returns null, the same as an empty mask.
+			// An empty mask gives 0x0.
 			if( rt.Width == 0 && rt.Height == 0 )	return null;
 
 			int nw = rt.Width;
@@ -633,8 +632,8 @@ namespace mibeVio
             // No selected pixel gives an empty rectangle, which callers check for.
             if (!bWork) return new Rectangle(0, 0, 0, 0);
             // The rectangle spans from the first to the last selected pixel. For example, selected
-            // columns 10..19 give X=10 and Width=9.
-            return new Rectangle(rectMinX, rectMinY, rectMaxX - rectMinX, rectMaxY - rectMinY);
+            // columns 10..19 give X=10 and Width=10.
+            return new Rectangle(rectMinX, rectMinY, rectMaxX - rectMinX + 1, rectMaxY - rectMinY + 1);
         }
 
         // 作業画像を取り出す

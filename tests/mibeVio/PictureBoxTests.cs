@@ -1,0 +1,97 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using iUtility;
+using mibeVio;
+using Xunit;
+
+namespace Tests.mibeVioTests
+{
+    public class PictureBoxTests
+    {
+        static iPictureBox Box(int w, int h)
+        {
+            var box = new iPictureBox { Size = new Size(w, h), ZoomMode = iPictureBox.EmZoomMode.Normal };
+            var bmp = new Bitmap(w, h);
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++)
+                    bmp.SetPixel(x, y, Color.FromArgb(x * 4, y * 4, 100));
+            box.Image = bmp;
+            return box;
+        }
+
+        static void Mouse(Control c, string name, int x, int y)
+        {
+            typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void RectangleDragCutsTheDraggedRectangleWithItsMaskSelected()
+        {
+            var box = Box(40, 30);
+            box.SelectType = iEnum.SelectType.Squere;
+            Mouse(box, "OnMouseDown", 5, 4);
+            Mouse(box, "OnMouseMove", 15, 12);
+            Mouse(box, "OnMouseUp", 15, 12);
+
+            iImage work, mask;
+            Rectangle rect = box.GetWorkImage(0, out work, out mask);
+
+            Assert.Equal(new Rectangle(5, 4, 10, 8), rect);
+            Assert.Equal(10, work.Width);
+            Assert.Equal(8, work.Height);
+            Assert.Equal(5 * 4, work[0, 0, 0]);
+            Assert.Equal(14 * 4, work[9, 7, 0]);
+            for (int y = 0; y < 8; y++)
+                for (int x = 0; x < 10; x++)
+                    Assert.Equal(0, mask[x, y]);
+        }
+
+        [Fact]
+        public void PolygonSelectionMasksOnlyTheInsideOfItsBoundingBox()
+        {
+            var box = Box(40, 30);
+            box.SelectType = iEnum.SelectType.Polygon;
+            box.SetPolygonData(new List<Point> { new Point(10, 5), new Point(30, 5), new Point(10, 25) });
+
+            iImage work, mask;
+            Rectangle rect = box.GetWorkImage(2, out work, out mask);
+
+            // The bounding box of the filled triangle (its far edge pixels depend on rasterising),
+            // grown by the margin.
+            Assert.Equal(new Point(8, 3), rect.Location);
+            Assert.InRange(rect.Width, 23, 24);
+            Assert.InRange(rect.Height, 23, 24);
+            Assert.Equal(0, mask[4, 4]);      // (12, 7): inside, near the right angle
+            Assert.Equal(255, mask[20, 20]);  // (28, 23): beyond the hypotenuse
+            Assert.Equal(255, mask[0, 0]);    // margin
+        }
+
+        [Fact]
+        public void HistgramWindowBarsFollowTheCounts()
+        {
+            // 48 pixels at level 0 and 16 at level 255, in every channel.
+            var image = new iImage(8, 8, 3);
+            for (int c = 0; c < 3; c++)
+                for (int y = 0; y < 8; y++)
+                    for (int x = 0; x < 8; x++)
+                        image[x, y, c] = y < 6 ? 0 : 255;
+            var window = new iHistgramWindow(null) { ClientSize = new Size(256, 100) };
+            window.SetSelectIndex(1);
+            window.SetHistgramImage(image);
+
+            var bmp = (Bitmap)((PictureBox)window.Controls[0]).Image;
+            int Height(int column)
+            {
+                int h = 0;
+                for (int y = bmp.Height - 1; y >= 0 && bmp.GetPixel(column, y).ToArgb() != Color.Gray.ToArgb(); y--) h++;
+                return h;
+            }
+            Assert.Equal(bmp.Height, Height(0));
+            Assert.InRange(Height(bmp.Width - 1), bmp.Height / 3 - 1, bmp.Height / 3 + 1);
+            Assert.Equal(0, Height(bmp.Width / 2));
+        }
+    }
+}
