@@ -77,7 +77,6 @@ namespace briveZa
             ClientSize = new Size(800, 600);
             Name = "iPictMainForm";
             Text = "briveZa";
-            FormClosing += iPictMainForm_FormClosing;
         }
 
         #region メニュー
@@ -107,6 +106,8 @@ namespace briveZa
 
         private void tsmScreenCapture_Click(object sender, EventArgs e)
         {
+            // 前回の画面は隠れているだけなので捨ててから作り直す(Load で状態が初期化される)
+            if (m_selectForm != null) m_selectForm.Dispose();
             m_selectForm = new iPictSelectForm();
             m_selectForm.Owner = this;
             m_selectForm.SelectType = m_captureType;
@@ -115,19 +116,24 @@ namespace briveZa
                 g.CopyFromScreen(0, 0, 0, 0, m_selectForm.PicBitmap.Size);
             }
             m_selectForm.pictureBox1.Image = m_selectForm.PicBitmap;
-            m_selectForm.FormBorderStyle = FormBorderStyle.None;
+            m_selectForm.StartPosition = FormStartPosition.Manual;
             m_selectForm.Bounds = Screen.PrimaryScreen.Bounds;
             m_selectForm.Show();
         }
 
         /// <summary>
-        /// 所有するウィンドウは閉じると隠れるだけなので、終了時はフラグを立てて本当に閉じる
+        /// 所有するウィンドウは閉じると隠れるだけなので、終了時はフラグを立てて本当に閉じる。
+        /// 所有されたウィンドウの FormClosing は自分の FormClosing より先に呼ばれるので、WM_CLOSE で立てる
         /// </summary>
-        private void iPictMainForm_FormClosing(object sender, FormClosingEventArgs e)
+        protected override void WndProc(ref Message m)
         {
-            m_execToolbox.m_closed = true;
-            m_captureToolbox.m_closed = true;
-            m_allColorForm.m_closed = true;
+            if (m.Msg == CLOSE)
+            {
+                m_execToolbox.m_closed = true;
+                m_captureToolbox.m_closed = true;
+                m_allColorForm.m_closed = true;
+            }
+            base.WndProc(ref m);
         }
         #endregion
 
