@@ -10,6 +10,7 @@ namespace Tests.iUtilityTests
 {
     // iClipboard runs on stubs/winclip.c here; each test gets its own clipboard folder, which the
     // stand-in reads from BRIVEZA_CLIPBOARD_DIR at every call.
+    [Collection("Clipboard")]
     public class ClipboardTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "briveza-clip-" + Guid.NewGuid().ToString("N"));
