@@ -53,8 +53,9 @@ namespace iFilter
             byte[] amp = new byte[size];
             byte[] result = new byte[size];
             // The table is indexed [dx][dy] with the stored byte values, so it needs 256x256
-            // entries. ConvOc reads it exactly as it is passed here.
+            // entries. GenOcTbl fills it before ConvOc reads it.
             byte[][] oc_tbl = iMemory.CreateMemory<byte>(256, 256);
+            GenOcTbl(oc_tbl);
             // Order matters. ConvOc needs dx and dy from this step, and DetectEdgePixel needs both
             // amp from here and oc from ConvOc.
             Canny(data, width, height, dx, dy, amp);
@@ -78,6 +79,7 @@ namespace iFilter
             amp = new byte[size];
             edge = new byte[size];
             byte[][] oc_tbl = iMemory.CreateMemory<byte>(256, 256);
+            GenOcTbl(oc_tbl);
             Canny(data, width, height, dx, dy, amp);
             ConvOc(dx, dy, width, height, oc, oc_tbl);
             DetectEdgePixel(amp, oc, width, height, edge, 10);

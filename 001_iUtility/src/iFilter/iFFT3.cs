@@ -341,8 +341,7 @@ namespace iFilter
 			}
 			rvmtx2(ref rl_w, ref m_ar);
 			rvmtx2(ref im_w, ref m_ai);
-			// Only an inv of exactly -1 normalises. It divides by W*H, re-centres on 128 and
-			// clamps to 0..255. For example, -256 on a 16x16 grid gives -1, which becomes 127.
+			// Only an inv of exactly -1 normalises. It divides by W*H and clamps to 0..255.
 			if(inv == -1)
 			{
 				float size = (float)(m_width * m_height);
@@ -355,10 +354,10 @@ namespace iFilter
 						{
 							pix = (m_width*py+px);
 							float tmp = (float)m_ar[d][pix] / size;
-							m_ar[d][pix] = (double)Math.Min(Math.Max(128+tmp,0),255);
+							m_ar[d][pix] = (double)Math.Min(Math.Max(tmp,0),255);
 						
 							float tmp2 = (float)m_ai[d][pix]/ size;
-							m_ai[d][pix] = (double)Math.Min(Math.Max(128+tmp2,0),255);
+							m_ai[d][pix] = (double)Math.Min(Math.Max(tmp2,0),255);
 						}
 					}
 				}

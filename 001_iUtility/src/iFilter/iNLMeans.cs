@@ -363,14 +363,14 @@ namespace iFilter
             // Each pixel's squared difference at offset j is scattered into every pixel whose
             // (2s+1)^2 window covers it. After the loops, an interior pixel holds the full block
             // SSD, like CreateSumData, with one multiply per pair instead of per window.
-            for (int n_y = borders; n_y < height - borders; n_y += 1)
+            for (int n_y = radius - sampling; n_y < height - borders; n_y += 1)
             {
-                for (int n_x = borders; n_x < width - borders; n_x += 1)
+                for (int n_x = radius - sampling; n_x < width - borders; n_x += 1)
                 {
                     int j;
-                    // The +sampling shift makes the scatter centre reach pixels up to
-                    // width-radius-1. The grey reads still stay inside, because n_x+j_x+sampling
-                    // is at most width-1.
+                    // The +sampling shift makes the scatter centre run from radius to
+                    // width-radius-1, every source pixel whose offsets stay inside, so each
+                    // window that NLMeans reads is complete.
                     var f = (float)gray[n_x + sampling, n_y + sampling, 0];
                     for (int j_y = -radius; j_y <= radius; j_y++)//相対的なピクセルのインデックス [ -radius , radius ]
                     {

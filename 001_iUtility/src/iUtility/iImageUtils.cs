@@ -2837,7 +2837,7 @@ namespace iUtility
                 imageSize += (imageSize % 2);
                 kernelImage = new System.Drawing.Bitmap(imageSize, imageSize, PixelFormat.Format24bppRgb);
                 using (Graphics gra = Graphics.FromImage(kernelImage)) {
-                    gra.DrawEllipse(Pens.White, new Rectangle((int)(0.5 + (kernelImage.Width / 2.0)), (int)(0.5 + (kernelImage.Height / 2.0)), (int)_radius, (int)_radius));
+                    gra.DrawEllipse(Pens.White, new Rectangle((int)(0.5 + (kernelImage.Width / 2.0) - _radius), (int)(0.5 + (kernelImage.Height / 2.0) - _radius), (int)(2 * _radius), (int)(2 * _radius)));
                 }
 
                 int halfSize = imageSize / 2;

@@ -116,19 +116,19 @@ namespace iUtility
 
             int w = 0;
             int h = 0;
-            // The origin shifts only for sides placed before the image, Top and Left. Note that
-            // Top adds wrad to the x offset and Left adds hrad to the y offset.
+            // The origin shifts only for sides placed before the image: Top moves it down by
+            // hrad and Left moves it right by wrad.
             if (iData.DirectionCheck(dir, iEnum.Direction.Top))
             {
                 height = height + hrad;
-                w = w + wrad;
+                h = h + hrad;
             }
             if (iData.DirectionCheck(dir, iEnum.Direction.Bottom)) height = height + hrad;
 
             if (iData.DirectionCheck(dir, iEnum.Direction.Left))
             {
                 width = width + wrad;
-                h = h + hrad;
+                w = w + wrad;
             }
             if (iData.DirectionCheck(dir, iEnum.Direction.Right)) width = width + wrad;
             m_mirrorStart = new Point(w, h);

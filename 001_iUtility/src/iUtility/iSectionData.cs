@@ -64,8 +64,8 @@ namespace iUtility
     {
       string path = System.Windows.Forms.Application.StartupPath;
 
-      string binfile = path + "\\" + BinFileName;
-      string bmpfile = path + "\\" + BmpFileName;
+      string binfile = Path.Combine(path, BinFileName);
+      string bmpfile = Path.Combine(path, BmpFileName);
 
       //保存バーチャルイメージ
 
@@ -124,8 +124,8 @@ namespace iUtility
     {
       string path = System.Windows.Forms.Application.StartupPath;
 
-      string binfile = path + "\\" + BinFileName;
-      string bmpfile = path + "\\" + BmpFileName;
+      string binfile = Path.Combine(path, BinFileName);
+      string bmpfile = Path.Combine(path, BmpFileName);
       
       //読み込み
       using (BinaryReader r = new BinaryReader(File.OpenRead(binfile)))

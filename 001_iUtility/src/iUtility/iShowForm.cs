@@ -15,7 +15,8 @@ namespace iUtility
 		{
 			pictureBox = new PictureBox();
 			pictureBox.SizeMode = PictureBoxSizeMode.AutoSize;
-			pictureBox.Image = img.GetBitmap();
+			// A 32bpp copy: Mono's PictureBox leaves a 24bpp bitmap undrawn.
+			pictureBox.Image = new Bitmap(img.GetBitmap());
 			Text = "iShowForm";
 			AutoScroll = true;
 			ClientSize = new Size(img.Width, img.Height);

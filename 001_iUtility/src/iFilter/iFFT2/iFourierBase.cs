@@ -148,9 +148,9 @@ namespace iFilter.iFFT2
                 Fr[a] = Fr[a] / N;
                 Fi[a] = - Fi[a] / N;
             }
-            // The forward call recomputes Fr and Fi from f, so the scaled and conjugated values
-            // written above are overwritten before they are read.
-            Fourier(N, f, Fr, Fi);
+            // The forward sum of the conjugated spectrum Fr, Fi gives the signal in f; its real
+            // part is unchanged by the final conjugation, so the imaginary output is dropped.
+            Fourier(N, Fr, Fi, f, new double[N]);
 
             for (int a = 0; a <= N - 1; a++)
             {
@@ -175,12 +175,12 @@ namespace iFilter.iFFT2
                 Fr[a] = Fr[a] / N;
                 Fi[a] = -Fi[a] / N;
             }
-            Fourier(N, fr, fi, Fr, Fi);
+            Fourier(N, Fr, Fi, fr, fi);
 
             for (int a = 0; a <= N - 1; a++)
             {
-                Fr[a] = Fr[a];
-                Fi[a] = -Fi[a];
+                fr[a] = fr[a];
+                fi[a] = -fi[a];
             }
         }
 

@@ -432,7 +432,7 @@ namespace torvaLio.Utility.Drawing
 			FImageType = type;
 			for(int i=0; i<FDepth; i++)
 			{
-				FData[i] = (iImageData)data[i].Clone();
+				SetData(i, data[i], type);
 			}
 			return true;
 		}
