@@ -224,7 +224,7 @@ namespace mibeVio
             Bitmap bmpUndo = m_undo.Pop(); ;
 
             //イメージの設定
-            ipbBinary.Image = bmpUndo;
+            Image = bmpUndo;
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace mibeVio
             Bitmap bmpUndo = m_redo.Pop(); ;
 
             //イメージの設定
-            ipbBinary.Image = bmpUndo;
+            Image = bmpUndo;
         }
 
 
@@ -426,9 +426,10 @@ namespace mibeVio
                     // cursor.
                     Bitmap bmpalpha = new Bitmap(ipbBinary.Image);
 
-                    Color c = bmpalpha.GetPixel(pt.X, pt.Y);
-                    // Transparent pixels are never painted by the pen.
-                    if (c.A == 0)
+                    // Transparent pixels are never painted by the pen, and a position off the image
+                    // is handled like one, so the stroke restarts where the pen comes back.
+                    if (!new Rectangle(0, 0, bmpalpha.Width, bmpalpha.Height).Contains(pt) ||
+                        bmpalpha.GetPixel(pt.X, pt.Y).A == 0)
                     {
                         m_alpha = true;
                         return;

@@ -104,9 +104,8 @@ namespace mibeVio
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			// The row index is the top row plus y divided by ItemHeight. With Value 3, y 30 and
-			// height 12, this is 5. It sets the field directly, so no SelectedIndexChanged is
-			// raised.
-			FSelectedIndex = FVS.Value + (e.Y / FItemHeight);
+			// height 12, this is 5. Set through SelectIndex, so SelectedIndexChanged is raised.
+			SelectIndex = FVS.Value + (e.Y / FItemHeight);
 			Refresh();
 		}
 		
@@ -129,7 +128,7 @@ namespace mibeVio
 			else
 				if (index >= FVS.Value + DrawCount)
 			{
-				FVS.Value = index - DrawCount;
+				FVS.Value = index - DrawCount + 1;
 				Refresh();
 			}
 		}
@@ -227,7 +226,7 @@ namespace mibeVio
 			}
 			
 			if (Items.Count > 0)
-				FVS.Maximum = Height;
+				FVS.Maximum = Items.Count - 1;
 		}
 		
 		protected void ScrollValueChanged(object sender, EventArgs e)
