@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
+using Color = System.Drawing.Color;
 
 namespace briveZa
 {
@@ -71,7 +72,7 @@ namespace briveZa
         /// </summary>
         private Map<Coordinates> m_mcSourceOf;
         /// <summary>
-        /// Used only by the Random type. These are the alpha values of the ring around the
+        /// Used only by the PERIPHERY type. These are the alpha values of the ring around the
         /// selection that candidates are drawn from.
         /// </summary>
         private byte[][][] m_RandomMask;
@@ -323,16 +324,16 @@ namespace briveZa
         #region Replace
         /// <summary>
         /// Builds the colour planes and masks from the picture and the selection. A periphery of 0
-        /// or less gives the Threshold type, which samples from the whole corpus. A positive
-        /// periphery gives the Random type, which samples only from a ring of that width around the
+        /// or less gives the NORMAL type, which samples from the whole corpus. A positive
+        /// periphery gives the PERIPHERY type, which samples only from a ring of that width around the
         /// selection.
         /// </summary>
         public Replace(iUtility.iImage src, SectionData sd, int periphery)
         {
             if (periphery <= 0)
-                this.m_Type = PictReplaceType.Threshold;
+                this.m_Type = PictReplaceType.NORMAL;
             else
-                this.m_Type = PictReplaceType.Random;
+                this.m_Type = PictReplaceType.PERIPHERY;
 
             Bitmap bm = ((iImageBase)src).GetBitmap();
             byte[] bmp_data = BmpConvert.Bitmap2Byte(bm);
@@ -387,7 +388,7 @@ namespace briveZa
             Bitmap bmCorpusMask = GetMask(((iImageBase)src).GetBitmap(), sd, true);
             byte[] bmp_corpus_mask = BmpConvert.Bitmap2Byte(bmCorpusMask);
 
-            if (m_Type == PictReplaceType.Random)
+            if (m_Type == PictReplaceType.PERIPHERY)
             {
                 Bitmap bmTargetMaskExpanded = MaskExpansion(bmTargetMask, periphery);
                 // Expanded minus original leaves only the ring around the selection, which is
@@ -1038,7 +1039,7 @@ namespace briveZa
         private Coordinates[] m_caNeighbourSource = new Coordinates[RESYNTH_MAX_NEIGHBORS];
         private Color[] m_coaNeighbourValues = new Color[RESYNTH_MAX_NEIGHBORS];
         /// <summary>
-        /// Threshold pass: fills the first iteration targets of the shuffled list, drawing random
+        /// NORMAL pass: fills the first iteration targets of the shuffled list, drawing random
         /// candidates from every corpus pixel. It returns the number of pixels changed, or -1 when
         /// there are no targets.
         /// </summary>
@@ -1176,7 +1177,7 @@ namespace briveZa
         }
 
         /// <summary>
-        /// Random pass: the same as Synthesize1, except that random candidates come only from the
+        /// PERIPHERY pass: the same as Synthesize1, except that random candidates come only from the
         /// ring around the selection (m_lcRandomPoints). An empty ring makes m_prng.Next(0) return
         /// 0 and index an empty list.
         /// </summary>
@@ -1357,7 +1358,7 @@ namespace briveZa
 
 
             // m_RandomMask is indexed [channel][x][y], and channel 3 is alpha.
-            if (m_Type == PictReplaceType.Random)
+            if (m_Type == PictReplaceType.PERIPHERY)
             {
                 for (int y = 0; y < m_RandomMask[0][0].Length; y++)
                 {
@@ -1420,7 +1421,7 @@ namespace briveZa
             {
                 int nChanged;
 
-                if (m_Type == PictReplaceType.Threshold)
+                if (m_Type == PictReplaceType.NORMAL)
                 {
                     nChanged = Synthesize1(this.m_naIteration[i], pb);
                 }

@@ -319,6 +319,14 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Replace:
+                    {
+                        // 選択範囲を周りから作り直すので、画像全体を作業画像にする
+                        rect = ipbMain.GetWorkImage(Math.Max(ipbMain.Image.Width, ipbMain.Image.Height), out work, out mask);
+                        iPictExecReplace dlg = new iPictExecReplace(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                        break;
+                    }
                 default:
                     return;
             }
