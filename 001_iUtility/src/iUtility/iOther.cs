@@ -114,6 +114,9 @@ namespace iUtility
 			ESA,
 			ESM,
 			EM,
+			OTHER,
+			E9G,
+			Color,
 
 		};
 
@@ -136,6 +139,7 @@ namespace iUtility
 			QT,					// エリア：量子化
 			FR,					// エリア：ｘｙずらし
 			FR_G,				// エリア：ｘｙずらし　時間ズレ
+			NONE,				// リスト: 種類未設定
 		};
 
 		// イメージ画面の種類
