@@ -47,7 +47,9 @@ namespace briveZa
 			FToolForm = new iPictExecReplaceTool(this, m_ExecTypes.replaceType);
 			FToolForm.ShowInTaskbar = false;
 			FToolForm.Location = new Point(this.Location.X + this.Size.Width, this.Location.Y);
-			FToolForm.Show(this);
+			// Mono の ShowDialog は Load の後でほかのフォームをすべて無効にするので、
+			// ツールウィンドウはメッセージループが始まってから表示する
+			BeginInvoke(new MethodInvoker(delegate { FToolForm.Show(this); }));
 		}
 
 		private void iPictExecReplace_FormClosing(object sender, FormClosingEventArgs e)

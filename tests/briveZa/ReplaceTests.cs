@@ -1,0 +1,49 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using briveZa;
+using iUtility;
+using Xunit;
+
+namespace Tests.briveZaTests
+{
+    public class ReplaceTests
+    {
+        static readonly Color[] Stripes = { Color.FromArgb(200, 30, 30), Color.FromArgb(30, 160, 40), Color.FromArgb(20, 40, 210) };
+
+        // Periphery 0 draws candidates from the whole picture (NORMAL), 1 from the ring around
+        // the selection (PERIPHERY).
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void SelectionIsFilledFromTheStripesAndTheRestIsKept(int periphery)
+        {
+            // Vertical stripes two pixels wide, with a white 8x8 hole selected in the middle.
+            Bitmap src = new Bitmap(24, 24, PixelFormat.Format32bppArgb);
+            SectionData sd = new SectionData();
+            sd.m_ptEnd = new Point(24, 24);
+            sd.m_nMask = new int[24, 24];
+            for (int y = 0; y < 24; y++)
+                for (int x = 0; x < 24; x++)
+                {
+                    bool hole = x >= 8 && x < 16 && y >= 8 && y < 16;
+                    src.SetPixel(x, y, hole ? Color.White : Stripes[x / 2 % 3]);
+                    sd.m_nMask[x, y] = hole ? 0 : -1;
+                }
+
+            Replace replace = new Replace(new iImage(src), sd, periphery);
+            replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
+            Bitmap result = replace.GetImage();
+
+            for (int y = 0; y < 24; y++)
+                for (int x = 0; x < 24; x++)
+                {
+                    int argb = result.GetPixel(x, y).ToArgb();
+                    if (sd.m_nMask[x, y] == -1)
+                        Assert.Equal(src.GetPixel(x, y).ToArgb(), argb);
+                    else
+                        Assert.Contains(argb, System.Array.ConvertAll(Stripes, c => c.ToArgb()));
+                }
+        }
+    }
+}
