@@ -306,7 +306,7 @@ namespace briveZa
 			this.ipbInputImage.Size = new System.Drawing.Size(596, 579);
 			this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 			this.ipbInputImage.TabIndex = 0;
-			this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.iPictureBoxZoomModeScale;
+			this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
 			// 
 			// tbpOutput
 			// 
@@ -322,7 +322,7 @@ namespace briveZa
 			// acbOutputImage
 			// 
 			this.acbOutputImage.BackColor = System.Drawing.Color.AliceBlue;
-			this.acbOutputImage.ColorExecType = iUtility.iEnum.ColorExecType.TonCurve;
+			this.acbOutputImage.ColorExecType = iUtility.iEnum.ColorExecType.AllTone;
 			this.acbOutputImage.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.acbOutputImage.GrayScaleBtn = false;
 			this.acbOutputImage.Histgram = false;
@@ -339,7 +339,7 @@ namespace briveZa
 			this.acbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 			this.acbOutputImage.Spectrum = false;
 			this.acbOutputImage.TabIndex = 0;
-			this.acbOutputImage.ZoomMode = mibeVio.iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeScale;
+			this.acbOutputImage.ZoomMode = mibeVio.iAreaCurveBox.EmZoomMode.Normal;
 			// 
 			// scOutputMain
 			// 

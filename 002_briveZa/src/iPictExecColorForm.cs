@@ -328,44 +328,44 @@ namespace briveZa
                 // カラー 
                 switch (m_ExecTypes.colorType)
                 {
-                    case iEnum.PictColorType.TonCurve:     // トーンカーブ
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.TonCurve);
+                    case iEnum.PictColorType.All_TC:     // トーンカーブ
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AllTone);
                         Text = "カラー - トーンカーブ(All)";
                         break;
-                    case iEnum.PictColorType.GammaCorrect: // ガンマ補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.GammaCorrect);
+                    case iEnum.PictColorType.All_GM: // ガンマ補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AllGamma);
                         Text = "カラー - ガンマ補正(All)";
                         break;
-                    case iEnum.PictColorType.LevelCorrect: // レベル補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.LevelCorrect);
+                    case iEnum.PictColorType.All_LV: // レベル補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AllLevel);
                         Text = "カラー - レベル補正(All)";
                         break;
-                    case iEnum.PictColorType.BinGamma:      // バイナリガンマ補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.BinGamma);
+                    case iEnum.PictColorType.All_BG:      // バイナリガンマ補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AllBinaryGamma);
                         Text = "カラー - バイナリガンマ補正(All)";
                         break;
-                    case iEnum.PictColorType.BinLevel:      // バイナリレベル補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.BinLevel);
+                    case iEnum.PictColorType.All_BL:      // バイナリレベル補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AllBinaryLevel);
                         Text = "カラー - バイナリレベル補正(All)";
                         break;
-                    case iEnum.PictColorType.TonCurveArea:     // トーンカーブ
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.TonCurveArea);
+                    case iEnum.PictColorType.Area_TC:     // トーンカーブ
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AreaTone);
                         Text = "カラー - トーンカーブ(Area)";
                         break;
-                    case iEnum.PictColorType.GammaCorrectArea: // ガンマ補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.GammaCorrectArea);
+                    case iEnum.PictColorType.Area_GM: // ガンマ補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AreaGamma);
                         Text = "カラー - ガンマ補正(Area)";
                         break;
-                    case iEnum.PictColorType.LevelCorrectArea: // レベル補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.LevelCorrectArea);
+                    case iEnum.PictColorType.Area_LV: // レベル補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AreaLevel);
                         Text = "カラー - レベル補正(Area)";
                         break;
-                    case iEnum.PictColorType.BinGammaArea:      // バイナリガンマ補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.BinGammaArea);
+                    case iEnum.PictColorType.Area_BG:      // バイナリガンマ補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AreaBinaryGamma);
                         Text = "カラー - バイナリガンマ補正(Area)";
                         break;
-                    case iEnum.PictColorType.BinLevelArea:      // バイナリレベル補正
-                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.BinLevelArea);
+                    case iEnum.PictColorType.Area_BL:      // バイナリレベル補正
+                        acbOutputImage.SetExecColorType(iEnum.ColorExecType.AreaBinaryLevel);
                         Text = "カラー - バイナリレベル補正(Area)";
                         break;
                 }
@@ -377,19 +377,19 @@ namespace briveZa
                 if (StringCheckScale(out scale))
                 {
                     ipbInputImage.ImageScale = scale;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeScale;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     acbOutputImage.ImageScale = scale;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeScale;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Normal;
                 }
                 else if (tscbScale.Text.CompareTo("Fit") == 0)
                 {
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeFit;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeFit;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Fit;
                 }
 
                 //binary image 
-                if (m_ExecTypes.colorType == iEnum.PictColorType.BinGamma || m_ExecTypes.colorType == iEnum.PictColorType.BinGammaArea
-                  || m_ExecTypes.colorType == iEnum.PictColorType.BinLevel || m_ExecTypes.colorType == iEnum.PictColorType.BinLevelArea)
+                if (m_ExecTypes.colorType == iEnum.PictColorType.All_BG || m_ExecTypes.colorType == iEnum.PictColorType.Area_BG
+                  || m_ExecTypes.colorType == iEnum.PictColorType.All_BL || m_ExecTypes.colorType == iEnum.PictColorType.Area_BL)
                 {
                     // The binary corrections get no grayscale toggle.
                     tsbGrayScale.Visible = false;
@@ -408,7 +408,7 @@ namespace briveZa
                 m_ColorBitmap = new Bitmap[4];
                 iImage tmpImage = null;
 
-                if (m_ExecTypes.iType == iEnum.ImageType.CMYK)
+                if (m_ExecTypes.iType == iEnum.ImageType.Cmyk)
                 {
                     tmpImage = iImageUtils.Rgb2Cmyk(m_outputImage);
 
@@ -421,7 +421,7 @@ namespace briveZa
                     lblColor5.Visible = true;
                 }
 
-                else if (m_ExecTypes.iType == iEnum.ImageType.LAB)
+                else if (m_ExecTypes.iType == iEnum.ImageType.Lab)
                 {
                     tmpImage = iImageUtils.Rgb2Lab(m_outputImage);
 
@@ -433,7 +433,7 @@ namespace briveZa
                     lblColor5.Visible = false;
                 }
 
-                else if (m_ExecTypes.iType == iEnum.ImageType.XYZ)
+                else if (m_ExecTypes.iType == iEnum.ImageType.Xyz)
                 {
                     tmpImage = iImageUtils.Rgb2Xyz(m_outputImage);
 
@@ -445,7 +445,7 @@ namespace briveZa
                     lblColor5.Visible = false;
                 }
 
-                else if (m_ExecTypes.iType == iEnum.ImageType.HSL)
+                else if (m_ExecTypes.iType == iEnum.ImageType.Hsl)
                 {
                     tmpImage = iImageUtils.Rgb2Hsl(m_outputImage);
 
@@ -457,7 +457,7 @@ namespace briveZa
                     lblColor5.Visible = false;
                 }
 
-                else if (m_ExecTypes.iType == iEnum.ImageType.YCC)
+                else if (m_ExecTypes.iType == iEnum.ImageType.Ycc)
                 {
                     tmpImage = iImageUtils.Rgb2Ycc(m_outputImage);
 
@@ -492,8 +492,8 @@ namespace briveZa
                 acbOutputImage.SetImage(tmpImage, m_ExecTypes.iType);
 
                 //binary image 
-                if (m_ExecTypes.colorType == iEnum.PictColorType.BinGamma || m_ExecTypes.colorType == iEnum.PictColorType.BinGammaArea
-                  || m_ExecTypes.colorType == iEnum.PictColorType.BinLevel || m_ExecTypes.colorType == iEnum.PictColorType.BinLevelArea)
+                if (m_ExecTypes.colorType == iEnum.PictColorType.All_BG || m_ExecTypes.colorType == iEnum.PictColorType.Area_BG
+                  || m_ExecTypes.colorType == iEnum.PictColorType.All_BL || m_ExecTypes.colorType == iEnum.PictColorType.Area_BL)
                 {
                     // The binary corrections hide the histogram and spectrum toggles.
                     // acbOutputImage.Histgram then stays at its designer value of false.
@@ -680,9 +680,9 @@ namespace briveZa
             if (StringCheckScale(out scale))
             {
                 ipbInputImage.ImageScale = scale;
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeScale;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 acbOutputImage.ImageScale = scale;
-                acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeScale;
+                acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Normal;
                 // ActiveControl = null below takes focus off the combo box, which can raise its
                 // Leave. This flag makes tscbScale_Leave skip a second parse once, and
                 // tscbScale_Leave clears it.
@@ -695,8 +695,8 @@ namespace briveZa
             // ウインドウサイズに合わせる
             else if (tscbScale.Text.CompareTo("Fit") == 0)
             {
-                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeFit;
-                acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeFit;
+                ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Fit;
                 m_ScaleLeave = true;
 
                 // コントロールのフォーカスを解除する
@@ -776,16 +776,16 @@ namespace briveZa
                 if (StringCheckScale(out scale))
                 {
                     ipbInputImage.ImageScale = scale;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeScale;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     acbOutputImage.ImageScale = scale;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeScale;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Normal;
                 }
 
                 // ウインドウサイズに合わせる
                 else if (tscbScale.Text.CompareTo("Fit") == 0)
                 {
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeFit;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeFit;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Fit;
                 }
             }
         }
@@ -806,16 +806,16 @@ namespace briveZa
                 if (StringCheckScale(out scale))
                 {
                     ipbInputImage.ImageScale = scale;
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeScale;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     acbOutputImage.ImageScale = scale;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeScale;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Normal;
                 }
 
                 // ウインドウサイズに合わせる
                 else if (tscbScale.Text.CompareTo("Fit") == 0)
                 {
-                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.iPictureBoxZoomModeFit;
-                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.iAreaCurveBoxZoomModeFit;
+                    ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
+                    acbOutputImage.ZoomMode = iAreaCurveBox.EmZoomMode.Fit;
                 }
             }
             else

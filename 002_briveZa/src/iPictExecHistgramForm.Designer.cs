@@ -318,11 +318,11 @@ namespace briveZa
             this.ipbInputImage.OneImage = false;
             this.ipbInputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbInputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.None;
+            this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Arrow;
             this.ipbInputImage.Size = new System.Drawing.Size(596, 579);
             this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbInputImage.TabIndex = 0;
-            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // tbpOutput
             // 
@@ -350,11 +350,11 @@ namespace briveZa
             this.ipbOutputImage.OneImage = false;
             this.ipbOutputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             this.ipbOutputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-            this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Rectangle;
+            this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Squere;
             this.ipbOutputImage.Size = new System.Drawing.Size(596, 579);
             this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
             this.ipbOutputImage.TabIndex = 1;
-            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Scale;
+            this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
             // 
             // scOutputMain
             // 

@@ -37,7 +37,7 @@ namespace briveZa
         private int m_ExecWindowMode = 0; //0: Normal, 1:Maximumize
 
         private iPictExecTypes m_ExecTypes;
-        private iUtility.iEnum.PictFamilyType m_FamilyType = iUtility.iEnum.PictFamilyType.Histgram;
+        private iUtility.iEnum.PictFamilyType m_FamilyType = iUtility.iEnum.PictFamilyType.Color;
 
         private bool m_ScaleLeave = false;
 
@@ -215,10 +215,10 @@ namespace briveZa
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -463,10 +463,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
             if (StringCheckScale(out scale) == true)
             {
                 this.ipbInputImage.ImageScale = scale;
-                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                 this.ipbOutputImage.ImageScale = scale;
-                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                 // Removing focus raises Leave on the combo box. The flag makes that Leave skip one
                 // re-parse of the value that was just applied, and Leave then clears the flag.
@@ -543,10 +543,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     return;
                 }
                 else
@@ -571,10 +571,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     return;
                 }
                 else

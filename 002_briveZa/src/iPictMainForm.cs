@@ -319,6 +319,19 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Color:
+                    // ヒストグラムとスペクトルは表示だけの画面、残りの10種はカーブ画面(色空間は types.iType)
+                    if (types.colorType == iEnum.PictColorType.Histgram || types.colorType == iEnum.PictColorType.Spectrum)
+                    {
+                        iPictExecHistgramForm dlg = new iPictExecHistgramForm(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    else
+                    {
+                        iPictExecColorForm dlg = new iPictExecColorForm(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
                 default:
                     return;
             }

@@ -1,0 +1,84 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using iUtility;
+using mibeVio;
+using Xunit;
+
+namespace Tests.briveZaTests
+{
+    // The Color dialogs hand all their work to iAreaCurveBox; these drive it as the dialog does
+    // (type, then image) and drag its handles with the mouse. The box is as wide and high as the
+    // image, so at the Normal zoom a screen point is an image point.
+    public class ColorTests
+    {
+        class Box : iAreaCurveBox
+        {
+            public Box(iEnum.ColorExecType type, Bitmap bmp)
+            {
+                Size = bmp.Size;
+                ColorExecType = type;
+                SetImage(new iImage(bmp), iEnum.ImageType.Rgb);
+            }
+
+            public void Drag(int x0, int y0, int x1, int y1)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+            }
+
+            public int Grey(int x)
+            {
+                return GetImage().GetBitmap().GetPixel(x, 0).R;
+            }
+        }
+
+        static Bitmap Ramp(int width, int height, Func<int, int> grey)
+        {
+            Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    bmp.SetPixel(x, y, Color.FromArgb(grey(x), grey(x), grey(x)));
+            return bmp;
+        }
+
+        [Fact]
+        public void GammaOfTwoMapsGrey64ToItsSquareRoot()
+        {
+            // The handle starts mid-image on row 128 (gamma 1) and slides along the diagonal: at
+            // column 166 of 256 it stands on row 89, which the box reads as a gamma of 1.993.
+            Box box = new Box(iEnum.ColorExecType.AllGamma, Ramp(256, 4, x => 64));
+            box.Drag(128, 2, 166, 2);
+            Assert.InRange(box.Grey(0), 127, 128);    // 255 * (64/255)^(1/2) = 127.75
+        }
+
+        [Fact]
+        public void BinaryLevelSplitsAtItsThreshold()
+        {
+            // Handle 2 starts at column 32 on row 128 (threshold 127); at column 50 of 64 it
+            // stands on row 55, so greys up to 255 - 55 = 200 turn black and the rest white.
+            Box box = new Box(iEnum.ColorExecType.AllBinaryLevel, Ramp(64, 4, x => 150 + x));
+            box.Drag(32, 2, 50, 2);
+            Assert.Equal(new[] { 0, 0, 255, 255 }, new[] { box.Grey(0), box.Grey(50), box.Grey(51), box.Grey(63) });
+        }
+
+        [Fact]
+        public void ToneCurveMapsGreysThroughTheSplineOfItsPoints()
+        {
+            // A press on the diagonal at input 64 adds a point and the drag takes it to row 128
+            // (output 127). Between the points the box takes the mean of the natural cubic spline
+            // and the Lagrange polynomial through (0,255), (64,128), (255,0) in rows.
+            Box box = new Box(iEnum.ColorExecType.AllTone, Ramp(64, 4, x => 4 * x));
+            box.Drag(16, 3, 16, 2);
+            double z1 = 6 * ((0 - 128) / 191.0 - (128 - 255) / 64.0) / (2 * (64 + 191));
+            Func<double, double> spline = t => (64 - t) / 64 * 255 + t / 64 * 128
+                + (Math.Pow(t / 64, 3) - t / 64) * z1 * 64 * 64 / 6;
+            Func<double, double> lagrange = t => 255 * (t - 64) * (t - 255) / (64 * 255)
+                + 128 * t * (t - 255) / (64 * -191.0);
+            int row32 = ((int)spline(32) + (int)lagrange(32)) / 2;
+            Assert.Equal(new[] { 0, 255 - row32, 127 }, new[] { box.Grey(0), box.Grey(8), box.Grey(16) });
+        }
+    }
+}
