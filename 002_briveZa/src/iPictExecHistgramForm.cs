@@ -361,6 +361,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
 
         private void iPictExecColorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The histogram/spectrum window is owned by the output box, not by this form; under
+            // Mono it would stay on screen after the dialog closes, so it is hidden here.
+            this.ipbOutputImage.Histgram = false;
+
             // When the form is maximized, the saved normal bounds are stored together with mode 1,
             // so the next load can reopen maximized and still restore to a normal size.
             if (this.WindowState == FormWindowState.Maximized)
