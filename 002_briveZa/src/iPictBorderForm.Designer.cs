@@ -194,11 +194,11 @@ namespace briveZa
 			this.ipbOutputImage.OneImage = false;
 			this.ipbOutputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
 			this.ipbOutputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-			this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Rectangle;
+			this.ipbOutputImage.SelectType = iUtility.iEnum.SelectType.Squere;
 			this.ipbOutputImage.Size = new System.Drawing.Size(770, 453);
 			this.ipbOutputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 			this.ipbOutputImage.TabIndex = 2;
-			this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.ByScale;
+			this.ipbOutputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
 			// 
 			// tbcMain
 			// 
@@ -240,11 +240,11 @@ namespace briveZa
 			this.ipbInputImage.OneImage = false;
 			this.ipbInputImage.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
 			this.ipbInputImage.SelectColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(100)))), ((int)(((byte)(100)))), ((int)(((byte)(255)))));
-			this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Rectangle;
+			this.ipbInputImage.SelectType = iUtility.iEnum.SelectType.Squere;
 			this.ipbInputImage.Size = new System.Drawing.Size(770, 453);
 			this.ipbInputImage.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 			this.ipbInputImage.TabIndex = 3;
-			this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.ByScale;
+			this.ipbInputImage.ZoomMode = mibeVio.iPictureBox.EmZoomMode.Normal;
 			// 
 			// tbpOutput
 			// 

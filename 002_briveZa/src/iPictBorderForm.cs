@@ -10,7 +10,7 @@ using mibeVio;
 
 using iFilter;
 using iUtility;
-using iUtility.iEnum;
+using static iUtility.iEnum;
 
 namespace briveZa
 {
@@ -109,7 +109,7 @@ namespace briveZa
 		/// <summary>現在のパラメータ</summary>
 		public int[]		FValues = new int[7] { 0,0,100,100,100,100,100 };
 		/// <summary>前のパラメータ</summary>
-		private DataNo	FOldSetNo = DataNo.THRESHOLD;
+		private DataNo	FOldSetNo = DataNo.Data3;
 		/// <summary>ドッキングするか</summary>
 		public bool			FDocking;
 		/// <summary>閉じるか</summary>
@@ -176,10 +176,10 @@ namespace briveZa
 																			 
 			FType           = type.borderType;
 			FDirectionTable = this.CreateDirectionTbl();
-			if		( FType == PictBorderType.Quality_OriginalColor ||
-								FType == PictBorderType.Quality_MaxColor			  ||
-								FType == PictBorderType.Quality_GrayscaleColor	||
-								FType == PictBorderType.Quality_BinaryColor ) {
+			if		( FType == PictBorderType.QLT_OC ||
+								FType == PictBorderType.QLT_MC			  ||
+								FType == PictBorderType.QLT_GR	||
+								FType == PictBorderType.QLT_BI ) {
 				FFFT = true;
 			} else {
 				FFFT = false;
@@ -197,7 +197,7 @@ namespace briveZa
 					int sy = (h - image.Height) / 2;
 					// The mirror image is kept because CreateOutputImage uses it to undo the
 					// padding.
-					this.FMirrorImage = new iMirrorImage( image, Direction.ALL, sx, sy );
+					this.FMirrorImage = new iMirrorImage( image, Direction.All, sx, sy );
 					this.FMirrorImage.FFTExpand();
 					image = this.FMirrorImage.GetMirror();
 				}
@@ -218,23 +218,23 @@ namespace briveZa
 			iImage dy;
 			// The Speedy types use the 5x5 spatial mask. The Quality types keep the forward
 			// spectrum in FSrcFFT for DataChange and differentiate in the frequency domain.
-			if	( FType == PictBorderType.Speedy_OriginalColor ) {
+			if	( FType == PictBorderType.SPD_OC ) {
 				this.FAmp = ConvolveRegion( image,  out dx, out dy );
-			} else if	( FType == PictBorderType.Speedy_BinaryColor ) {
+			} else if	( FType == PictBorderType.SPD_BI ) {
 				this.FAmp = ConvolveRegion( image, out dx, out dy );
-			} else if	( FType == PictBorderType.Speedy_GrayscaleColor ) {
+			} else if	( FType == PictBorderType.SPD_GR ) {
 				this.FAmp = ConvolveRegion( image, out dx, out dy );
-			} else if	( FType == PictBorderType.Speedy_MaxColor ) {
+			} else if	( FType == PictBorderType.SPD_MC ) {
 				this.FAmp = ConvolveRegion( image, out dx, out dy );
-			} else if ( FType == PictBorderType.Quality_OriginalColor ) {
+			} else if ( FType == PictBorderType.QLT_OC ) {
 				this.FSrcFFT = new iFFT( image );
 				this.FSrcFFT.FFT2D( ( int )FFTDirection.FORWARD );
 				this.FAmp = this.ConvolveRegionFFT( image,  out dx, out dy );
-			} else if	( FType == PictBorderType.Quality_BinaryColor ) {
+			} else if	( FType == PictBorderType.QLT_BI ) {
 				this.FSrcFFT = new iFFT( image );
 				this.FSrcFFT.FFT2D( ( int )FFTDirection.FORWARD );
 				this.FAmp = this.ConvolveRegionFFT( image,  out dx, out dy );
-			} else if	( FType == PictBorderType.Quality_GrayscaleColor ) {
+			} else if	( FType == PictBorderType.QLT_GR ) {
 				this.FSrcFFT = new iFFT( image );
 				this.FSrcFFT.FFT2D( ( int )FFTDirection.FORWARD );
 				this.FAmp = this.ConvolveRegionFFT( image, out dx, out dy );
@@ -603,28 +603,28 @@ namespace briveZa
 			this.FToolForm.CreateForm();
 			switch (FType)
 			{
-			case PictBorderType.Quality_OriginalColor:
+			case PictBorderType.QLT_OC:
 				this.Text = "PictBorder [Quality - OriginalColor]";
 				break;
-			case PictBorderType.Quality_MaxColor:
+			case PictBorderType.QLT_MC:
 				this.Text = "PictBorder [Quality - MaxColor]";
 				break;
-			case PictBorderType.Quality_GrayscaleColor:
+			case PictBorderType.QLT_GR:
 				this.Text = "PictBorder [Quality - GrayscaleColor]";
 				break;
-			case PictBorderType.Quality_BinaryColor:
+			case PictBorderType.QLT_BI:
 				this.Text = "PictBorder [Quality - BinaryColor]";
 				break;
-			case PictBorderType.Speedy_OriginalColor:
+			case PictBorderType.SPD_OC:
 				this.Text = "PictBorder [Speedy - OriginalColor]";
 				break;
-			case PictBorderType.Speedy_MaxColor:
+			case PictBorderType.SPD_MC:
 				this.Text = "PictBorder [Speedy - MaxColor]";
 				break;
-			case PictBorderType.Speedy_GrayscaleColor:
+			case PictBorderType.SPD_GR:
 				this.Text = "PictBorder [Speedy - GrayscaleColor]";
 				break;
-			case PictBorderType.Speedy_BinaryColor:
+			case PictBorderType.SPD_BI:
 				this.Text = "PictBorder [Speedy - BinaryColor]";
 				break;
 			default:
@@ -642,7 +642,7 @@ namespace briveZa
 			// option the tool window reports as checked.
 			DataNo dataNo = this.FToolForm.CheckCchekBox();
 			int    iValue = this.FToolForm.GetDataValue( dataNo );
-			this.DataChange( DataNo.THRESHOLD, iValue );
+			this.DataChange( DataNo.Data3, iValue );
 
 			this.ipbInputImage.Image = this.FSrcImage.GetBitmap();
 
@@ -744,23 +744,23 @@ namespace briveZa
 		{
 			// Once INPUT or NOIZE has changed FNoiseImage, the next switch to an edge option
 			// recomputes FAmp and FDirection from it. Repeated edge changes after that reuse them.
-			if ( ( this.FOldSetNo == DataNo.INPUT ) || ( this.FOldSetNo == DataNo.NOIZE ) ) {
-				if ( ( no == DataNo.THRESHOLD ) || ( no == DataNo.CORNER ) || ( no == DataNo.BALANCE ) ) {
+			if ( ( this.FOldSetNo == DataNo.Data1 ) || ( this.FOldSetNo == DataNo.Data2 ) ) {
+				if ( ( no == DataNo.Data3 ) || ( no == DataNo.Data4 ) || ( no == DataNo.Data5 ) ) {
 					iImage dx;
 					iImage dy;
-					if	( FType == PictBorderType.Speedy_OriginalColor ) {
+					if	( FType == PictBorderType.SPD_OC ) {
 						this.FAmp = ConvolveRegion( FNoiseImage, out dx, out dy );
-					} else if	( FType == PictBorderType.Speedy_BinaryColor ) {
+					} else if	( FType == PictBorderType.SPD_BI ) {
 						this.FAmp = ConvolveRegion( FNoiseImage, out dx, out dy );
-					} else if	( FType == PictBorderType.Speedy_GrayscaleColor ) {
+					} else if	( FType == PictBorderType.SPD_GR ) {
 						this.FAmp = ConvolveRegion( FNoiseImage, out dx, out dy );
-					} else if	( FType == PictBorderType.Speedy_MaxColor ) {
+					} else if	( FType == PictBorderType.SPD_MC ) {
 						this.FAmp = ConvolveRegion( FNoiseImage, out dx, out dy );
-					} else if ( FType == PictBorderType.Quality_OriginalColor ) {
+					} else if ( FType == PictBorderType.QLT_OC ) {
 						this.FAmp = this.ConvolveRegionFFT( FNoiseImage,  out dx, out dy );
-					} else if	( FType == PictBorderType.Quality_BinaryColor ) {
+					} else if	( FType == PictBorderType.QLT_BI ) {
 						this.FAmp = this.ConvolveRegionFFT( FNoiseImage,  out dx, out dy );
-					} else if	( FType == PictBorderType.Quality_GrayscaleColor ) {
+					} else if	( FType == PictBorderType.QLT_GR ) {
 						this.FAmp = this.ConvolveRegionFFT( FNoiseImage, out dx, out dy );
 					} else {	//Quality_MaxColor
 						this.FAmp = this.ConvolveRegionFFT( FNoiseImage, out dx, out dy );
@@ -780,15 +780,15 @@ namespace briveZa
 			try {
 				// Both sliders are divided by 100, so a setting of 100 becomes a factor of 1.0 in
 				// CreateOutputImage.
-				float sigma = this.FToolForm.GetDataValue( DataNo.SIGMA );
+				float sigma = this.FToolForm.GetDataValue( DataNo.Data6 );
 				sigma /= 100;
 
-				float alp   = this.FToolForm.GetDataValue( DataNo.ALPHA );
+				float alp   = this.FToolForm.GetDataValue( DataNo.Data7 );
 				alp   /= 100;
 
 				// INPUT and NOIZE rebuild FNoiseImage and show it over the source. The edge
 				// options trace FAmp and show the edges over FNoiseImage.
-				if ( no == DataNo.INPUT ) {
+				if ( no == DataNo.Data1 ) {
 					int width  = FSrcImage.Width;
 					int height = FSrcImage.Height;
 					int dpt    = 3;
@@ -798,7 +798,7 @@ namespace briveZa
 					float cs	 = (float)value;
 					if ( cs < 0 ) cs *= -1;
 
-					if	 ( FType == PictBorderType.Speedy_OriginalColor ) {
+					if	 ( FType == PictBorderType.SPD_OC ) {
 						// cs = |value|/50 is the blend weight, so 50 applies the full effect and
 						// 25 applies half. BoxSize 10 gives a 21x21 mean.
 						cs /= 50;
@@ -839,7 +839,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if	( FType == PictBorderType.Speedy_BinaryColor ) {
+					} else if	( FType == PictBorderType.SPD_BI ) {
 						cs /= 50;
 						const int BoxSize = 10;
 						const int BoxFiler = BoxSize * 2 + 1;
@@ -873,7 +873,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if	( FType == PictBorderType.Speedy_GrayscaleColor ) {
+					} else if	( FType == PictBorderType.SPD_GR ) {
 						cs /= 50;
 						const int BoxSize = 10;
 						const int BoxFiler = BoxSize * 2 + 1;
@@ -906,7 +906,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if	( FType == PictBorderType.Speedy_MaxColor ) {
+					} else if	( FType == PictBorderType.SPD_MC ) {
 						cs /= 50;
 						const int BoxSize = 10;
 						const int BoxFiler = BoxSize * 2 + 1;
@@ -939,7 +939,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if ( FType == PictBorderType.Quality_OriginalColor ) {
+					} else if ( FType == PictBorderType.QLT_OC ) {
 						iFFT	noize_fft = new iFFT( width, height, dpt );
 
 						// A value of 0 uses a plain copy of the source and no FFT.
@@ -1010,7 +1010,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if ( FType == PictBorderType.Quality_BinaryColor ) {
+					} else if ( FType == PictBorderType.QLT_BI ) {
 						iFFT	noize_fft = new iFFT( width, height, dpt );
 
 						if ( value == 0 ) {
@@ -1072,7 +1072,7 @@ namespace briveZa
 								}
 							}
 						}
-					} else if ( FType == PictBorderType.Quality_GrayscaleColor ) {
+					} else if ( FType == PictBorderType.QLT_GR ) {
 						iFFT	noize_fft = new iFFT( width, height, dpt );
 
 						if ( value == 0 ) {
@@ -1199,7 +1199,7 @@ namespace briveZa
 					}
 					this.ipbOutputImage.Image = this.CreateOutputImage( FSrcImage, FNoiseImage, sigma, alp ).GetBitmap();
 					FOldNo = no;
-				} else if ( no == DataNo.NOIZE ) {
+				} else if ( no == DataNo.Data2 ) {
 					int width     = FSrcImage.Width;
 					int height    = FSrcImage.Height;
 					int dpt       = FSrcImage.Depth;
@@ -1318,14 +1318,14 @@ namespace briveZa
 					}
 					this.ipbOutputImage.Image = this.CreateOutputImage( FSrcImage, FNoiseImage, sigma, alp ).GetBitmap();
 					FOldNo = no;
-				} else if ( ( no == DataNo.THRESHOLD ) || ( no == DataNo.CORNER ) || ( no == DataNo.BALANCE ) ) {
+				} else if ( ( no == DataNo.Data3 ) || ( no == DataNo.Data4 ) || ( no == DataNo.Data5 ) ) {
 					// The slider value is scaled by 0.25 to give the amplitude threshold, so 100
 					// becomes 25.
 					this.FEdgeImage   = this.DetectEdgePixelBar( no, (float)((float)value*0.25f) );
 					this.ipbOutputImage.Image = this.CreateOutputImage( this.FNoiseImage, this.FEdgeImage, sigma, alp ).GetBitmap();
 					FOldNo = no;
 				} else {
-					if ( FOldNo == DataNo.INPUT ) {
+					if ( FOldNo == DataNo.Data1 ) {
 						this.ipbOutputImage.Image = this.CreateOutputImage( this.FSrcImage, this.FNoiseImage, sigma, alp ).GetBitmap();
 					} else {
 						this.ipbOutputImage.Image = this.CreateOutputImage( this.FNoiseImage, this.FEdgeImage, sigma, alp ).GetBitmap();
@@ -1455,18 +1455,18 @@ namespace briveZa
 			iImage src_2 = null;
 
 			switch ( this.FType ) {
-				case PictBorderType.Speedy_OriginalColor:
-				case PictBorderType.Speedy_MaxColor:
-				case PictBorderType.Quality_OriginalColor:
-				case PictBorderType.Quality_MaxColor:
+				case PictBorderType.SPD_OC:
+				case PictBorderType.SPD_MC:
+				case PictBorderType.QLT_OC:
+				case PictBorderType.QLT_MC:
 					src_2 = new iImage( src2 );
 					break;
-				case PictBorderType.Speedy_BinaryColor:
-				case PictBorderType.Quality_BinaryColor:
+				case PictBorderType.SPD_BI:
+				case PictBorderType.QLT_BI:
 					src_2 = this.ToBinary( src2 );
 					break;
-				case PictBorderType.Speedy_GrayscaleColor:
-				case PictBorderType.Quality_GrayscaleColor:
+				case PictBorderType.SPD_GR:
+				case PictBorderType.QLT_GR:
 					src_2 = this.ToGrayscale( src2 );
 					break;
 			}
@@ -1546,8 +1546,8 @@ namespace briveZa
 			int aa = depth;
 
 	//白黒２値の場合は0だけ輪郭つけて残りはコピー
-			if ( ( this.FType == PictBorderType.Speedy_BinaryColor ) || 
-					 ( this.FType == PictBorderType.Quality_BinaryColor ) ) {
+			if ( ( this.FType == PictBorderType.SPD_BI ) || 
+					 ( this.FType == PictBorderType.QLT_BI ) ) {
 				depth = 1;
 			} 
 	//カラーの場合は３色全部とく
@@ -1582,10 +1582,10 @@ namespace briveZa
 
 							// OriginalColor draws each edge pixel in the noise-image colour. The
 							// other modes draw it black.
-							if ( ( this.FType == PictBorderType.Speedy_OriginalColor ) ||
-									 ( this.FType == PictBorderType.Quality_OriginalColor ) ) {
+							if ( ( this.FType == PictBorderType.SPD_OC ) ||
+									 ( this.FType == PictBorderType.QLT_OC ) ) {
 								switch ( no ) {
-									case DataNo.THRESHOLD:
+									case DataNo.Data3:
 										// THRESHOLD keeps only a local maximum across the edge,
 										// giving thin lines. CORNER uses OR and so keeps more
 										// pixels. BALANCE keeps any pixel above the threshold with
@@ -1596,14 +1596,14 @@ namespace briveZa
 											image[xx, yy, ds] = 255;
 										}
 										break;
-									case DataNo.CORNER:
+									case DataNo.Data4:
 										if ( am >= dn || am > dp ) {
 											image[xx, yy, ds] = FNoiseImage[xx, yy, ds];
 										} else {
 											image[xx, yy, ds] = 255;
 										}
 										break;
-									case DataNo.BALANCE:
+									case DataNo.Data5:
 										if ( ( am + dn + dp ) > 0 ) {
 											image[xx, yy, ds] = FNoiseImage[xx, yy, ds];
 										} else {
@@ -1613,21 +1613,21 @@ namespace briveZa
 								}
 							} else {
 								switch ( no ) {
-									case DataNo.THRESHOLD:
+									case DataNo.Data3:
 										if ( am >= dn && am > dp ) {
 											image[xx, yy, ds] = 0;
 										} else {
 											image[xx, yy, ds] = 255;
 										}
 										break;
-									case DataNo.CORNER:
+									case DataNo.Data4:
 										if ( am >= dn || am > dp ) {
 											image[xx, yy, ds] = 0;
 										} else {
 											image[xx, yy, ds] = 255;
 										}
 										break;
-									case DataNo.BALANCE:
+									case DataNo.Data5:
 										if ( ( am + dn + dp ) > 0 ) {
 											image[xx, yy, ds] = 0;
 										} else {
@@ -1640,8 +1640,8 @@ namespace briveZa
 					}
 				}
 			}
-			if ( ( FType == PictBorderType.Speedy_BinaryColor ) ||
-					 ( FType == PictBorderType.Quality_BinaryColor ) ) {
+			if ( ( FType == PictBorderType.SPD_BI ) ||
+					 ( FType == PictBorderType.QLT_BI ) ) {
 				for ( int dy = 0; dy < height; dy++ ) {
 					for ( int dx = 0; dx < width; dx++ ) {
 						for ( int dds = 1; dds < aa; dds++ ) {
@@ -1659,13 +1659,13 @@ namespace briveZa
 			double   dd;
 			if ( StringCheckScale( out dd ) ) {
 				ipbOutputImage.ImageScale = dd;
-				ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.ByScale;
+				ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.Normal;
 				// Clearing ActiveControl moves focus off the combo box, which raises Leave. The
 				// flag makes Leave skip reapplying the scale once and then resets it.
 				m_ScaleLeave = true;
 				this.ActiveControl = null;
 			} else if ( tscbScale.Text.CompareTo( "Fit" ) == 0 ) {
-				ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.KeepAspect;
+				ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
 				m_ScaleLeave = true;
 				this.ActiveControl = null;
 			}
@@ -1677,9 +1677,9 @@ namespace briveZa
 				double   dd;
 				if ( StringCheckScale( out dd ) ) {
 					ipbOutputImage.ImageScale = dd;
-					ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.ByScale;
+					ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.Normal;
 				} else if ( tscbScale.Text.CompareTo( "Fit" ) == 0 ) {
-					ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.KeepAspect;
+					ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
 				}
 			} else
 				m_ScaleLeave = false;
@@ -1693,9 +1693,9 @@ namespace briveZa
 				double   dd;
 				if ( StringCheckScale( out dd ) ) {
 					ipbOutputImage.ImageScale = dd;
-					ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.ByScale;
+					ipbOutputImage.ZoomMode   = iPictureBox.EmZoomMode.Normal;
 				} else if ( tscbScale.Text.CompareTo( "Fit" ) == 0 ) {
-					ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.KeepAspect;
+					ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Fit;
 				}
 			}
 		}

@@ -319,6 +319,23 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Layer:
+                    // NL has no dialog, so only CH opens one
+                    if (types.layerType == iEnum.PictLayerType.CH)
+                    {
+                        using (iPictExecChangeLayerForm dlg = new iPictExecChangeLayerForm(work, mask, types))
+                        {
+                            if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                        }
+                    }
+                    break;
+                case iEnum.PictFamilyType.Border:
+                    // the dialog takes no mask: pixels outside the selection go in transparent and come back so
+                    using (iPictBorderForm dlg = new iPictBorderForm(iImageBase.SelectImage(work, mask), types))
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
                 default:
                     return;
             }

@@ -116,6 +116,15 @@ namespace iFilter
 	}
 
 	/// <summary>
+	/// Direction passed to iFFT.FFT2D as an int: a negative value gives the inverse transform.
+	/// </summary>
+	public enum FFTDirection
+	{
+		FORWARD = 1,
+		INVERSE = -1,
+	}
+
+	/// <summary>
 	/// Fast Fourier transform.
 	/// </summary>
 	public class iFFT

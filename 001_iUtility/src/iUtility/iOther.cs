@@ -149,6 +149,10 @@ namespace iUtility
 			QLT_MC,		// 量子化：MatColor
 			QLT_GR,		// 量子化：ガウシアンレンジ
 			QLT_BI,		// 量子化：二値化
+			UpReverce,
+			DownReverce,
+			LeftReverce,
+			RightReverce,
 		};
 
 		public enum PictBinaryType
