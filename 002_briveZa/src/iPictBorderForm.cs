@@ -558,10 +558,10 @@ namespace briveZa
 
 						float dby = (
 							15 * ( src[x - 2, y - 2, d] + src[x - 2, y + 2, d] - src[x + 2, y - 2, d] - src[x + 2, y + 2, d] )
-							+ 69 * ( src[x - 2, y - 1, d] + src[x - 2, y + 1, d] - src[x - 2, y + 1, d] - src[x + 2, y + 1, d] )
+							+ 69 * ( src[x - 2, y - 1, d] + src[x - 2, y + 1, d] - src[x + 2, y - 1, d] - src[x + 2, y + 1, d] )
 							+ 114 * ( src[x - 2, y, d] - src[x + 2, y, d] )
-							+ 35 * ( src[x - 1, y - 2, d] + src[x + 1, y + 2, d] - src[x - 1, y - 1, d] - src[x + 1, y + 2, d] )
-							+ 155 * ( src[x - 1, y, d] + src[x - 1, y - 1, d] - src[x + 1, y - 1, d] - src[x + 1, y + 1, d] )
+							+ 35 * ( src[x - 1, y - 2, d] + src[x - 1, y + 2, d] - src[x + 1, y - 2, d] - src[x + 1, y + 2, d] )
+							+ 155 * ( src[x - 1, y - 1, d] + src[x - 1, y + 1, d] - src[x + 1, y - 1, d] - src[x + 1, y + 1, d] )
 							+ 255 * ( src[x - 1, y, d] - src[x + 1, y, d] ) );
 
 						dbx /= 2048;	//15 + 69 + 114 + 35 + 155 + 255 = 643;
@@ -638,6 +638,8 @@ namespace briveZa
 			this.Location = new Point( screencs.Width / 2 - ( this.Width + this.FToolForm.Width ) / 2, screencs.Height / 2 - this.Height / 2 );
 			this.FToolForm.Location = new Point( this.Location.X + this.Size.Width, this.Location.Y );
 			this.FToolForm.Show( this );
+			// Mono disables every other window once the modal loop starts, this one too: enable it again then
+			this.BeginInvoke( (MethodInvoker)delegate { this.FToolForm.Enabled = false; this.FToolForm.Enabled = true; } );
 			// The first edge image is always built as THRESHOLD, using the value of whichever
 			// option the tool window reports as checked.
 			DataNo dataNo = this.FToolForm.CheckCchekBox();

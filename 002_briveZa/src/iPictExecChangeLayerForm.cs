@@ -72,6 +72,8 @@ namespace briveZa
 			m_clToolForm.SetImage(m_inputImage);
 			// The tool window is owned by this form, so it stays above it and closes with it.
 			m_clToolForm.Show(this);
+			// Mono disables every other window once the modal loop starts, this one too: enable it again then
+			BeginInvoke((MethodInvoker)delegate { m_clToolForm.Enabled = false; m_clToolForm.Enabled = true; });
 		}
 
 		/// <summary>
