@@ -1536,6 +1536,8 @@ namespace briveZa
 			else depth = this.FAmp.Depth;
 
 			iImage image = new iImage( width, height, this.FAmp.Depth );
+			// White is no edge, as the untraced one-pixel frame must stay
+			image.Fill( 255 );
 			// Alpha is made opaque first, since the tracing loops touch only colour channels.
 			if	( this.FAmp.Depth == 4 ) {
 				for ( int yy = 0; yy < height; yy++ ) {
@@ -1556,7 +1558,7 @@ namespace briveZa
 
 
 			for ( int ds = 0; ds < depth; ds++ ) {
-				// The one-pixel border is never set and keeps the initial values of the new image.
+				// The one-pixel border is never traced and stays white.
 				for ( int yy = 1; yy < height - 1; yy++ ) {
 					int ixnc = 1 + yy * width;
 					for ( int xx = 1; xx < width - 1; xx++, ixnc++ ) {
