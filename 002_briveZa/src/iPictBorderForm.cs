@@ -638,7 +638,8 @@ namespace briveZa
 			this.Location = new Point( screencs.Width / 2 - ( this.Width + this.FToolForm.Width ) / 2, screencs.Height / 2 - this.Height / 2 );
 			this.FToolForm.Location = new Point( this.Location.X + this.Size.Width, this.Location.Y );
 			this.FToolForm.Show( this );
-			// Mono disables every other window once the modal loop starts, this one too: enable it again then
+			// Mono's ShowDialog disables every other form after Load, this one too (the tab change below
+			// shows it again at once), so it is enabled again once the modal loop runs.
 			this.BeginInvoke( (MethodInvoker)delegate { this.FToolForm.Enabled = false; this.FToolForm.Enabled = true; } );
 			// The first edge image is always built as THRESHOLD, using the value of whichever
 			// option the tool window reports as checked.

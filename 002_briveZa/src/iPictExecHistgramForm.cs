@@ -37,7 +37,7 @@ namespace briveZa
         private int m_ExecWindowMode = 0; //0: Normal, 1:Maximumize
 
         private iPictExecTypes m_ExecTypes;
-        private iUtility.iEnum.PictFamilyType m_FamilyType = iUtility.iEnum.PictFamilyType.Histgram;
+        private iUtility.iEnum.PictFamilyType m_FamilyType = iUtility.iEnum.PictFamilyType.Color;
 
         private bool m_ScaleLeave = false;
 
@@ -215,10 +215,10 @@ namespace briveZa
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                 }
                 else
                 {
@@ -361,6 +361,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
 
         private void iPictExecColorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The histogram/spectrum window is owned by the output box, not by this form; under
+            // Mono it would stay on screen after the dialog closes, so it is hidden here.
+            this.ipbOutputImage.Histgram = false;
+
             // When the form is maximized, the saved normal bounds are stored together with mode 1,
             // so the next load can reopen maximized and still restore to a normal size.
             if (this.WindowState == FormWindowState.Maximized)
@@ -463,10 +467,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
             if (StringCheckScale(out scale) == true)
             {
                 this.ipbInputImage.ImageScale = scale;
-                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                 this.ipbOutputImage.ImageScale = scale;
-                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                 // Removing focus raises Leave on the combo box. The flag makes that Leave skip one
                 // re-parse of the value that was just applied, and Leave then clears the flag.
@@ -543,10 +547,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     return;
                 }
                 else
@@ -571,10 +575,10 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
                 if (StringCheckScale(out scale) == true)
                 {
                     this.ipbInputImage.ImageScale = scale;
-                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbInputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
 
                     this.ipbOutputImage.ImageScale = scale;
-                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Scale;
+                    this.ipbOutputImage.ZoomMode = iPictureBox.EmZoomMode.Normal;
                     return;
                 }
                 else

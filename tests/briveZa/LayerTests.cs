@@ -75,6 +75,8 @@ namespace Tests.briveZaTests
             mask.Fill(0);
             var dlg = new iPictExecChangeLayerForm(work, mask, new iPictExecTypes());
             dlg.Show();
+            // The dialog shows its tool window from the message loop.
+            Application.DoEvents();
             try
             {
                 Form tool = dlg.OwnedForms.Single();
