@@ -71,7 +71,9 @@ namespace briveZa
 			// 非モーダル画面に画像データを設定して表示
 			m_clToolForm.SetImage(m_inputImage);
 			// The tool window is owned by this form, so it stays above it and closes with it.
-			m_clToolForm.Show(this);
+			// Mono's ShowDialog disables every other form after Load, so the tool window is shown once
+			// the modal loop runs.
+			BeginInvoke(new MethodInvoker(delegate { m_clToolForm.Show(this); }));
 		}
 
 		/// <summary>

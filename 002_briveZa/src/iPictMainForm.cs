@@ -77,7 +77,6 @@ namespace briveZa
             ClientSize = new Size(800, 600);
             Name = "iPictMainForm";
             Text = "briveZa";
-            FormClosing += iPictMainForm_FormClosing;
         }
 
         #region メニュー
@@ -107,6 +106,8 @@ namespace briveZa
 
         private void tsmScreenCapture_Click(object sender, EventArgs e)
         {
+            // 前回の画面は隠れているだけなので捨ててから作り直す(Load で状態が初期化される)
+            if (m_selectForm != null) m_selectForm.Dispose();
             m_selectForm = new iPictSelectForm();
             m_selectForm.Owner = this;
             m_selectForm.SelectType = m_captureType;
@@ -115,19 +116,24 @@ namespace briveZa
                 g.CopyFromScreen(0, 0, 0, 0, m_selectForm.PicBitmap.Size);
             }
             m_selectForm.pictureBox1.Image = m_selectForm.PicBitmap;
-            m_selectForm.FormBorderStyle = FormBorderStyle.None;
+            m_selectForm.StartPosition = FormStartPosition.Manual;
             m_selectForm.Bounds = Screen.PrimaryScreen.Bounds;
             m_selectForm.Show();
         }
 
         /// <summary>
-        /// 所有するウィンドウは閉じると隠れるだけなので、終了時はフラグを立てて本当に閉じる
+        /// 所有するウィンドウは閉じると隠れるだけなので、終了時はフラグを立てて本当に閉じる。
+        /// 所有されたウィンドウの FormClosing は自分の FormClosing より先に呼ばれるので、WM_CLOSE で立てる
         /// </summary>
-        private void iPictMainForm_FormClosing(object sender, FormClosingEventArgs e)
+        protected override void WndProc(ref Message m)
         {
-            m_execToolbox.m_closed = true;
-            m_captureToolbox.m_closed = true;
-            m_allColorForm.m_closed = true;
+            if (m.Msg == CLOSE)
+            {
+                m_execToolbox.m_closed = true;
+                m_captureToolbox.m_closed = true;
+                m_allColorForm.m_closed = true;
+            }
+            base.WndProc(ref m);
         }
         #endregion
 
@@ -319,6 +325,50 @@ namespace briveZa
 
             switch (types.fType)
             {
+                case iEnum.PictFamilyType.Layer:
+                    // NL has no dialog, so only CH opens one
+                    if (types.layerType == iEnum.PictLayerType.CH)
+                    {
+                        using (iPictExecChangeLayerForm dlg = new iPictExecChangeLayerForm(work, mask, types))
+                        {
+                            if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                        }
+                    }
+                    break;
+                case iEnum.PictFamilyType.Border:
+                    // the dialog takes no mask: pixels outside the selection go in transparent and come back so
+                    using (iPictBorderForm dlg = new iPictBorderForm(iImageBase.SelectImage(work, mask), types))
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
+                case iEnum.PictFamilyType.Replace:
+                    {
+                        // 選択範囲を周りから作り直すので、画像全体を作業画像にする
+                        rect = ipbMain.GetWorkImage(Math.Max(ipbMain.Image.Width, ipbMain.Image.Height), out work, out mask);
+                        iPictExecReplace dlg = new iPictExecReplace(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                        break;
+                    }
+                case iEnum.PictFamilyType.Color:
+                    // ヒストグラムとスペクトルは表示だけの画面、残りの10種はカーブ画面(色空間は types.iType)
+                    if (types.colorType == iEnum.PictColorType.Histgram || types.colorType == iEnum.PictColorType.Spectrum)
+                    {
+                        iPictExecHistgramForm dlg = new iPictExecHistgramForm(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    else
+                    {
+                        iPictExecColorForm dlg = new iPictExecColorForm(work, mask, types);
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
+                case iEnum.PictFamilyType.Area:
+                    using (iPictExecArea dlg = new iPictExecArea(work, mask, m_execToolbox.GetRadius(), types))
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
                 case iEnum.PictFamilyType.Form:
                     {
                         PictForm dlg;

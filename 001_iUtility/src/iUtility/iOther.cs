@@ -139,6 +139,7 @@ namespace iUtility
 			QT,					// エリア：量子化
 			FR,					// エリア：ｘｙずらし
 			FR_G,				// エリア：ｘｙずらし　時間ズレ
+			NONE,				// リスト: 種類未設定
 		};
 
 		// イメージ画面の種類
@@ -152,6 +153,10 @@ namespace iUtility
 			QLT_MC,		// 量子化：MatColor
 			QLT_GR,		// 量子化：ガウシアンレンジ
 			QLT_BI,		// 量子化：二値化
+			UpReverce,
+			DownReverce,
+			LeftReverce,
+			RightReverce,
 		};
 
 		public enum PictBinaryType
