@@ -342,6 +342,12 @@ namespace briveZa
                         if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
                     }
                     break;
+                case iEnum.PictFamilyType.Sharp:
+                    using (iPictExecSharp dlg = new iPictExecSharp(work, mask, m_execToolbox.GetRadius(), types))
+                    {
+                        if (dlg.ShowDialog(this) == DialogResult.OK) output = dlg.OutputImage;
+                    }
+                    break;
                 case iEnum.PictFamilyType.Replace:
                     {
                         // 選択範囲を周りから作り直すので、画像全体を作業画像にする
