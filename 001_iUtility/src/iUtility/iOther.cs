@@ -116,6 +116,9 @@ namespace iUtility
 			ESA,
 			ESM,
 			EM,
+			OTHER,
+			E9G,
+			Color,
 
 		};
 
@@ -138,6 +141,7 @@ namespace iUtility
 			QT,					// エリア：量子化
 			FR,					// エリア：ｘｙずらし
 			FR_G,				// エリア：ｘｙずらし　時間ズレ
+			NONE,				// リスト: 種類未設定
 		};
 
 		// イメージ画面の種類
@@ -151,6 +155,10 @@ namespace iUtility
 			QLT_MC,		// 量子化：MatColor
 			QLT_GR,		// 量子化：ガウシアンレンジ
 			QLT_BI,		// 量子化：二値化
+			UpReverce,
+			DownReverce,
+			LeftReverce,
+			RightReverce,
 		};
 
 		public enum PictBinaryType
