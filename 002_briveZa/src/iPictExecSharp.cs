@@ -738,6 +738,8 @@ namespace briveZa
                 System.Console.WriteLine("iPictExecSharp::iPictExecSharp_Load 例外エラー");
                 MessageBox.Show("イメージ構築に失敗しました。アプリケーションの再起動をお願いします。", "Error");
             }
+            // Mono disables every other window once the modal loop starts, the tool window too: enable it again then
+            BeginInvoke((MethodInvoker)delegate { foreach (Form f in OwnedForms) { f.Enabled = false; f.Enabled = true; } });
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using Xunit;
 
 namespace Tests.briveZaTests
 {
-    [Collection("Forms")]
     public class LabelerTests
     {
         static readonly Point[] Blobs = { new Point(2, 2), new Point(16, 3), new Point(6, 15) };

@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Tests.briveZaTests
 {
-    [Collection("Forms")]
     public class SharpTests
     {
         // Columns 0..15 have the level left, 16..31 the level right; the mask selects every pixel.
