@@ -58,10 +58,21 @@ namespace briveZa {
 
 		private iUtility.iEnum.PictFormType FType;
 
-		public iPictExecFormBinary(PictForm parent, iUtility.iEnum.PictFormType type) : base(parent) {
-			InitializeComponent();
-
+		public iPictExecFormBinary(PictForm parent, iUtility.iEnum.PictFormType type) : this(parent) {
 			FType = type;
+			CreateForm(type);
+		}
+
+		public iPictExecFormBinary(iPictExecArea parent, iUtility.iEnum.PictAreaType type) : this(parent) {
+			// The area types have no Color mode, so only the thresholds are synced to FMin/FMax.
+			this.trbMin.Value = FMin;
+			this.trbMax.Value = FMax;
+			tbEdgeMin.Text = FMin.ToString();
+			tbEdgeMax.Text = FMax.ToString();
+		}
+
+		private iPictExecFormBinary(iUtility.iStickParentWindow parent) : base(parent) {
+			InitializeComponent();
 
 			// Only decimal digits may be typed. Signs and decimal points cannot be entered, even
 			// though parsing accepts NumberStyles.Any.
@@ -78,29 +89,6 @@ namespace briveZa {
 			FDataTRB[0] = trbData1;
 			FDataTRB[1] = trbData2;
 			FDataTRB[2] = trbData3;
-			CreateForm(type);
-		}
-
-		public iPictExecFormBinary(iPictExecArea parent, iUtility.iEnum.PictAreaType type) : base(parent) {
-			InitializeComponent();
-
-			this.tbEdgeMin.PermitChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-			this.tbEdgeMax.PermitChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-			this.tbData1.PermitChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-			this.tbData2.PermitChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-			this.tbData3.PermitChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-
-			FDataTB[0] = tbData1;
-			FDataTB[1] = tbData2;
-			FDataTB[2] = tbData3;
-			FDataTRB[0] = trbData1;
-			FDataTRB[1] = trbData2;
-			FDataTRB[2] = trbData3;
-			// The area types have no Color mode, so only the thresholds are synced to FMin/FMax.
-			this.trbMin.Value = FMin;
-			this.trbMax.Value = FMax;
-			tbEdgeMin.Text = FMin.ToString();
-			tbEdgeMax.Text = FMax.ToString();
 		}
 
 		public int GetBinaryMin() {
