@@ -40,6 +40,14 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void ImageCropsPastTheRightEdgeAreClampedToTheImage()
+        {
+            var img = new iImage(100, 2);
+            Assert.Equal(10, img.GetImage(90, 0, 20, 1).Width);
+            Assert.Equal(10, img.GetBitmap(90, 1, 20, 1).Width);
+        }
+
+        [Fact]
         public void ImageCHoldsPlanesGreyAndCmykInversion()
         {
             var c = new iImageC(Ramp());

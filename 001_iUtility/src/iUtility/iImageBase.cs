@@ -201,11 +201,9 @@ namespace iUtility
 		/// <returns></returns>
 		private unsafe Bitmap Bit82Bmp(float[] data, int dwidth, int dheight, int startx, int starty, int width, int height)
 		{
-			// Clamps the requested width so the copied columns stay inside the source. The test
-			// compares width-startx rather than startx+width, so only some oversize requests are
-			// clamped.
-			if (width - startx >= dwidth) width = dwidth - startx;
-			if (height - starty > dheight) height = dheight - starty;
+			// Clamps the requested width and height so the copied region stays inside the source.
+			if (startx + width > dwidth) width = dwidth - startx;
+			if (starty + height > dheight) height = dheight - starty;
 			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 			int pixelSize = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			Rectangle rect = new Rectangle(0, 0, width, height);
@@ -266,8 +264,8 @@ namespace iUtility
 		/// <returns></returns>
 		private unsafe Bitmap Bit242Bmp(float[] data, int dwidth, int dheight, int startx, int starty, int width, int height)
 		{
-			if (width - startx >= dwidth) width = dwidth - startx;
-			if (height - starty > dheight) height = dheight - starty;
+			if (startx + width > dwidth) width = dwidth - startx;
+			if (starty + height > dheight) height = dheight - starty;
 			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 			int pixelSize = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			Rectangle rect = new Rectangle(0, 0, width, height);
@@ -325,8 +323,8 @@ namespace iUtility
 		/// <returns></returns>
 		private unsafe Bitmap Bit242GrayBmp(float[] data, int dwidth, int dheight, int startx, int starty, int width, int height)
 		{
-			if (width - startx >= dwidth) width = dwidth - startx;
-			if (height - starty > dheight) height = dheight - starty;
+			if (startx + width > dwidth) width = dwidth - startx;
+			if (starty + height > dheight) height = dheight - starty;
 			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 			int pixelSize = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			Rectangle rect = new Rectangle(0, 0, width, height);
@@ -396,8 +394,8 @@ namespace iUtility
 		/// <returns></returns>
 		private unsafe Bitmap Bit322Bmp(float[] data, int dwidth, int dheight, int startx, int starty, int width, int height)
 		{
-			if (width - startx >= dwidth) width = dwidth - startx;
-			if (height - starty > dheight) height = dheight - starty;
+			if (startx + width > dwidth) width = dwidth - startx;
+			if (starty + height > dheight) height = dheight - starty;
 			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			int pixelSize = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			Rectangle rect = new Rectangle(0, 0, width, height);
@@ -456,8 +454,8 @@ namespace iUtility
 		/// <returns></returns>
 		private unsafe Bitmap Bit322GrayBmp(float[] data, int dwidth, int dheight, int startx, int starty, int width, int height)
 		{
-			if (width - startx >= dwidth) width = dwidth - startx;
-			if (height - starty > dheight) height = dheight - starty;
+			if (startx + width > dwidth) width = dwidth - startx;
+			if (starty + height > dheight) height = dheight - starty;
 			Bitmap bmp = new Bitmap(width, height, PixelFormat.Format32bppArgb);
 			int pixelSize = Image.GetPixelFormatSize(bmp.PixelFormat) / 8;
 			Rectangle rect = new Rectangle(0, 0, width, height);
@@ -1250,8 +1248,8 @@ namespace iUtility
 		{
 			// This uses the same clamp as the bitmap helpers; the new image's type is copied so
 			// the planes keep their meaning.
-			if (width - startx >= Width) width = Width - startx;
-			if (height - starty > Height) height = Height - starty;
+			if (startx + width > Width) width = Width - startx;
+			if (starty + height > Height) height = Height - starty;
 			iImage img = new iImage(width, height, Depth);
 			img.ImageType = ImageType;
 			try {
