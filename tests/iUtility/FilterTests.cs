@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using iFilter;
 using iUtility;
 using Xunit;
@@ -42,6 +43,9 @@ namespace Tests.iUtilityTests
                 Assert.True(lowC > plain + 10 && Contrast(high) > lowC, f.GetType().Name);
                 Assert.InRange(high[1, 8, 0], 63f, 65f);
                 Assert.InRange(high[30, 8, 0], 191f, 193f);
+                // A second Create on the same object gives the same picture.
+                f.Create(Step(32, 16), run.Item2, new[] { 1, 1, 1, 0 }, new[] { 0.12f, 0.08f, 0.04f, 0.04f }, 4f);
+                Assert.Equal(high[16, 8, 0], f.DataChange(0, run.Item4)[16, 8, 0]);
             }
         }
 
@@ -127,6 +131,10 @@ namespace Tests.iUtilityTests
             // Stronger alpha smooths more; the mean grey stays (plus the code's 0.5 rounding).
             Assert.True(v1 < v0 / 3 && v2 < v1, v0 + " " + v1 + " " + v2);
             Assert.InRange(m2 - m0, -1.5, 1.5);
+            // An opaque 32bpp bitmap comes back opaque.
+            var opaque = new Bitmap(12, 12);
+            using (var g = Graphics.FromImage(opaque)) g.Clear(Color.Gray);
+            Assert.Equal(255, new iNLMeansManager(opaque, 2, 1, new double[] { 4 }).GetNLBitmap(0).GetPixel(6, 6).A);
         }
 
         static double Variance(iImage im, out double mean)

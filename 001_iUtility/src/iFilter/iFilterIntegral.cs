@@ -29,10 +29,10 @@ namespace iFilter
 
             float[] fector = new float[] { 2.5f, 5.0f, 6.0f };
 
+            m_radius[0] = 0;
             for (int i = 0; i < m_radius.Length - 1; i++)
             {
-                // Adds radius[i]·factor into slot 0 only, and on top of its previous value, so
-                // repeated calls keep adding up.
+                // Adds radius[i]·factor into slot 0 only, from 0 on each call.
                 m_radius[0] = m_radius[0] + (float)(radius[i] * fector[i]);
             }
             return true;

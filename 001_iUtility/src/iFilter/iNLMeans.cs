@@ -451,9 +451,8 @@ namespace iFilter
                             weight = Math.Exp(sumd[index_pixcel][k] * a);
                             weightSum += weight;
 
-                            // Only channels 0 to 2 are read and written, so the image must have a
-                            // depth of at least 3. Any channel beyond 2 is left at its initial
-                            // value.
+                            // Only channels 0 to 2 are filtered, so the image must have a depth
+                            // of at least 3. Any channel beyond 2 (alpha) is copied from the input.
                             data1 += im[n_x + j_x, n_y + j_y, 0] * weight;
                             data2 += im[n_x + j_x, n_y + j_y, 1] * weight;
                             data3 += im[n_x + j_x, n_y + j_y, 2] * weight;
@@ -465,6 +464,7 @@ namespace iFilter
                     im2[n_x, n_y, 0] = (float)(( data1 / weightSum)+0.5);
                     im2[n_x, n_y, 1] = (float)(( data2 / weightSum) + 0.5);
                     im2[n_x, n_y, 2] = (float)(( data3 / weightSum) + 0.5);
+                    for (int c = 3; c < depth; c++) im2[n_x, n_y, c] = im[n_x, n_y, c];
                 }
             }
             return im2;
