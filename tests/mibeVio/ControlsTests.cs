@@ -107,6 +107,13 @@ namespace Tests.mibeVioTests
             shot = Shot();
             Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(15, 15).ToArgb());
             AssertHalf(shot.GetPixel(25, 25));
+
+            // At scale 2 the canvas fills the box and the blue layer at (8, 6) covers (16, 12)-(36, 32).
+            box.ImageScale = 2;
+            box.SetCanvas(20, 20);
+            AssertHalf(Shot().GetPixel(34, 30));
+            Mouse(box, "OnMouseDown", 34, 30);
+            Assert.Equal(1, box.GetSelectedImageNo());
         }
 
         [Fact]

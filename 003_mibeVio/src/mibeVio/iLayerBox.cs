@@ -294,10 +294,9 @@ namespace mibeVio
                 // Layers are drawn in list order, so later layers cover earlier ones.
                 for ( int i=0; i< m_bmpList.Count; i++ )
                 {
-                    Rectangle rect = new Rectangle( m_rectDraw.X + m_pointList[i].X,
-                        m_rectDraw.Y + m_pointList[i].Y,
-                        m_bmpList[i].Width,
-                        m_bmpList[i].Height );
+                    Rectangle rect = new Rectangle( this.Image2ScreenPos( m_pointList[i] ),
+                        new Size( (int)( m_bmpList[i].Width * m_ImageScale ),
+                        (int)( m_bmpList[i].Height * m_ImageScale ) ) );
 
                         ColorMatrix cm = new ColorMatrix();        //ColorMatrixオブジェクトの作成
                         cm.Matrix00 = 1.0f;
@@ -330,10 +329,9 @@ namespace mibeVio
             // is inclusive on both sides.
             for ( int i=m_bmpList.Count - 1; i>=0; i-- )
             {
-                Rectangle rect = new Rectangle( m_rectDraw.X + m_pointList[i].X,
-                    m_rectDraw.Y + m_pointList[i].Y,
-                    m_bmpList[i].Width,
-                    m_bmpList[i].Height );
+                Rectangle rect = new Rectangle( this.Image2ScreenPos( m_pointList[i] ),
+                    new Size( (int)( m_bmpList[i].Width * m_ImageScale ),
+                    (int)( m_bmpList[i].Height * m_ImageScale ) ) );
 
                 if ( e.X >= rect.X && e.Y >= rect.Y )
                 {
