@@ -48,6 +48,22 @@ namespace Tests.briveZaTests
                 }
         }
 
+        [Fact]
+        public void ClBoxToRgbTurnsEachColourSpaceBackToRgb()
+        {
+            var rgb = new iImage(Colours());
+            foreach (Func<iImage, iImage> to in new Func<iImage, iImage>[] {
+                iImageUtils.Rgb2Ycc, iImageUtils.Rgb2Hsl, iImageUtils.Rgb2Xyz, iImageUtils.Rgb2Lab, iImageUtils.Rgb2Cmyk })
+            {
+                iImage back = new iCLBox().ToRgb(to(rgb));
+                Assert.Equal(iEnum.ImageType.Rgb, back.ImageType);
+                for (int y = 0; y < 16; y++)
+                    for (int x = 0; x < 16; x++)
+                        for (int c = 0; c < 3; c++)
+                            Assert.InRange(back[x, y, c] - rgb[x, y, c], -1, 1);
+            }
+        }
+
         static void Mouse(Control c, string name, Point p)
         {
             typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)

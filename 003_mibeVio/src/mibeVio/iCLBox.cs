@@ -307,19 +307,19 @@ namespace mibeVio
             switch (img.ImageType)
             {
                 case iUtility.iEnum.ImageType.Ycc:
-                    rgbTemp = iUtility.iImageUtils.Rgb2Ycc (img);
+                    rgbTemp = iUtility.iImageUtils.Ycc2Rgb (img);
                     break;
                 case iUtility.iEnum.ImageType.Hsl:
-                    rgbTemp = iUtility.iImageUtils.Rgb2Hsl (img);
+                    rgbTemp = iUtility.iImageUtils.Hsl2Rgb (img);
                     break;
                 case iUtility.iEnum.ImageType.Xyz:
-                    rgbTemp = iUtility.iImageUtils.Rgb2Xyz (img);
+                    rgbTemp = iUtility.iImageUtils.Xyz2Rgb (img);
                     break;
                 case iUtility.iEnum.ImageType.Lab:
-                    rgbTemp = iUtility.iImageUtils.Rgb2Lab (img);
+                    rgbTemp = iUtility.iImageUtils.Lab2Rgb (img);
                     break;
                 case iUtility.iEnum.ImageType.Cmyk:
-                    rgbTemp = iUtility.iImageUtils.Rgb2Cmyk (img);
+                    rgbTemp = iUtility.iImageUtils.Cmyk2Rgb (img);
                     break;
                 default:
                     rgbTemp = img.Clone ();
