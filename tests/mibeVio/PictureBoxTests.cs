@@ -70,6 +70,23 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void ColorPointHighlightsByTheMeanOfTheColourPlanesOnly()
+        {
+            // Opaque grey 86 at x 0 and opaque grey 128 at x 1.
+            var image = new iImage(2, 1, 4);
+            for (int c = 0; c < 4; c++)
+            {
+                image[0, 0, c] = c < 3 ? 86 : 255;
+                image[1, 0, c] = c < 3 ? 128 : 255;
+            }
+            var box = new iPictureBox { Size = new Size(2, 1) };
+            box.SetExecImage(image);
+            box.SetColorPoint(128, 128);
+            var map = (Bitmap)typeof(iPictureBox).GetField("m_colorMap", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            Assert.Equal(new[] { 0, 128 }, new int[] { map.GetPixel(0, 0).A, map.GetPixel(1, 0).A });
+        }
+
+        [Fact]
         public void HistgramWindowBarsFollowTheCounts()
         {
             // 48 pixels at level 0 and 16 at level 255, in every channel.

@@ -983,9 +983,9 @@ namespace mibeVio
                     if (m_selectIndex == 0)
                     {
                         index = 0;
-                        // Index 0 means the composite view, where all colour planes are averaged.
+                        // Index 0 means the composite view, where the three colour planes are averaged.
                         // Otherwise only plane m_selectIndex-1 is tested.
-                        rightLength = (m_dataImage.ImageType == iUtility.iEnum.ImageType.Rgb && m_dataImage.Depth == 4) ? 4 : 3;
+                        rightLength = 3;
                     }
                     else
                     {
