@@ -11,10 +11,10 @@ namespace Tests.mibeVioTests
 {
     public class ControlsTests
     {
-        static void Mouse(Control c, string name, int x, int y)
+        static void Mouse(Control c, string name, int x, int y, MouseButtons button = MouseButtons.Left)
         {
             typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                .Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         static object Field(object o, string name)
@@ -66,6 +66,35 @@ namespace Tests.mibeVioTests
                 Assert.Equal(255, editer.GetImage()[4, 4, 0]);
                 editer.Redo();
                 Assert.Equal(new float[] { 255, 0 }, new[] { editer.GetImage()[6, 20, 0], editer.GetImage()[4, 4, 0] });
+            }
+        }
+
+        [Fact]
+        public void BinaryEditerPolygonFillsAllOfItsCornersOnARightClickInside()
+        {
+            using (var form = new Form { ClientSize = new Size(200, 200) })
+            {
+                var editer = new BinaryImageEditer { Dock = DockStyle.Fill };
+                form.Controls.Add(editer);
+                form.Show();
+                var white = new iImage(60, 50, 3);
+                white.Fill(255);
+                editer.SetImage(white);
+                var box = (iPictureBox)Field(editer, "ipbBinary");
+                ((ToolStripButton)Field(editer, "tsbPolygon")).PerformClick();
+                // Four corners of a 50x40 rectangle, then the first again to close it.
+                foreach (Point corner in new[] { new Point(5, 5), new Point(55, 5), new Point(55, 45), new Point(5, 45), new Point(5, 5) })
+                    Stroke(box, corner);
+                Point inside = box.Image2ScreenPos(new Point(30, 25));
+                Mouse(box, "OnMouseDown", inside.X, inside.Y, MouseButtons.Right);
+                Mouse(box, "OnMouseUp", inside.X, inside.Y, MouseButtons.Right);
+
+                iImage im = editer.GetImage();
+                int black = 0;
+                for (int y = 0; y < 50; y++)
+                    for (int x = 0; x < 60; x++)
+                        if (im[x, y, 0] == 0) black++;
+                Assert.Equal(2000, black);
             }
         }
 

@@ -519,7 +519,8 @@ namespace iSelected
                             m_nMode = 2;
                         }
                         m_Phase = SelectedPhase.Editting;
-                    } else if (e.Button == MouseButtons.Right && m_nMoveNo != -1) {
+                    } else if (e.Button == MouseButtons.Right && CheckRectanglePoint(new System.Drawing.Point(e.X, e.Y)) != -1) {
+                        m_nMoveNo = CheckRectanglePoint(new System.Drawing.Point(e.X, e.Y));
                         PointDelete();
                     }
                     break;
