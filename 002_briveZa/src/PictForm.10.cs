@@ -758,8 +758,7 @@ namespace briveZa
 							wY = yo * Math.Tan(Math.Sin(yi * ry / (wY * ck)));
 							break;
 						case 20:
-							// wY still holds its value from the previous pixel, or 0 on the first
-							// one, when this line runs.
+							wY = yi * ry;
 							wY = Math.Sqrt(Math.Abs(yo * yo - wY * wY));
 							wX = xi * wY / yo * rx;
 							wY = yi * ry;

@@ -668,10 +668,8 @@ namespace briveZa {
 
 			for (ii = 0; ii < 4; ii++) {
 				int yy = tmpi[ii];
-				// The four quadrant origins together cover a 2*halfWidth by 2*halfHeight area, so
-				// with odd sizes the last row and column are never written and stay at 0.
-				for (jj = tmpj[ii]; jj < tmpj[ii] + halfDestWidth; jj++) {
-					for (int i = yy; i < yy + halfDestHeight; i++) {
+				for (jj = tmpj[ii]; jj < (ii % 2 == 0 ? halfDestWidth : destWidth); jj++) {
+					for (int i = yy; i < (ii < 2 ? halfDestHeight : destHeight); i++) {
 						ipp = i - halfDestHeight;
 						iqq = jj - halfDestWidth;
 						switch (type) {

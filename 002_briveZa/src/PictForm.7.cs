@@ -27,21 +27,15 @@ namespace briveZa {
             H = (u1 * v2 * y3 + u2 * v3 * y1 + u3 * v1 * y2 - u2 * v1 * y3 - u3 * v2 * y1 - u1 * v3 * y2) / K;
 
             int i, j;
-            // The scan box starts at the smallest corner, and a negative minimum is mirrored to
-            // its absolute value rather than clamped to zero.
             int offsetX = (int)Math.Min(Math.Min(u1, u2), u3);
-            offsetX = offsetX < 0 ? -offsetX : offsetX;
+            offsetX = offsetX < 0 ? 0 : offsetX;
             int MaxX = (int)Math.Max(Math.Max(u1, u2), u3);
-            // The loop only reduces MaxX by whole widths until it falls below width; a maximum of
-            // 250 with width 100 ends at 50.
-            for ( ; MaxX >= width; MaxX -= width) {
-            }
+            MaxX = MaxX >= width ? width - 1 : MaxX;
            
             int offsetY = (int)Math.Min(Math.Min(v1, v2), v3);
-            offsetY = offsetY < 0 ? -offsetY : offsetY;
+            offsetY = offsetY < 0 ? 0 : offsetY;
             int MaxY = (int)Math.Max(Math.Max(v1, v2), v3);
-            for ( ; MaxY >= height; MaxY -= height) {
-            }
+            MaxY = MaxY >= height ? height - 1 : MaxY;
 
             for (i = offsetY; i <= MaxY; i++) {
                 for (j = offsetX; j <= MaxX; j++) {

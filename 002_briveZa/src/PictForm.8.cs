@@ -739,6 +739,7 @@ namespace briveZa
             switch (FType)
             {
                 case iEnum.PictFormType.WARP:
+                case iEnum.PictFormType.SWARP:
                 case iEnum.PictFormType.PS:
                     {
                         if (FWarpBuffer != null)
@@ -831,6 +832,7 @@ namespace briveZa
                 switch (FType)
                 {
                     case iEnum.PictFormType.WARP:
+                    case iEnum.PictFormType.SWARP:
                     case iEnum.PictFormType.PS:
                         {
                             if (FWarpBuffer != null)

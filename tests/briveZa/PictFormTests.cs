@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using briveZa;
 using iUtility;
+using mibeVio;
 using Xunit;
 
 namespace Tests.briveZaTests
@@ -94,6 +97,90 @@ namespace Tests.briveZaTests
                 Assert.Equal(32 * 32, sum, 6);
             }
             finally { dlg.Close(); }
+        }
+
+        [Fact]
+        public void SWarpOkPastesTheWarpedPictureBackInsideThePolygon()
+        {
+            using (iPictMainForm main = new iPictMainForm())
+            {
+                iPictureBox box = main.Controls.OfType<iPictureBox>().Single();
+                box.Image = Ramp(120, 90).GetBitmap();
+                Bitmap src = new Bitmap(box.Image);
+                main.Selected_Polygon();
+                box.SetPolygonData(new List<Point> { new Point(20, 15), new Point(20, 75), new Point(100, 75), new Point(100, 15) });
+                // Once the dialog waits for input: a point at (45, 45), then one at (75, 45) dragged up to (75, 38), then OK.
+                EventHandler drive = null;
+                drive = (s, e) =>
+                {
+                    Application.Idle -= drive;
+                    PictForm dlg = Application.OpenForms.OfType<PictForm>().Single();
+                    var at = (Point)typeof(PictForm).GetField("FPointDraw", Private).GetValue(dlg);
+                    foreach (var m in new[] { "Down 45 45", "Up 45 45", "Down 75 45", "Move 75 38", "Up 75 38" })
+                    {
+                        string[] a = m.Split(' ');
+                        typeof(PictForm).GetMethod("ipbOutputImage_Mouse" + a[0], Private).Invoke(dlg, new object[] { null,
+                            new MouseEventArgs(MouseButtons.Left, 1, at.X + int.Parse(a[1]), at.Y + int.Parse(a[2]), 0) });
+                    }
+                    dlg.EndFixed(true);
+                };
+                Application.Idle += drive;
+                main.ShowNextForm(new iPictExecTypes { fType = iEnum.PictFamilyType.Form, iType = iEnum.ImageType.Ycc, formType = iEnum.PictFormType.SWARP });
+                Bitmap result = (Bitmap)box.Image;
+                int inside = 0, outside = 0;
+                for (int y = 0; y < 90; y++)
+                    for (int x = 0; x < 120; x++)
+                        if (result.GetPixel(x, y) != src.GetPixel(x, y))
+                        {
+                            if (x >= 20 && x <= 100 && y >= 15 && y <= 75) inside++;
+                            else outside++;
+                        }
+                Assert.True(inside > 100, inside + " px changed inside");
+                Assert.Equal(0, outside);
+            }
+        }
+
+        [Fact]
+        public void FisheyeManualMapsTheLastColumnAndRowOfAnOddSize()
+        {
+            // Pixel (0, 0) of the ramp is opaque 0 in both channels; no pixel of the last column (x 20) or row (y 14) copies it.
+            iImage src = Ramp(21, 15);
+            PictForm dlg = Dialog(src, iEnum.PictFormType.ESM);
+            iImage dest = null;
+            dlg.FisheyeSingleManualInit(50, 0);
+            dlg.FormImageCompute(1.0, false, ref src, ref dest);
+            for (int k = 0; k < 35; k++)
+            {
+                int x = k < 15 ? 20 : k - 15, y = k < 15 ? k : 14;
+                Assert.False(dest[x, y, 3] == 255 && dest[x, y, 0] == 0 && dest[x, y, 1] == 0, "(" + x + ", " + y + ")");
+            }
+        }
+
+        [Fact]
+        public void CircleToSquareAcrossMapsColumnZeroByItsOwnRow()
+        {
+            // Type A across (no 20) on 41x41: destination (0, 20 + yi) reads source x = 20 - sqrt(400 - yi * yi).
+            iImage src = Ramp(41, 41);
+            PictForm dlg = Dialog(src, iEnum.PictFormType.CS);
+            dlg.CircleToSquare(1.0, 41, 41, 20, false);
+            iImage dest = (iImage)typeof(PictForm).GetField("FDestImage", Private).GetValue(dlg);
+            for (int yi = -20; yi <= 20; yi++)
+                Assert.Equal(8 * (20 - Math.Sqrt(400 - yi * yi)), dest[0, yi + 20, 0], 0);
+        }
+
+        [Fact]
+        public void MeshTriangleCrossingTheMapEdgeKeepsItsInsidePixels()
+        {
+            // Triangles spanning x 60..130 and -20..40 on a 100x60 map, each mapped to itself.
+            var map = new double[2][][];
+            for (int n = 0; n < 2; n++)
+                map[n] = Enumerable.Range(0, 100).Select(i => Enumerable.Repeat(-1.0, 60).ToArray()).ToArray();
+            MethodInfo calc = typeof(PictForm).GetMethods(Private).Single(m => m.Name == "CalcTriangle" && m.GetParameters().Length == 15);
+            PictForm dlg = Dialog(Ramp(8, 8), iEnum.PictFormType.WARP);
+            foreach (var x in new[] { new[] { 60.0, 130 }, new[] { -20.0, 40 } })
+                calc.Invoke(dlg, new object[] { map, 100, 60, x[0], 10, x[1], 10, x[0], 40, x[0], 10, x[1], 10, x[0], 40 });
+            Assert.Equal(99, map[0][99][12], 6);
+            Assert.Equal(0, map[0][0][12], 6);
         }
     }
 }
