@@ -259,12 +259,11 @@ namespace briveZa
         {
             if (bMouse)
             {
-                // The 640-pixel cap is measured from the anchor, and the side the end lands on
-                // comes from the current ptEnd, not from the cursor. With ptStart.X at 100 and
-                // ptEnd already to its right, a cursor at 900 puts ptEnd.X at 740.
+                // The 640-pixel cap is measured from the anchor, on the cursor's side: with
+                // ptStart.X at 100, a cursor at 900 puts ptEnd.X at 740.
                 if (Math.Abs(ptStart.X - e.X) > 640)
                 {
-                    if (ptStart.X < ptEnd.X)
+                    if (ptStart.X < e.X)
                         ptEnd.X = ptStart.X + 640;
                     else
                         ptEnd.X = ptStart.X - 640;
@@ -274,7 +273,7 @@ namespace briveZa
 
                 if (Math.Abs(ptStart.Y - e.Y) > 640)
                 {
-                    if (ptStart.Y < ptEnd.Y)
+                    if (ptStart.Y < e.Y)
                         ptEnd.Y = ptStart.Y + 640;
                     else
                         ptEnd.Y = ptStart.Y - 640;
@@ -342,7 +341,7 @@ namespace briveZa
             {
                 if (Math.Abs(ptStart.X - e.X) > 640)
                 {
-                    if (ptStart.X < ptEnd.X)
+                    if (ptStart.X < e.X)
                         ptEnd.X = ptStart.X + 640;
                     else
                         ptEnd.X = ptStart.X - 640;
@@ -352,7 +351,7 @@ namespace briveZa
 
                 if (Math.Abs(ptStart.Y - e.Y) > 640)
                 {
-                    if (ptStart.Y < ptEnd.Y)
+                    if (ptStart.Y < e.Y)
                         ptEnd.Y = ptStart.Y + 640;
                     else
                         ptEnd.Y = ptStart.Y - 640;

@@ -103,6 +103,28 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void CaptureCapsALongSquareOrCircleDragOnTheCursorsSide()
+        {
+            using (iPictMainForm main = new iPictMainForm())
+            {
+                main.Show();
+                ((ToolStripMenuItem)main.tsmExec.OwnerItem).DropDownItems[2].PerformClick();
+                iPictSelectForm sel = main.OwnedForms.OfType<iPictSelectForm>().Single();
+                foreach (iEnum.SelectType type in new[] { iEnum.SelectType.Squere, iEnum.SelectType.Circle })
+                {
+                    sel.SelectType = type;
+                    foreach (var m in new[] { "Down 100 100", "Move 900 150", "Up 900 150" })
+                    {
+                        string[] a = m.Split(' ');
+                        typeof(iPictSelectForm).GetMethod("pictureBox1_Mouse" + a[0], BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(sel, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, int.Parse(a[1]), int.Parse(a[2]), 0) });
+                    }
+                    Assert.Equal(new Point(740, 150), sel.EndPoint);
+                }
+            }
+        }
+
+        [Fact]
         public void WorkImageIsPastedBackWhereItWasCut()
         {
             using (iPictMainForm main = new iPictMainForm())
