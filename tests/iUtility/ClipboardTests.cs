@@ -49,6 +49,22 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void OneBitDibRowEndsWithItsLastBits()
+        {
+            // A 10x1 CF_DIB: header, palette black and white, then the row W B W B W B W B W W as 0xAA 0xC0.
+            var dib = new byte[40 + 8 + 4];
+            foreach (var f in new[] { new[] { 0, 40 }, new[] { 4, 10 }, new[] { 8, 1 }, new[] { 12, 1 }, new[] { 14, 1 } })
+                dib[f[0]] = (byte)f[1];
+            dib[44] = dib[45] = dib[46] = 255;
+            dib[48] = 0xAA;
+            dib[49] = 0xC0;
+            File.WriteAllBytes(Path.Combine(dir, "8"), dib);
+            Bitmap bmp = (Bitmap)iClipboard.GetDataObject().GetData(DataFormats.Bitmap);
+            for (int x = 0; x < 10; x++)
+                Assert.Equal(x % 2 == 0 || x == 9 ? 255 : 0, (int)bmp.GetPixel(x, 0).R);
+        }
+
+        [Fact]
         public void EmptyClipboardGivesNull()
         {
             Assert.Null(iClipboard.GetDataObject());

@@ -339,10 +339,7 @@ namespace iUtility
                                 {
                                     byte bt;
                                     bt = data[offset + cux];
-                                    int index = (bt >> sbit) & 0x01;
-                                    // The surplus bits are read starting from bit surplus-1, which
-                                    // is the low end of the trailing byte, rather than from bit 7
-                                    // down as in the full bytes.
+                                    int index = (bt >> (8 - surplus + sbit)) & 0x01;
                                     int x = amari * 8 + (surplus - (sbit + 1));
                                     cii[x, iy, 0] = colArr[index].R;
                                     cii[x, iy, 1] = colArr[index].G;
