@@ -67,12 +67,13 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
-        public void DraggingRedOntoBlueAndBlueOntoRedSwapsThemInTheOutput()
+        public void DraggingRedOntoBlueAndBlueOntoRedSwapsThemAndKeepsTheUnselectedPixelTransparent()
         {
             Bitmap src = Colours();
             var work = new iImage(src);
             var mask = new iImage(16, 16);
             mask.Fill(0);
+            mask[0, 0] = 255;
             var dlg = new iPictExecChangeLayerForm(work, mask, new iPictExecTypes());
             dlg.Show();
             // The dialog shows its tool window from the message loop.
@@ -91,7 +92,8 @@ namespace Tests.briveZaTests
                     for (int x = 0; x < 16; x++)
                     {
                         Color a = src.GetPixel(x, y), b = output.GetPixel(x, y);
-                        Assert.Equal(new[] { a.B, a.G, a.R }, new[] { b.R, b.G, b.B });
+                        if (x + y == 0) Assert.Equal(0, b.A);
+                        else Assert.Equal(new[] { a.B, a.G, a.R }, new[] { b.R, b.G, b.B });
                     }
             }
             finally

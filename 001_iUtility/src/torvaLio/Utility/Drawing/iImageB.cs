@@ -198,9 +198,9 @@ namespace torvaLio.Utility.Drawing {
 
 			int r, g, b;
             Rectangle rect = new Rectangle(0, 0, bmp.Width, bmp.Height);
-			// Reading as 32bppRgb gives 4 bytes per pixel in B, G, R, X order. The pointer loops
+			// Reading as 32bppArgb gives 4 bytes per pixel in B, G, R, A order. The pointer loops
 			// assume the stride is exactly width * 4.
-			var bmpData = bmp.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
+			var bmpData = bmp.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
 			byte* s = (byte*)(void*)bmpData.Scan0;
 			switch(type) {
 				// For CMYK, only channels 0 to 2 are filled from R, G and B. Channel 3 stays 0,
@@ -212,8 +212,6 @@ namespace torvaLio.Utility.Drawing {
 							FData[2][i] = *s++;
 							FData[1][i] = *s++;
 							FData[0][i] = *s++;
-							// Format32bppRgb has no real alpha, so the value stored here from the
-							// fourth byte may not be meaningful.
 							FAlpha[i] = *s++;
 						}
 					}
