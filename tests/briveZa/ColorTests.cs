@@ -65,6 +65,18 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void AreaBinaryModesThresholdTheColourPlanesNotAlpha()
+        {
+            // As from the dialog, the image has an alpha plane (255). Dragging the first curve's
+            // left end onto itself (row 128) keeps the threshold: greys up to 127 turn black.
+            Func<iEnum.ColorExecType, Box> box = t => new Box(t, new Bitmap(Ramp(64, 257, x => 100 + x)));
+            Box gamma = box(iEnum.ColorExecType.AreaBinaryGamma), level = box(iEnum.ColorExecType.AreaBinaryLevel);
+            gamma.Drag(0, 128, 0, 128);
+            level.Drag(0, 128, 0, 128);
+            Assert.Equal(new[] { 0, 255, 0, 255 }, new[] { gamma.Grey(27), gamma.Grey(28), level.Grey(27), level.Grey(28) });
+        }
+
+        [Fact]
         public void ToneCurveMapsGreysThroughTheSplineOfItsPoints()
         {
             // A press on the diagonal at input 64 adds a point and the drag takes it to row 128

@@ -2557,7 +2557,7 @@ namespace mibeVio
                                 tone1 = (float)(255 - (ptImageLine2[index][(int)((i - min2) * m_ImageScale)].Y / m_ImageScale));
                             for (j = 0; j < height; j++)
                             {
-                                average = (int)((pCurrSrc[0] + pCurrSrc2[0] + pCurrSrc3[0] + pCurrSrc4[0]) / 4f);
+                                average = (int)((pCurrSrc[0] + pCurrSrc2[0] + pCurrSrc3[0]) / 3f);
                                 if (average >= tone1 && average <= tone0)
                                 {
                                     pCurrDst[0] = 0;
@@ -3119,7 +3119,7 @@ namespace mibeVio
                         tone = (int)(255 - (ptImageLine[index][(int)((i - min) * m_ImageScale)].Y / m_ImageScale));
                     else
                         tone = 128;
-                    // RGBA images average four planes, including alpha; others average three.
+                    // Both branches average the three colour planes; alpha is left out.
                     if (!(m_colorImage.ImageType == iEnum.ImageType.Rgb && m_colorImage.Depth == 4))
                     {
                         for (j = 0; j < height; j++)
@@ -3139,7 +3139,7 @@ namespace mibeVio
                     {
                         for (j = 0; j < height; j++)
                         {
-                            int average_a = (int)((pSrc[width * j + i] + pSrc[width * height + width * j + i] + pSrc[width * height * 2 + width * j + i] + pSrc[width * height * 3 + width * j + i]) / 4.0f);
+                            int average_a = (int)((pSrc[width * j + i] + pSrc[width * height + width * j + i] + pSrc[width * height * 2 + width * j + i]) / 3.0f);
                             if (average_a <= tone)
                             {
                                 pDst[width * j + i] = 0;
