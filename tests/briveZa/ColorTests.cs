@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Reflection;
 using System.Windows.Forms;
 using iUtility;
 using mibeVio;
@@ -74,6 +75,18 @@ namespace Tests.briveZaTests
             gamma.Drag(0, 128, 0, 128);
             level.Drag(0, 128, 0, 128);
             Assert.Equal(new[] { 0, 255, 0, 255 }, new[] { gamma.Grey(27), gamma.Grey(28), level.Grey(27), level.Grey(28) });
+        }
+
+        [Fact]
+        public void SpectrumOfOpaqueBlackIsFlat()
+        {
+            // Fed as the Spectrum dialog feeds its picture box: an RGBA image, alpha 255.
+            iPictureBox box = new iPictureBox();
+            box.SetExecType(iEnum.PictColorType.Spectrum);
+            box.SetExecImage(new iImage(new Bitmap(Ramp(8, 4, x => 0))));
+            object window = typeof(iPictureBox).GetField("m_SpectrumWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            float[][][] band = (float[][][])window.GetType().GetField("m_SpData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Assert.Equal(new float[] { 0, 0 }, new[] { band[0][0][3], band[1][0][3] });
         }
 
         [Fact]

@@ -231,8 +231,8 @@ namespace mibeVio {
 
             int start;
             int loop;
-            // Index 0 analyses every channel: four for colour images, three otherwise. Any other
-            // index analyses only the plane at index-1.
+            // Index 0 analyses every channel: four for RGBA images (alpha too, for its own view),
+            // three otherwise. Any other index analyses only the plane at index-1.
             if(m_selectIndex == 0) {
                 start = 0;
                 if(m_image.ImageType == iUtility.iEnum.ImageType.Rgb && m_image.Depth == 4) loop = COLORMAX;
@@ -246,7 +246,7 @@ namespace mibeVio {
             m_SpData = new float[2][][];
             float[][][] spData = new float[2][][];
             for(int m = 0;m < 2;m++) {
-                // Index 0 holds the average over all channels used. Indexes 1..loop hold each
+                // Index 0 holds the average over the colour channels. Indexes 1..loop hold each
                 // channel, and drawing picks the row by m_selectIndex.
                 m_SpData[m] = new float[1 + loop][];	//MAXとカラー別の参照を指す
                 spData[m] = new float[loop][];		//カラー別
@@ -306,16 +306,18 @@ namespace mibeVio {
             }
 
             //MAX値工程
+            // The combined band leaves an RGBA image's alpha plane out.
+            int colors = Math.Min(loop, COLORMAX - 1);
             for(int i = 0;i < w;i++) {
                 float s = 0;
                 float hs = 0;
-                for(int j = 0;j < loop;j++) {
+                for(int j = 0;j < colors;j++) {
                     s += spData[0][j][i];
                     hs += spData[1][j][i];
                 }
                 // With loop 1 this average is just that single channel.
-                m_SpData[0][0][i] = (float)s / loop;
-                m_SpData[1][0][i] = (float)hs / loop;
+                m_SpData[0][0][i] = (float)s / colors;
+                m_SpData[1][0][i] = (float)hs / colors;
             }
             //もし、RGBなら各成分の値もコピーする
             if(loop > 1) {
