@@ -9,9 +9,9 @@ namespace Tests.briveZaTests
     {
         // The dialog as ShowNextForm opens it (work image cut through an all-selected mask), read
         // after its Load has traced the edges with the tool window's starting values.
-        static Bitmap Output(Color back, Rectangle square, iEnum.PictBorderType type)
+        static Bitmap Output(Color back, Rectangle square, iEnum.PictBorderType type, int width = 30)
         {
-            var bmp = new Bitmap(30, 26);
+            var bmp = new Bitmap(width, 26);
             using (var g = Graphics.FromImage(bmp))
             {
                 g.Clear(back);
@@ -27,12 +27,14 @@ namespace Tests.briveZaTests
 
         static bool Dark(Bitmap b, int x, int y) { return b.GetPixel(x, y).R < 128; }
 
+        // QLT pads the picture to powers of two: a width of 31 gets one new column, past the mirror.
         [Theory]
-        [InlineData(iEnum.PictBorderType.SPD_GR)]
-        [InlineData(iEnum.PictBorderType.QLT_GR)]
-        public void FlatImageGivesNoBorder(iEnum.PictBorderType type)
+        [InlineData(iEnum.PictBorderType.SPD_GR, 30)]
+        [InlineData(iEnum.PictBorderType.QLT_GR, 30)]
+        [InlineData(iEnum.PictBorderType.QLT_GR, 31)]
+        public void FlatImageGivesNoBorder(iEnum.PictBorderType type, int width)
         {
-            Bitmap o = Output(Color.FromArgb(90, 120, 60), Rectangle.Empty, type);
+            Bitmap o = Output(Color.FromArgb(90, 120, 60), Rectangle.Empty, type, width);
             for (int y = 0; y < o.Height; y++)
                 for (int x = 0; x < o.Width; x++)
                     Assert.Equal(Color.White.ToArgb(), o.GetPixel(x, y).ToArgb());

@@ -271,21 +271,11 @@ namespace iUtility
                 }
             }
 
-            for (int d = 0; d < m_mirror.Depth; d++)
-            {
-                // Only the corner block past both old edges is filled by reflection; the strips
-                // past a single edge stay as new iImage leaves them, and if only one dimension
-                // grows this loop writes nothing.
-                for (int mj = m_mirror.Height, j = 1; mj < newHeight; mj++, j++)
-                {
-                    for (int mi = m_mirror.Width, i = 1; mi < newWidth; mi++, i++)
-                    {
-                        // The offset grows by one per step, so with width 300 the new column 300
-                        // reads 299, 301 reads 298, and so on.
-                        iExpand[mi, mj, d] = m_mirror[mi - i, mj - j, d];
-                    }
-                }
-            }
+            // The new columns mirror the picture, then the new rows mirror it with those columns,
+            // so the corner past both old edges is mirrored too. With width 300 the new column 300
+            // reads 299, 301 reads 298, and so on.
+            Mirroring(iExpand, m_mirror.Width, 0, 1, 0);
+            Mirroring(iExpand, 0, m_mirror.Height, 0, 1);
 
             m_mirror = new iImage(iExpand);
         }
