@@ -996,23 +996,22 @@ namespace briveZa
                         int gDiff = (col1.G - col2.G);
                         int bDiff = (col1.B - col2.B);
 
-                        // For d >= 0 this adds 512d - d*d, and for d < 0 it adds 3d*d - 512d. For
-                        // example, d = 10 adds 5020 and d = -10 adds 5420, so the sign of the
-                        // difference changes the cost.
+                        // For d >= 0 this adds 512d - d*d, and for d < 0 it adds -512d - d*d, so
+                        // d = 10 and d = -10 both add 5020.
                         if (rDiff >= 0)
                             sum += (rDiff * rDiff) + ((256 * rDiff - rDiff * rDiff)) * 2;
                         else
-                            sum += (rDiff * rDiff) - ((256 * rDiff - rDiff * rDiff)) * 2;
+                            sum += (rDiff * rDiff) - ((256 * rDiff + rDiff * rDiff)) * 2;
 
                         if (gDiff >= 0)
                             sum += (gDiff * gDiff) + ((256 * gDiff - gDiff * gDiff)) * 2;
                         else
-                            sum += (gDiff * gDiff) - ((256 * gDiff - gDiff * gDiff)) * 2;
+                            sum += (gDiff * gDiff) - ((256 * gDiff + gDiff * gDiff)) * 2;
 
                         if (bDiff >= 0)
                             sum += (bDiff * bDiff) + ((256 * bDiff - bDiff * bDiff)) * 2;
                         else
-                            sum += (bDiff * bDiff) - ((256 * bDiff - bDiff * bDiff)) * 2;
+                            sum += (bDiff * bDiff) - ((256 * bDiff + bDiff * bDiff)) * 2;
                     }
                 }
 

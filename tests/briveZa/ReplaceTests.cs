@@ -45,5 +45,24 @@ namespace Tests.briveZaTests
                         Assert.Contains(argb, System.Array.ConvertAll(Stripes, c => c.ToArgb()));
                 }
         }
+
+        [Fact]
+        public void SelectedPixelIsFilledFromTheNearerColour()
+        {
+            // Grey 128 in column 3 and beside the selected pixel (3,2); 188 to the left, 58 to the
+            // right. The best candidates each have two 128 neighbours and two 60 or 70 away.
+            Bitmap src = new Bitmap(7, 5, PixelFormat.Format32bppArgb);
+            SectionData sd = new SectionData { m_ptEnd = new Point(7, 5), m_nMask = new int[7, 5] };
+            for (int y = 0; y < 5; y++)
+                for (int x = 0; x < 7; x++)
+                {
+                    int g = x == 3 || (y == 2 && (x == 2 || x == 4)) ? 128 : x < 3 ? 188 : 58;
+                    src.SetPixel(x, y, Color.FromArgb(g, g, g));
+                    sd.m_nMask[x, y] = x == 3 && y == 2 ? 0 : -1;
+                }
+            Replace replace = new Replace(new iImage(src), sd, 0);
+            replace.Compute(new ReplaceParam { m_neighbours = 5, m_trys = 500, m_iteration = 1, m_UseBorder = true }, new ProgressBar());
+            Assert.Equal(188, replace.GetImage().GetPixel(3, 2).R);
+        }
     }
 }
