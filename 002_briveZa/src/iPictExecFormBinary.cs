@@ -64,7 +64,9 @@ namespace briveZa {
 		}
 
 		public iPictExecFormBinary(iPictExecArea parent, iUtility.iEnum.PictAreaType type) : this(parent) {
-			// The area types have no Color mode, so only the thresholds are synced to FMin/FMax.
+			// Only the G types have a frequency filter, so the others hide its group as Color mode
+			// does. The thresholds are synced to FMin/FMax.
+			if (type != iUtility.iEnum.PictAreaType.G_AT && type != iUtility.iEnum.PictAreaType.G_MA) { this.gbFrequency.Visible = false; }
 			this.trbMin.Value = FMin;
 			this.trbMax.Value = FMax;
 			tbEdgeMin.Text = FMin.ToString();

@@ -52,15 +52,16 @@ namespace Tests.briveZaTests
 
         // The tool's first button and threshold range, and the list's columns, tell which mode each
         // area type hands its tool and list: G erase/fill, T pull, SP/QT routes (QT with a 0-255
-        // threshold), FR shapes.
+        // threshold), FR shapes. Only the G types, which have a frequency filter, show its group
+        // in the binary window.
         [Fact]
-        public void EachAreaTypeGetsItsOwnToolAndList()
+        public void EachAreaTypeGetsItsOwnToolListAndBinaryWindow()
         {
             object[,] expected = {
-                { iEnum.PictAreaType.G_AT, "Reset", 100, 13 }, { iEnum.PictAreaType.G_MA, "Reset", 100, 13 },
-                { iEnum.PictAreaType.T_AT, "Pull", 100, 13 }, { iEnum.PictAreaType.T_MA, "Pull", 100, 13 },
-                { iEnum.PictAreaType.SP, "Reset", 100, 22 }, { iEnum.PictAreaType.QT, "Reset", 255, 22 },
-                { iEnum.PictAreaType.FR, "Add", 100, 13 }, { iEnum.PictAreaType.FR_G, "Add", 100, 13 },
+                { iEnum.PictAreaType.G_AT, "Reset", 100, 13, true }, { iEnum.PictAreaType.G_MA, "Reset", 100, 13, true },
+                { iEnum.PictAreaType.T_AT, "Pull", 100, 13, false }, { iEnum.PictAreaType.T_MA, "Pull", 100, 13, false },
+                { iEnum.PictAreaType.SP, "Reset", 100, 22, false }, { iEnum.PictAreaType.QT, "Reset", 255, 22, false },
+                { iEnum.PictAreaType.FR, "Add", 100, 13, false }, { iEnum.PictAreaType.FR_G, "Add", 100, 13, false },
             };
             iPictExecArea dlg = new iPictExecArea(new iImage(8, 8, 4), null, new int[] { 1, 2, 3, 4 }, new iPictExecTypes());
             for (int i = 0; i < expected.GetLength(0); i++)
@@ -71,6 +72,10 @@ namespace Tests.briveZaTests
                 Assert.Equal(expected[i, 1], Field<Button>(tool, "btnReset").Text);
                 Assert.Equal(expected[i, 2], Field<TrackBar>(tool, "trbThresh").Maximum);
                 Assert.Equal(expected[i, 3], Field<ListView>(list, "lvLabel").Columns.Count);
+                iPictExecFormBinary binary = new iPictExecFormBinary(dlg, type);
+                binary.Show();
+                Assert.Equal(expected[i, 4], Field<GroupBox>(binary, "gbFrequency").Visible);
+                binary.Close();
             }
         }
 
