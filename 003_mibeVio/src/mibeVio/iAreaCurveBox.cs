@@ -2538,13 +2538,11 @@ namespace mibeVio
                     fixed (float* pSrc = &tempIImage2.myData[0])
                     fixed (float* pSrc2 = &tempIImage2.myData[width * height])
                     fixed (float* pSrc3 = &tempIImage2.myData[width * height * 2])
-                    fixed (float* pSrc4 = &tempIImage2.myData[width * height * 3])
                     fixed (float* pDst = &tempIImage.myData[0])
                     {
                         float* pCurrSrc = pSrc;
                         float* pCurrSrc2 = pSrc2;
                         float* pCurrSrc3 = pSrc3;
-                        float* pCurrSrc4 = pSrc4;
                         float* pCurrDst = pDst;
                         int average;
                         for (i = 0; i < width; i++)
@@ -2569,7 +2567,6 @@ namespace mibeVio
                                 pCurrSrc++;
                                 pCurrSrc2++;
                                 pCurrSrc3++;
-                                pCurrSrc4++;
                                 pCurrDst++;
                             }
                         }
