@@ -1040,7 +1040,7 @@ namespace briveZa
         /// <summary>
         /// NORMAL pass: fills the first iteration targets of the shuffled list, drawing random
         /// candidates from every corpus pixel. It returns the number of pixels changed, or -1 when
-        /// there are no targets.
+        /// the pass has no targets.
         /// </summary>
         private int Synthesize1(int iteration, ProgressBar pb)
         {
@@ -1054,7 +1054,7 @@ namespace briveZa
 
             bool bSuccess = false;
             m_bBetterment = false;
-            if (this.m_lcTargetPoints.Count <= 0)
+            if (iteration <= 0)
                 return (-1);
 
             targetPosition = m_lcTargetPoints[0];
@@ -1190,7 +1190,7 @@ namespace briveZa
 
             bool bSuccess = false;
             m_bBetterment = false;
-            if (this.m_lcTargetPoints.Count <= 0)
+            if (iteration <= 0)
                 return (-1);
 
             targetPosition = m_lcTargetPoints[0];

@@ -46,6 +46,25 @@ namespace Tests.briveZaTests
                 }
         }
 
+        // A one-pixel selection gives passes of 1, 0, 0, ... targets at the tool window's defaults.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void OnePixelSelectionIsFilledAtTheDefaults(int periphery)
+        {
+            Bitmap src = new Bitmap(9, 9, PixelFormat.Format32bppArgb);
+            SectionData sd = new SectionData { m_ptEnd = new Point(9, 9), m_nMask = new int[9, 9] };
+            for (int y = 0; y < 9; y++)
+                for (int x = 0; x < 9; x++)
+                {
+                    src.SetPixel(x, y, x == 4 && y == 4 ? Color.White : Stripes[0]);
+                    sd.m_nMask[x, y] = x == 4 && y == 4 ? 0 : -1;
+                }
+            Replace replace = new Replace(new iImage(src), sd, periphery);
+            replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
+            Assert.Equal(Stripes[0].ToArgb(), replace.GetImage().GetPixel(4, 4).ToArgb());
+        }
+
         [Fact]
         public void SelectedPixelIsFilledFromTheNearerColour()
         {
