@@ -223,6 +223,7 @@ namespace iFilter
 			// A null image leaves every field at its default, so sizes are zero and the data
 			// arrays are null.
 			if(image == null) return;
+			if(!IsPowerOfTwo(image.Width) || !IsPowerOfTwo(image.Height)) return;
 			FSrcImage = image;
 			DataSet(image);
 		}
@@ -664,7 +665,7 @@ namespace iFilter
 					// shift, so l keeps exactly ex bits.
 					l = (i&0x01) | l;
 					n++;
-					if(n == ex) break;
+					if(n >= ex) break;
 					l = l << 1;
 					i = i >> 1;
 				}
