@@ -278,7 +278,7 @@ namespace iFilter
 			{
 				for(px=0; px<m_width; px++)
 				{
-					for(d=0; d<m_depth; d++)
+					for(d=0; d<m_depth && d<3; d++)
 					{
 						rgb[d] = tmp_im[d, m_width* py + px];
 						if(rgb[d] > 255.0) rgb[d] = 255.0;
