@@ -97,16 +97,16 @@ namespace iFilter
                                 if (x == 0)
                                 {
                                     MemoryX[x] = data[0, y, d];
-                                    // Reads data up to index radius, so the row must be wider than
-                                    // radius.
-                                    for (int i = 1; i <= radius; i++) MemoryX[x] += data[x + i, y, d];
-                                    tempA[x, y, d] = MemoryX[x] / (radius + x + 1);
+                                    // Reads data up to index radius, or up to the row end when the
+                                    // row is narrower.
+                                    for (int i = 1; i <= radius && i < Width; i++) MemoryX[x] += data[x + i, y, d];
+                                    tempA[x, y, d] = MemoryX[x] / Math.Min(radius + x + 1, Width);
                                 }
                                 else
                                 {
                                     MemoryX[x] = MemoryX[x - 1];
-                                    MemoryX[x] += data[x + radius, y, d];
-                                    tempA[x, y, d] = MemoryX[x] / (radius + x + 1);
+                                    if (x + radius < Width) MemoryX[x] += data[x + radius, y, d];
+                                    tempA[x, y, d] = MemoryX[x] / Math.Min(radius + x + 1, Width);
                                 }
                             }
                             else if (x + radius >= Width)
@@ -140,14 +140,14 @@ namespace iFilter
                                 if (y == 0)
                                 {
                                     MemoryY[y] = tempA[x, 0, d];
-                                    for (int i = 1; i <= radius; i++) MemoryY[y] += tempA[x, y + i, d];
-                                    val[x, y, d] = MemoryY[y] / (radius + y + 1);
+                                    for (int i = 1; i <= radius && i < Height; i++) MemoryY[y] += tempA[x, y + i, d];
+                                    val[x, y, d] = MemoryY[y] / Math.Min(radius + y + 1, Height);
                                 }
                                 else
                                 {
                                     MemoryY[y] = MemoryY[y - 1];
-                                    MemoryY[y] += tempA[x, y + radius, d];
-                                    val[x, y, d] = MemoryY[y] / (radius + y + 1);
+                                    if (y + radius < Height) MemoryY[y] += tempA[x, y + radius, d];
+                                    val[x, y, d] = MemoryY[y] / Math.Min(radius + y + 1, Height);
                                 }
                             }
                             else if (y + radius >= Height)
