@@ -61,9 +61,9 @@ namespace iFilter
                         if (x == 0)
                         {
                             list.Add(data[x, y, d]);
-                            // The first window covers indices 0..radius, so the width must exceed
-                            // radius.
-                            for (int i = 0; i < radius; i++) list.Add(data[i + 1, y, d]);
+                            // The first window covers indices 0..radius, or up to the row end when
+                            // the row is narrower.
+                            for (int i = 0; i < radius && i + 1 < Width; i++) list.Add(data[i + 1, y, d]);
                             list.Sort();
                             // Count/2 picks the upper middle value when the count is even.
                             tempA[x, y, d] = (float)list[(list.Count) / 2];
@@ -75,7 +75,7 @@ namespace iFilter
                                 // Near the right edge only the outgoing sample is removed;
                                 // List.Remove drops the first equal value, which keeps duplicates
                                 // counted correctly.
-                                list.Remove(data[x - 1 - radius, y, d]);
+                                if (radius < x) list.Remove(data[x - 1 - radius, y, d]);
                             }
                             else
                             {
@@ -124,7 +124,7 @@ namespace iFilter
                         if (y == 0)
                         {
                             list.Add(tempA[x, y, d]);
-                            for (int i = 0; i < radius; i++) list.Add(tempA[x, i + 1, d]);
+                            for (int i = 0; i < radius && i + 1 < Height; i++) list.Add(tempA[x, i + 1, d]);
                             list.Sort();
                             val[x, y, d] = (float)list[(list.Count) / 2];
                         }
@@ -132,7 +132,7 @@ namespace iFilter
                         {
                             if (y + radius >= Height)
                             {
-                                list.Remove(tempA[x, y - 1 - radius, d]);
+                                if (radius < y) list.Remove(tempA[x, y - 1 - radius, d]);
                             }
                             else
                             {
