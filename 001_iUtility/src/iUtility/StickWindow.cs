@@ -267,7 +267,7 @@ namespace iUtility
     {
       // Unless the parent has set FClose, closing only hides the child, so the same instance can
       // be shown again.
-      if (!FParent.FClose)
+      if (FParent != null && !FParent.FClose)
       {
         e.Cancel = true;
         this.Hide();
@@ -381,9 +381,9 @@ namespace iUtility
 							{
                 FOldDocking = FDocking;
                 FDocking	= false;
+                FRestoreExecWindowPosition = this.Location;
+                FRestoreExecWindowSize = this.Size;
 							}
-              FRestoreExecWindowPosition = this.Location;
-              FRestoreExecWindowSize = this.Size;
 							break;
 						case iSC.RESTORE:
 							// Docking is restored before the default handling, so the Move and
