@@ -25,7 +25,7 @@ namespace iUtility
         /// <summary>
         /// Sum of the clamped levels of every pixel in one channel, one entry per channel.
         /// </summary>
-        private List<int> m_dataSum = new List<int>();						// Gamma/Fillter用に保持
+        private List<long> m_dataSum = new List<long>();						// Gamma/Fillter用に保持
 
         public unsafe iHistgramData(iImage image)
         {
@@ -39,7 +39,7 @@ namespace iUtility
             for( int z = 0; z < Depth; z++ )
             {
                 int max = 0;
-                int sum = 0;
+                long sum = 0;
                 int[] sp_tankai = new int[COLOR_NUM];
                 int[] sp_diff = new int[COLOR_NUM];
 
@@ -77,7 +77,7 @@ namespace iUtility
         public int[] GetData(int index){
             return m_dataList[index];
         }
-        public int GetSum(int index){
+        public long GetSum(int index){
             return m_dataSum[index];
         }
         /// <summary>

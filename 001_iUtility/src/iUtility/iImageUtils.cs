@@ -618,7 +618,7 @@ namespace iUtility
             iHistgramData histData = new iHistgramData(gray);
             // mean is an integer division, so any fraction is dropped. It is the reference point
             // for the between-class term.
-            int mean = histData.GetSum(0) / histData.Length;
+            int mean = (int)(histData.GetSum(0) / histData.Length);
 
             // 閾値決定
             double numerator = -1.0;
