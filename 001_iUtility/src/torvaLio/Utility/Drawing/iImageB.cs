@@ -146,15 +146,17 @@ namespace torvaLio.Utility.Drawing {
 		}
 		// -------------------------------------------------------------------------
 		public static iImageB FromFile(string filename) {
-			Bitmap bmp = new Bitmap(filename);
-			// The constructor throws instead of returning null, so this check never fires.
-			if (bmp == null) return null;
-			return new iImageB(bmp);
+			using (Bitmap bmp = new Bitmap(filename)) {
+				// The constructor throws instead of returning null, so this check never fires.
+				if (bmp == null) return null;
+				return new iImageB(bmp);
+			}
 		}
 		public static iImageB FromFile(string filename, ImageType type) {
-			Bitmap bmp = new Bitmap(filename);
-			if (bmp == null) return null;
-			return new iImageB(bmp, type);
+			using (Bitmap bmp = new Bitmap(filename)) {
+				if (bmp == null) return null;
+				return new iImageB(bmp, type);
+			}
 		}
 		// -------------------------------------------------------------------------
 		public static iImageB FromImage(Image img) {
