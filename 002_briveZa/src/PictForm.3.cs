@@ -60,7 +60,7 @@ namespace briveZa {
 						FLine[i] = true;
 					}
 					else {
-						FRadius[i] = Math.Sqrt((double)((FPointLine[i][1].X - FPointCenter[i].X) * (FPointLine[i][1].X - FPointCenter[i].X) + (FPointLine[i][1].Y - FPointCenter[i].Y) * (FPointLine[i][1].Y - FPointCenter[i].Y)));
+						FRadius[i] = Math.Sqrt(((double)FPointLine[i][1].X - FPointCenter[i].X) * ((double)FPointLine[i][1].X - FPointCenter[i].X) + ((double)FPointLine[i][1].Y - FPointCenter[i].Y) * ((double)FPointLine[i][1].Y - FPointCenter[i].Y));
 						if (double.IsInfinity(FRadius[i]) || double.IsNaN(FRadius[i])){
 							CreateDrawLine(i);
 							e.Graphics.DrawLine(p, FPointDrawLine[i][0], FPointDrawLine[i][1]);
@@ -339,7 +339,7 @@ namespace briveZa {
 			if (FCurrentLine == -1)
 				return;
 
-			// The macro keeps FPointLine[0] whatever the current line is, together with the radius
+			// The macro keeps the points of the current line, together with the radius
 			// and centre of the current line and a copy of every FLine flag.
 			if (macro) {
 				LensMacro lm = new LensMacro();
@@ -347,7 +347,7 @@ namespace briveZa {
 				lm.myCurrentLine = FCurrentLine;
 				lm.myRadius = FRadius[FCurrentLine];
 				lm.myPointCenter = FPointCenter[FCurrentLine];
-				lm.myPointLine = (Point[])FPointLine[0].Clone();
+				lm.myPointLine = (Point[])FPointLine[FCurrentLine].Clone();
 				lm.myLine = (bool[])FLine.Clone();
 				FLensMacroList.Add(lm);
 			}
