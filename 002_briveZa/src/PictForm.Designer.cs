@@ -184,7 +184,7 @@ namespace briveZa
                         }
                         if (dmSrc2 > 3)
                         {
-                            destImage2[x, y, 3] = FDestImage[(int)theta, (int)rho, 3];
+                            destImage2[x, y, 3] = srcImage2[(int)theta, (int)rho, 3];
                         }
                     }
                 }
