@@ -155,7 +155,7 @@ namespace briveZa
             }
 
             // Recomputes from scratch so all three new slider values take effect together.
-            AllCompute();
+            AllComputeScale();
         }
 
         private void trbAlpha_Scroll(object sender, EventArgs e)
