@@ -177,15 +177,24 @@ namespace briveZa
             {
                 trbX.Value = wet1;
                 tbX.Text = wet1.ToString();
+                this.SendCornerWets(1, wet1);
             }
             if (wet2 >= 0)
             {
                 trbY.Value = wet2;
                 tbY.Text = wet2.ToString();
+                this.SendCornerWets(0, wet2);
             }
             // A single full recompute after all fields are written, even when every entry was
             // negative.
             this.AllCompute();
+        }
+        private void SendCornerWets(int axis, int value)
+        {
+            if (this.cbTL.Checked) ((PictForm)this.FParent).SetFisheyeWets(axis, 0, value);
+            if (this.cbTR.Checked) ((PictForm)this.FParent).SetFisheyeWets(axis, 1, value);
+            if (this.cbBL.Checked) ((PictForm)this.FParent).SetFisheyeWets(axis, 2, value);
+            if (this.cbBR.Checked) ((PictForm)this.FParent).SetFisheyeWets(axis, 3, value);
         }
         #region Control-Event
         /// <summary>
