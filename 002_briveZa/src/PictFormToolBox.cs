@@ -55,7 +55,7 @@ namespace briveZa
                     // clamp below then moves into range. A parsed value is truncated toward zero,
                     // so "12.7" gives 12 and "-3.9" gives -3.
                     if(Double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out tmp)){
-                        p = (int)(double.Parse(tb.Text));
+                        p = (int)tmp;
                     }
                     // Clamped to the slider range. With Minimum 10, empty text becomes 10.
                     if(trb.Minimum > p) p = trb.Minimum;
@@ -87,7 +87,7 @@ namespace briveZa
                 try{
                     double tmp;
                     if(Double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out tmp)){
-                        p = (int)(double.Parse(tb.Text));
+                        p = (int)tmp;
                     }
                     if(trb.Minimum > p) p = trb.Minimum;
                     if(trb.Maximum < p) p = trb.Maximum;
