@@ -288,8 +288,8 @@ namespace briveZa
                     this.ActiveControl = null;
                 }
             }
-            // This call runs for every key. In Binary mode, typing in the box never notifies the
-            // owner. Only the slider sends ThreshChange.
+            // This call runs for every key. In Binary mode, keys do not notify the owner here.
+            // Leave sends ThreshChange once the typed value is committed.
             if (FType != iEnum.PictAreaType.QT)
             {
                 ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
@@ -327,7 +327,14 @@ namespace briveZa
                 // flag. The owner is still told the current values below.
                 FThreshTBLeave = false;
             }
-            ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
+            if (FType != iEnum.PictAreaType.QT)
+            {
+                ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
+            }
+            else
+            {
+                ((iPictExecArea)FParent).ThreshChange(FThresh);
+            }
         }
 
         private void iPictExecAreaTool_FormClosing(object sender, FormClosingEventArgs e)
