@@ -168,7 +168,7 @@ namespace briveZa
 
             // Delete removes the current point of the curve box. As a key preview, this sees keys
             // sent to any child control of the form.
-            if ((int)m.WParam == (int)Keys.Delete && m.Msg == WM_KEYDOWN)
+            if ((int)m.WParam == (int)Keys.Delete && m.Msg == WM_KEYDOWN && !tscbScale.Focused)
             {
                 acbOutputImage.CurrentPointDelete();
             }
