@@ -962,12 +962,14 @@ namespace briveZa
 		{
 			Undo();
 			UndoRedoEnable();
+			BinaryImageUpdate();
 		}
 
 		private void tsbRedo_Click(object sender, EventArgs e)
 		{
 			Redo();
 			UndoRedoEnable();
+			BinaryImageUpdate();
 		}
 
 		private void tsbWhite_Click(object sender, EventArgs e)
@@ -1210,7 +1212,7 @@ namespace briveZa
 						ipbBinaryImage.Visible = true;
 					}
 				}
-				if ((int)m.WParam == (int)Keys.Enter)
+				if ((int)m.WParam == (int)Keys.Enter && m.Msg == WM_KEYDOWN)
 				{
 					// Enter applies the pending selection on whichever binary view is visible.
 					KeyDownEnter(ipbBinaryOriginal.Visible ? ipbBinaryOriginal : ipbBinaryImage);
