@@ -159,8 +159,8 @@ namespace briveZa {
 						// 200, min becomes 127.
 						min = (int)double.Parse(tbEdgeMin.Text);
 					}
+					if (trbMax.Value <= min) { min = trbMax.Value - 1; }
 					if (trbMin.Minimum > min) { min = trbMin.Minimum; }
-					if (trbMax.Value < min) { min = trbMax.Value - 1; }
 				} catch {
 				} finally {
 					// The text box, track bar and FMin are written in finally so they always
@@ -187,8 +187,8 @@ namespace briveZa {
 					if (double.TryParse(tbEdgeMin.Text, System.Globalization.NumberStyles.Any, null, out v)) {
 						min = (int)double.Parse(tbEdgeMin.Text);
 					}
+					if (trbMax.Value <= min) { min = trbMax.Value - 1; }
 					if (trbMin.Minimum > min) { min = trbMin.Minimum; }
-					if (trbMax.Value < min) { min = trbMax.Value - 1; }
 				} catch {
 				} finally {
 					tbEdgeMin.Text = min.ToString();
@@ -213,7 +213,7 @@ namespace briveZa {
 					// The upper bound is raised to one above trbMin.Value first, then capped at
 					// 255. If min is 255, max becomes 256 and is capped back to 255, so min and
 					// max can end up equal.
-					if (trbMin.Value > max) { max = trbMin.Value + 1; }
+					if (trbMin.Value >= max) { max = trbMin.Value + 1; }
 					if (trbMax.Maximum < max) { max = trbMax.Maximum; }
 				} catch {
 				} finally {
@@ -237,7 +237,7 @@ namespace briveZa {
 					if (double.TryParse(tbEdgeMax.Text, System.Globalization.NumberStyles.Any, null, out v)) {
 						max = (int)double.Parse(tbEdgeMax.Text);
 					}
-					if (trbMin.Value > max) { max = trbMin.Value + 1; }
+					if (trbMin.Value >= max) { max = trbMin.Value + 1; }
 					if (trbMax.Maximum < max) { max = trbMax.Maximum; }
 				} catch {
 				} finally {
@@ -253,7 +253,7 @@ namespace briveZa {
 
 		private void tbData1_KeyDown(object sender, KeyEventArgs e) {
 			int no = DataTextKeyDown(e, 0);
-            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)0, no, FMin, FMax);
+            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)0, FDataTRB[0].Value, FMin, FMax);
 		}
 
 		private void tbData1_Leave(object sender, EventArgs e) {
@@ -263,7 +263,7 @@ namespace briveZa {
 
 		private void tbData2_KeyDown(object sender, KeyEventArgs e) {
 			int no = DataTextKeyDown(e, 1);
-            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)1, no, FMin, FMax);
+            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)1, FDataTRB[1].Value, FMin, FMax);
 		}
 
 		private void tbData2_Leave(object sender, EventArgs e) {
@@ -273,7 +273,7 @@ namespace briveZa {
 
 		private void tbData3_KeyDown(object sender, KeyEventArgs e) {
 			int no = DataTextKeyDown(e, 2);
-            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)2, no, FMin, FMax);
+            ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)2, FDataTRB[2].Value, FMin, FMax);
 		}
 
 		private void tbData3_Leave(object sender, EventArgs e) {
@@ -282,8 +282,8 @@ namespace briveZa {
 		}
 
 		/// <summary>
-		/// This returns 0 for any key other than Enter. Each KeyDown handler still sends that 0 to
-		/// the parent with BinaryChange, even though the track bar has not changed.
+		/// This returns 0 for any key other than Enter. Each KeyDown handler sends the track bar's
+		/// current value to the parent with BinaryChange instead.
 		/// </summary>
 		private int DataTextKeyDown(KeyEventArgs e, int no) {
 			int value = 0;
