@@ -37,7 +37,8 @@ namespace briveZa
 
         private iPictExecSharp m_parent;    //デフォルト        
         /// <summary>
-        /// True from a non-client left-button release until WM_EXITSIZEMOVE. WndProc runs the snap
+        /// True from a non-client left-button release, or from the start of WM_EXITSIZEMOVE,
+        /// until the end of WM_EXITSIZEMOVE. WndProc runs the snap
         /// test only while this is set, so non-client mouse moves before any release do not snap
         /// the window.
         /// </summary>
@@ -78,7 +79,7 @@ namespace briveZa
         /// <param name="m">処理するメッセージ</param>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_NCLBUTTONUP) m_mouse = true;
+            if (m.Msg == WM_NCLBUTTONUP || m.Msg == WM_EXITSIZEMOVE) m_mouse = true;
 
             //実際にマウスイベントが起きた時
             if (m.Msg == WM_NCMOUSEMOVE || m.Msg == WM_EXITSIZEMOVE)
