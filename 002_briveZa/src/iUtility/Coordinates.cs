@@ -29,7 +29,7 @@ namespace iUtility
 		/// <summary>ソートの比較に使用する</summary>
 		/// <param name="x">比較対象のオブジェクト</param>
 		/// <param name="y">比較対象のオブジェクト</param>
-		/// <returns>両方nullなら0 / xが小さければ-1 / それ以外は1</returns>
+		/// <returns>両方nullまたは等距離なら0 / xが小さければ-1 / それ以外は1</returns>
 		public Int32 Compare( Object x, Object y )
 		{
 			if( x == null && y == null ) return 0;
@@ -40,8 +40,8 @@ namespace iUtility
 			Coordinates X = (Coordinates)x;
 			Coordinates Y = (Coordinates)y;
 			// Points are ranked by squared distance from the origin, so (3,4) and (5,0) both give
-			// 25. Equal distances return 1, never 0.
-			return ( ( X < Y ) ? -1 : 1 );
+			// 25. Equal distances return 0.
+			return ( ( X < Y ) ? -1 : ( ( X > Y ) ? 1 : 0 ) );
 		}
 
 		/// <summary>比較演算子</summary>
@@ -77,14 +77,18 @@ namespace iUtility
 		/// <param name="other2">比較対象の右辺オブジェクト</param>
 		/// <returns>右辺が左辺にひとしいければ true / 異なればfalse</returns>
 		public static Boolean operator ==( Coordinates other1, Coordinates other2 )
-			{ return ( other1.y * other1.y + other1.x * other1.x ) == ( other2.y * other2.y + other2.x * other2.x ); }
+		{
+			if( ReferenceEquals( other1, other2 ) ) return true;
+			if( ReferenceEquals( other1, null ) || ReferenceEquals( other2, null ) ) return false;
+			return ( other1.y * other1.y + other1.x * other1.x ) == ( other2.y * other2.y + other2.x * other2.x );
+		}
 
 		/// <summary>比較演算子</summary>
 		/// <param name="other1">比較対象の左辺オブジェクト</param>
 		/// <param name="other2">比較対象の右辺オブジェクト</param>
 		/// <returns>右辺が左辺にひとしいければ false / 異なればtrue</returns>
 		public static Boolean operator !=( Coordinates other1, Coordinates other2 )
-			{ return !( ( other1.y * other1.y + other1.x * other1.x ) == ( other2.y * other2.y + other2.x * other2.x ) ); }
+			{ return !( other1 == other2 ); }
 
 		/// <summary>比較</summary>
 		/// <param name="obj">比較対象</param>
