@@ -33,7 +33,7 @@ namespace iSelected
         private int m_nThreshold = 128;
         private iUtil.iImage FBinaryImage;
         /// <summary>
-        /// Maps each region label to the screen point that made it, so SetThreshold can flood the
+        /// Maps each region label to the image point that made it, so SetThreshold can flood the
         /// regions again and SubFuzzyMask can drop a region.
         /// </summary>
         Dictionary<int, Point> m_ClickPointList = new Dictionary<int, Point>();
@@ -121,7 +121,7 @@ namespace iSelected
                 int nfuzzy = -1;
                 foreach (Point pt in ptList)
                 {
-                    nfuzzy = CreateFuzzyMask(pt);
+                    nfuzzy = CreateFuzzyMaskImage(pt);
                     if (nfuzzy != -1)
                     {
                         m_ClickPointList.Add(nfuzzy, pt);
@@ -215,7 +215,11 @@ namespace iSelected
         {
 
             Point imaP = m_pictureBox.Screen2ImagePos(point.X, point.Y);
+            return CreateFuzzyMaskImage(imaP);
+        }
 
+        private int CreateFuzzyMaskImage(Point imaP)
+        {
             int x = imaP.X;
             int y = imaP.Y;
             if (!ImageRectangleCheck(x, y))
@@ -227,8 +231,9 @@ namespace iSelected
 
 
             iUtil.iImage image;
+            Bitmap copy = null;
             if (FBinaryImage == null)
-                image = new iUtil.iImage(new Bitmap(m_pictureBox.Image));    // 그리기용
+                image = new iUtil.iImage(copy = new Bitmap(m_pictureBox.Image));    // 그리기용
             else
                 image = FBinaryImage;
 
@@ -288,6 +293,8 @@ namespace iSelected
             }
 
             // The label just used is returned and the counter moves past it.
+            if (copy != null)
+                copy.Dispose();
             return m_nFuzzyCurrent++;
         }
         #endregion
@@ -530,6 +537,7 @@ namespace iSelected
             Point p2 = m_pictureBox.Image2ScreenPos(m_width, m_height);
 
             g.DrawImage(bmp, p.X, p.Y, p2.X - p.X, p2.Y - p.Y);
+            bmp.Dispose();
         }
 
         /// <summary>
@@ -619,7 +627,7 @@ namespace iSelected
                             int nMask = CreateFuzzyMask(new Point(e.X, e.Y));
                             if (nMask != -1)
                             {
-                                m_ClickPointList.Add(nMask, new Point(e.X, e.Y));
+                                m_ClickPointList.Add(nMask, m_pictureBox.Screen2ImagePos(e.X, e.Y));
                             }
                             m_Phase = iSelectedBase.SelectedPhase.Editting;
                         }
@@ -639,7 +647,7 @@ namespace iSelected
                                 int nMask = CreateFuzzyMask(new Point(e.X, e.Y));
                                 if (nMask != -1)
                                 {
-                                    m_ClickPointList.Add(nMask, new Point(e.X, e.Y));
+                                    m_ClickPointList.Add(nMask, m_pictureBox.Screen2ImagePos(e.X, e.Y));
                                 }
                                 m_Phase = iSelectedBase.SelectedPhase.Editting;
                                 m_bReverse = false;
@@ -654,7 +662,7 @@ namespace iSelected
                                 int nMask = CreateFuzzyMask(new Point(e.X, e.Y));
                                 if (nMask != -1)
                                 {
-                                    m_ClickPointList.Add(nMask, new Point(e.X, e.Y));
+                                    m_ClickPointList.Add(nMask, m_pictureBox.Screen2ImagePos(e.X, e.Y));
                                 }
                             }
                             else if (e.Button == System.Windows.Forms.MouseButtons.Left && (Control.ModifierKeys & Keys.Control) == Keys.Control)
@@ -670,7 +678,7 @@ namespace iSelected
                                 int nMask = CreateFuzzyMask(new Point(e.X, e.Y));
                                 if (nMask != -1)
                                 {
-                                    m_ClickPointList.Add(nMask, new Point(e.X, e.Y));
+                                    m_ClickPointList.Add(nMask, m_pictureBox.Screen2ImagePos(e.X, e.Y));
                                 }
                             }
                             else if (e.Button == System.Windows.Forms.MouseButtons.Right) // 감산
@@ -733,7 +741,7 @@ namespace iSelected
                                 int nMask = CreateFuzzyMask(new Point(e.X, e.Y));
                                 if (nMask != -1)
                                 {
-                                    m_ClickPointList.Add(nMask, new Point(e.X, e.Y));
+                                    m_ClickPointList.Add(nMask, m_pictureBox.Screen2ImagePos(e.X, e.Y));
                                 }
                             }
                             else if (e.Button == System.Windows.Forms.MouseButtons.Right) // 감산
