@@ -626,7 +626,7 @@ namespace iSelected
         public override bool KeyDown(KeyEventArgs e){
             if (e.KeyCode == Keys.Delete) {
                 PointDelete();
-            } else if ((e.KeyCode == Keys.Enter) && (m_DrawLines.Count < 3)) {
+            } else if ((e.KeyCode == Keys.Enter) && (m_DrawLines.Count >= 3)) {
                 IsFixed = true;
             }
             return true;
