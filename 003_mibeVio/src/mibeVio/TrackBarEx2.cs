@@ -78,8 +78,9 @@ namespace mibeVio
             {
                 this.numberTicks = value;
                 // Resets the max thumb to the last tick so it stays in range after the count
-                // changes; the min position is left as it was.
+                // changes; the min position is clamped to the new range.
                 currentTickPositionMax = numberTicks - 1;
+                this.SetMinValue(this.currentTickPositionMin);
                 this.SetupTrackBar();
             }
         }
