@@ -890,8 +890,10 @@ namespace briveZa {
                 Int32 cmd = m.WParam.ToInt32() & 0xFFF0;
                 switch (cmd) {
                     case SC_MINIMIZE:
-                        FRestoreFormWindowPosition = this.Location;
-                        FRestoreFormWindowSize = this.Size;
+                        if (this.WindowState != FormWindowState.Maximized) {
+                            FRestoreFormWindowPosition = this.Location;
+                            FRestoreFormWindowSize = this.Size;
+                        }
                         break;
                     case SC_MAXIMIZE:
                         FRestoreFormWindowPosition = this.Location;

@@ -73,9 +73,9 @@ namespace briveZa
 					if	( this.WindowState != FormWindowState.Maximized ) {
 						FOldDocking = FDocking;
 						FDocking    = false;
+						FRestoreExecWindowPosition = this.Location;
+						FRestoreExecWindowSize     = this.Size;
 					}
-					FRestoreExecWindowPosition = this.Location;
-					FRestoreExecWindowSize     = this.Size;
 					break;
 
 				case SC_RESTORE:

@@ -123,8 +123,11 @@ namespace briveZa
                     // Restore can then put them back and FormClosing can save them while
                     // maximized.
                     case 0xF020:
-                        this.FRestoreAreaWindowPosition = this.Location;
-                        this.FRestoreAreaWindowSize = this.Size;
+                        if (this.WindowState != FormWindowState.Maximized)
+                        {
+                            this.FRestoreAreaWindowPosition = this.Location;
+                            this.FRestoreAreaWindowSize = this.Size;
+                        }
                         break;
                     case 0xF030:
                         this.FRestoreAreaWindowPosition = this.Location;

@@ -194,8 +194,11 @@ namespace briveZa
                     // Size give the minimized or maximized bounds afterwards. FormClosing saves
                     // these kept bounds when the window is left maximized.
                     case 0xF020:  //0xF020=minimize
-                        m_RestoreExecWindowPosition = Location;
-                        m_RestoreExecWindowSize = Size;
+                        if (WindowState != FormWindowState.Maximized)
+                        {
+                            m_RestoreExecWindowPosition = Location;
+                            m_RestoreExecWindowSize = Size;
+                        }
                         break;
                     case 0xF030:  //0xF030=maximize
                         m_RestoreExecWindowPosition = Location;

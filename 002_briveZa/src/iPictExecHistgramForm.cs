@@ -95,8 +95,11 @@ namespace briveZa
                         m_RestoreExecWindowSize = this.Size;
                         break;
                     case 0xF020://SC_MINIMIZE
-                        m_RestoreExecWindowPosition = this.Location;
-                        m_RestoreExecWindowSize = this.Size;
+                        if (this.WindowState != FormWindowState.Maximized)
+                        {
+                            m_RestoreExecWindowPosition = this.Location;
+                            m_RestoreExecWindowSize = this.Size;
+                        }
                         break;
                     // The base handler runs first so the window has left the maximized or
                     // minimized state. Only then are the saved bounds applied; setting them

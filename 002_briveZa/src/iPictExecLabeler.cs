@@ -76,8 +76,11 @@ namespace briveZa
             FRestoreLabelerWindowSize =     Size;
             break;
           case 0xF020: // Minimize event - SC_MINIMIZE from Winuser.h
-            FRestoreLabelerWindowPosition = Location;
-            FRestoreLabelerWindowSize =     Size;
+            if (WindowState != FormWindowState.Maximized)
+            {
+              FRestoreLabelerWindowPosition = Location;
+              FRestoreLabelerWindowSize =     Size;
+            }
             break;
           case 0xF120: // Restore event - SC_RESTORE from Winuser.h
             base.WndProc(ref m);

@@ -1045,9 +1045,9 @@ namespace briveZa
                         {
                             m_oldDocking = m_docking;
                             m_docking = false;
+                            m_RestoreExecWindowPosition = Location;
+                            m_RestoreExecWindowSize = Size;
                         }
-                        m_RestoreExecWindowPosition = Location;
-                        m_RestoreExecWindowSize = Size;
                         break;
 
                     // Docking is put back before base.WndProc so the Move and Resize events raised
