@@ -257,10 +257,7 @@ namespace briveZa {
 					// Text that does not parse becomes 1; text that parses is truncated toward
 					// zero, so 2.9 becomes 2.
 					if (Double.TryParse(tstbGridX.Text, NumberStyles.Any, null, out d) == true) {
-						// Double.Parse uses default number styles rather than NumberStyles.Any, so
-						// text accepted by TryParse can still throw here, and the empty catch then
-						// leaves i at 0.
-						i = (int)Double.Parse(tstbGridX.Text);
+						i = (int)d;
 					} else {
 						i = 1;
 					}
@@ -289,7 +286,7 @@ namespace briveZa {
 				try {
 					double d;
 					if (Double.TryParse(tstbGridX.Text, NumberStyles.Any, null, out d) == true) {
-						i = (int)Double.Parse(tstbGridX.Text);
+						i = (int)d;
 					} else {
 						i = 1;
 					}
@@ -313,7 +310,7 @@ namespace briveZa {
 				try {
 					double d;
 					if (Double.TryParse(tstbGridY.Text, NumberStyles.Any, null, out d) == true) {
-						i = (int)Double.Parse(tstbGridY.Text);
+						i = (int)d;
 					} else {
 						i = 1;
 					}
@@ -335,7 +332,7 @@ namespace briveZa {
 				try {
 					double d;
 					if (Double.TryParse(tstbGridY.Text, NumberStyles.Any, null, out d) == true) {
-						i = (int)Double.Parse(tstbGridY.Text);
+						i = (int)d;
 					} else {
 						i = 1;
 					}

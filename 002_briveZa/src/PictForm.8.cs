@@ -154,7 +154,7 @@ namespace briveZa
                 // "%" has been removed, the absolute value is taken, and the result is clamped to
                 // 1..2400 before dividing by 100. For example, "-3000%" becomes 2400% and a factor
                 // of 24.0, and "0.5" becomes 1% and a factor of 0.01.
-                scale = double.Parse(s);
+                scale = dd;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                 {

@@ -116,7 +116,7 @@ namespace briveZa
                 try{
                     double tmp;
                     if(Double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out tmp)){
-                        p = (int)(double.Parse(tb.Text));
+                        p = (int)tmp;
                     }
                     // The max check runs last, so if min > max, max wins. With min 10 and max 5,
                     // empty text gives 10, then 5.
@@ -142,7 +142,7 @@ namespace briveZa
                 try{
                     double tmp;
                     if(Double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out tmp)){
-                        p = (int)(double.Parse(tb.Text));
+                        p = (int)tmp;
                     }
                     if(min > p) p = min;
                     if(max < p) p = max;

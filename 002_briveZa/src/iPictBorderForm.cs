@@ -1719,7 +1719,7 @@ namespace briveZa
 
 			double	dd;
 			if ( Double.TryParse( work, System.Globalization.NumberStyles.Any, null, out dd ) ) {
-				scale = double.Parse( work );
+				scale = dd;
 				scale = Math.Abs( scale ); 
 				// The percentage is clamped to 1..2400, written back as text, and returned as a
 				// fraction. "250%" gives 2.5, "5000" becomes "2400%" and 24, and "-50" gives 0.5.

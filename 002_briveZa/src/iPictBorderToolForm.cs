@@ -496,7 +496,7 @@ namespace briveZa
                     {
                         // The cast drops any fraction toward zero. The result is then clamped into
                         // range, so "150" in a 0..100 row becomes 100.
-                        value = (int)double.Parse(FTbDatas[no].Text);
+                        value = (int)par;
                     }
 
                     if (FTrbDatas[no].Minimum > value)
@@ -538,7 +538,7 @@ namespace briveZa
                     // always leaves a valid, in-range number in it.
                     if (double.TryParse(FTbDatas[no].Text, System.Globalization.NumberStyles.Any, null, out par))
                     {
-                        value = (int)double.Parse(FTbDatas[no].Text);
+                        value = (int)par;
                     }
 
                     if (FTrbDatas[no].Minimum > value)

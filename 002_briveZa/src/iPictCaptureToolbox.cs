@@ -55,7 +55,7 @@ namespace briveZa {
             int Ret = 0;
             int check;
             if(int.TryParse(tbFuzzyThresh.Text , System.Globalization.NumberStyles.Any,null, out check)) {
-                Ret = int.Parse(tbFuzzyThresh.Text);
+                Ret = check;
             }
             return(Ret);
         }
@@ -120,7 +120,7 @@ namespace briveZa {
             int Divide = 0;
             double check;
             if(double.TryParse(tbDivide.Text , System.Globalization.NumberStyles.Any, null, out check)) {
-                Divide = (int)double.Parse(tbDivide.Text);
+                Divide = (int)check;
             } else {
                 tbDivide.Text = Divide.ToString();
             }
@@ -150,7 +150,7 @@ namespace briveZa {
                 try {
                     double check;
                     if(double.TryParse(tbFuzzyThresh.Text , System.Globalization.NumberStyles.Any, null, out check)) {
-                        val = (int)double.Parse(tbFuzzyThresh.Text);
+                        val = (int)check;
                     }
                     // Kept within 0–255 because the track bar's Maximum is 255 and its Value
                     // rejects anything outside its range.
@@ -173,7 +173,7 @@ namespace briveZa {
                 try {
                     double check;
                     if(double.TryParse(tbFuzzyThresh.Text , System.Globalization.NumberStyles.Any, null, out check)) {
-                        val = (int)double.Parse(tbFuzzyThresh.Text);
+                        val = (int)check;
                     }
                     if(0 > val) val = 0;
                     if(255 < val) val = 255;
@@ -195,7 +195,7 @@ namespace briveZa {
                 try {
                     double check;
                     if(double.TryParse(tbDivide.Text , System.Globalization.NumberStyles.Any, null, out check)) {
-                        val = (int)double.Parse(tbDivide.Text);
+                        val = (int)check;
                         if(val <= 0) val = 10;
                     }
                     // Kept within 1–100 to match the track bar. For example "0" gives 10 and "150"
@@ -218,7 +218,7 @@ namespace briveZa {
                 try {
                     double check;
                     if(double.TryParse(tbDivide.Text , System.Globalization.NumberStyles.Any, null, out check)) {
-                        val = (int)double.Parse(tbDivide.Text);
+                        val = (int)check;
                         if(val <= 0) val = 10;
                     }
                     if(0 >= val) val = 10;

@@ -343,7 +343,7 @@ namespace briveZa
             double value;
             if (double.TryParse(text, NumberStyles.Any, null, out value))
             {
-                scale = double.Parse(text);
+                scale = value;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                 {

@@ -267,8 +267,8 @@ namespace briveZa
                     // minimum. A decimal is truncated toward zero, so "12.7" gives 12. The value
                     // is then clamped to the track bar range, because setting TrackBar.Value
                     // outside Minimum..Maximum throws.
-                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbThresh.Text);
+                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbThresh.Minimum > val)
                         val = this.trbThresh.Minimum;
                     if (this.trbThresh.Maximum < val)
@@ -304,8 +304,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbThresh.Text);
+                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbThresh.Minimum > val)
                         val = this.trbThresh.Minimum;
                     if (this.trbThresh.Maximum < val)
@@ -358,8 +358,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbColor.Text);
+                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbColor.Minimum > val)
                         val = this.trbColor.Minimum;
                     if (this.trbColor.Maximum < val)
@@ -387,8 +387,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbColor.Text);
+                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbColor.Minimum > val)
                         val = this.trbColor.Minimum;
                     if (this.trbColor.Maximum < val)
@@ -430,8 +430,8 @@ namespace briveZa
                 int val = 0;
                 try
                 {
-                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMin.Text);
+                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Minimum > val)
                         val = this.trbEraseMin.Minimum;
                     // Min must stay strictly below the current Max. With Max at 100, typing 150
@@ -464,8 +464,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMin.Text);
+                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Minimum > val)
                         val = this.trbEraseMin.Minimum;
                     if (this.trbEraseMax.Value <= val)
@@ -497,8 +497,8 @@ namespace briveZa
                 int val = 0;
                 try
                 {
-                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMax.Text);
+                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     // Max must stay strictly above Min and then within the track bar maximum. With
                     // Min at 40, typing 10 gives 41, and typing 300 gives 255.
                     if (this.trbEraseMin.Value >= val)
@@ -529,8 +529,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMax.Text);
+                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Value >= val)
                         val = this.trbEraseMin.Value + 1;
                     if (this.trbEraseMax.Maximum < val)
@@ -717,8 +717,8 @@ namespace briveZa
                 int num = 0;
                 try
                 {
-                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out _))
-                        num = (int)double.Parse(tbFuzzyThresh.Text);
+                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out double typed))
+                        num = (int)typed;
                     // The fuzzy threshold is clamped to 0 to 255, matching trbFuzzyThresh. Text
                     // that does not parse gives 0.
                     if (0 > num)
@@ -749,8 +749,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out _))
-                        num = (int)double.Parse(tbFuzzyThresh.Text);
+                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out double typed))
+                        num = (int)typed;
                     if (0 > num)
                         num = 0;
                     if (255 < num)
@@ -786,9 +786,9 @@ namespace briveZa
                 int num = 10;
                 try
                 {
-                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out _))
+                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out double typed))
                     {
-                        num = (int)double.Parse(tbDivide.Text);
+                        num = (int)typed;
                         if (num <= 0)
                             num = 10;
                     }
@@ -821,9 +821,9 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out _))
+                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out double typed))
                     {
-                        num = (int)double.Parse(tbDivide.Text);
+                        num = (int)typed;
                         if (num <= 0)
                             num = 10;
                     }

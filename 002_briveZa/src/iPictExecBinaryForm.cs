@@ -224,7 +224,7 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMin.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMin.Text);
+            ret = (int)dret;
           }
     
           // Text that fails to parse leaves ret at 0, which is then raised to the minimum. A value
@@ -272,7 +272,7 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMin.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMin.Text);
+            ret = (int)dret;
           }
         
           if (this.trbMin.Minimum > ret)
@@ -315,7 +315,7 @@ namespace briveZa
         double dret;
         if(double.TryParse(this.tbEdgeMax.Text, NumberStyles.Any, null, out dret))
         {
-          ret = (int)double.Parse(this.tbEdgeMax.Text);
+          ret = (int)dret;
         }
         // A value below min becomes min+1, and one above the bar's maximum becomes 255. Unparsable
         // text gives 0, so it ends up as min+1.
@@ -358,7 +358,7 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMax.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMax.Text);
+            ret = (int)dret;
           }
           if (this.trbMin.Value > ret)
           {

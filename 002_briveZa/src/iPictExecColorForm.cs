@@ -735,7 +735,7 @@ namespace briveZa
                 if (Double.TryParse(scaleStr, NumberStyles.Any, null, out tryParse))
                 {
                     // 変換できるものだったらこの数値を使用
-                    scale = Double.Parse(scaleStr);
+                    scale = tryParse;
 
                     scale = Math.Abs(scale);
 

@@ -157,7 +157,7 @@ namespace briveZa {
 						// any fractional part is truncated. The value is then raised to the track
 						// bar's Minimum and held one below trbMax.Value. With max 128 and input
 						// 200, min becomes 127.
-						min = (int)double.Parse(tbEdgeMin.Text);
+						min = (int)v;
 					}
 					if (trbMax.Value <= min) { min = trbMax.Value - 1; }
 					if (trbMin.Minimum > min) { min = trbMin.Minimum; }
@@ -185,7 +185,7 @@ namespace briveZa {
 				try {
 					double v;
 					if (double.TryParse(tbEdgeMin.Text, System.Globalization.NumberStyles.Any, null, out v)) {
-						min = (int)double.Parse(tbEdgeMin.Text);
+						min = (int)v;
 					}
 					if (trbMax.Value <= min) { min = trbMax.Value - 1; }
 					if (trbMin.Minimum > min) { min = trbMin.Minimum; }
@@ -208,7 +208,7 @@ namespace briveZa {
 				try {
 					double v;
 					if (double.TryParse(tbEdgeMax.Text, System.Globalization.NumberStyles.Any, null, out v)) {
-						max = (int)double.Parse(tbEdgeMax.Text);
+						max = (int)v;
 					}
 					// The upper bound is raised to one above trbMin.Value first, then capped at
 					// 255. If min is 255, max becomes 256 and is capped back to 255, so min and
@@ -235,7 +235,7 @@ namespace briveZa {
 				try {
 					double v;
 					if (double.TryParse(tbEdgeMax.Text, System.Globalization.NumberStyles.Any, null, out v)) {
-						max = (int)double.Parse(tbEdgeMax.Text);
+						max = (int)v;
 					}
 					if (trbMin.Value >= max) { max = trbMin.Value + 1; }
 					if (trbMax.Maximum < max) { max = trbMax.Maximum; }
@@ -292,7 +292,7 @@ namespace briveZa {
 				try {
 					double v;
 					if (double.TryParse(FDataTB[no].Text, System.Globalization.NumberStyles.Any, null, out v)) {
-						value = (int)double.Parse(FDataTB[no].Text);
+						value = (int)v;
 					}
 					// Values are clamped to the track bar's range, 0 to 50 as set in the designer,
 					// so that setting Value cannot throw.
@@ -321,7 +321,7 @@ namespace briveZa {
 				try {
 					double v;
 					if (double.TryParse(FDataTB[no].Text, System.Globalization.NumberStyles.Any, null, out v)) {
-						value = (int)double.Parse(FDataTB[no].Text);
+						value = (int)v;
 					}
 					if (FDataTRB[no].Minimum > value) { value = FDataTRB[no].Minimum; }
 					if (FDataTRB[no].Maximum < value) { value = FDataTRB[no].Maximum; }

@@ -517,7 +517,7 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
             double temp;
             if (double.TryParse(buf, System.Globalization.NumberStyles.Any, null, out temp))
             {
-                scale = double.Parse(buf);
+                scale = temp;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                 {

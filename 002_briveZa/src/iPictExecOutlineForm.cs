@@ -455,11 +455,9 @@ namespace briveZa
                 {
                     double dVal;
                     // If the text does not parse, it stays 0 and is then clamped. For example,
-                    // "12.7" becomes 12 and "99" becomes 50 (the designer Maximum). Text that
-                    // TryParse accepts with NumberStyles.Any but the plain Parse rejects throws,
-                    // is caught, and also leaves 0.
+                    // "12.7" becomes 12 and "99" becomes 50 (the designer Maximum).
                     if (double.TryParse(FTbDatas[no].Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(FTbDatas[no].Text);
+                        iVal = (int)dVal;
                     
                     if (FTrbDatas[no].Minimum > iVal) iVal = FTrbDatas[no].Minimum;
                     if (FTrbDatas[no].Maximum < iVal) iVal = FTrbDatas[no].Maximum;
@@ -504,7 +502,7 @@ namespace briveZa
                 {
                     double dVal;
                     if (double.TryParse(FTbDatas[no].Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(FTbDatas[no].Text);
+                        iVal = (int)dVal;
 
                     if (FTrbDatas[no].Minimum > iVal) iVal = FTrbDatas[no].Minimum;
                     if (FTrbDatas[no].Maximum < iVal) iVal = FTrbDatas[no].Maximum;
@@ -542,7 +540,7 @@ namespace briveZa
                 {
                     double dVal;
                     if (double.TryParse(tbEdgeMin.Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(tbEdgeMin.Text);
+                        iVal = (int)dVal;
 
                     if (trbMin.Minimum > iVal) iVal = trbMin.Minimum;
                     // Typed Min values above Max become Max - 1. For example, with Max at 128,
@@ -589,7 +587,7 @@ namespace briveZa
                 {
                     double dVal;
                     if (double.TryParse(tbEdgeMin.Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(tbEdgeMin.Text);
+                        iVal = (int)dVal;
 
                     if (trbMin.Minimum > iVal) iVal = trbMin.Minimum;
                     if (trbMax.Value < iVal) iVal = trbMax.Value - 1;
@@ -629,7 +627,7 @@ namespace briveZa
                 {
                     double dVal;
                     if (double.TryParse(tbEdgeMax.Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(tbEdgeMax.Text);
+                        iVal = (int)dVal;
 
                     // Typed Max values below Min become Min + 1. For example, with Min at 10,
                     // typing 5 gives 11. A typed value equal to Min is kept as it is.
@@ -672,7 +670,7 @@ namespace briveZa
                 {
                     double dVal;
                     if (double.TryParse(tbEdgeMax.Text, NumberStyles.Any, null, out dVal))
-                        iVal = (int)double.Parse(tbEdgeMax.Text);
+                        iVal = (int)dVal;
 
                     if (trbMin.Value > iVal) iVal = trbMin.Value + 1;
                     if (trbMax.Maximum < iVal) iVal = trbMax.Maximum;

@@ -92,19 +92,19 @@ namespace briveZa
             // value.
             if ((tbNeighbours.Text.Length != 0) && int.TryParse(tbNeighbours.Text, NumberStyles.Any, null, out val))
             {
-                param.m_neighbours = int.Parse(tbNeighbours.Text);
+                param.m_neighbours = val;
             }
             if ((tbTrys.Text.Length != 0) && int.TryParse(tbTrys.Text, NumberStyles.Any, null, out val))
             {
-                param.m_trys = int.Parse(tbTrys.Text);
+                param.m_trys = val;
             }
             if ((tbIteration.Text.Length != 0) && int.TryParse(tbIteration.Text, NumberStyles.Any, null, out val))
             {
-                param.m_iteration = int.Parse(tbIteration.Text);
+                param.m_iteration = val;
             }
             if ((tbPeripherySize.Text.Length != 0) && int.TryParse(tbPeripherySize.Text, NumberStyles.Any, null, out val))
             {
-                val2 = int.Parse(tbPeripherySize.Text);
+                val2 = val;
             }
             // The border is always used from this window.
             param.m_UseBorder = true;
@@ -212,7 +212,7 @@ namespace briveZa
                     double nVal;
                     if (double.TryParse(FDataTB[no].Text, NumberStyles.Any, null, out nVal))
                     {
-                        val = (int)double.Parse(FDataTB[no].Text);
+                        val = (int)nVal;
                     }
                     // Clamp to the slider range, e.g. Trys "1500" becomes 1000, and text that does
                     // not parse stays 0 and then becomes the minimum.
@@ -249,7 +249,7 @@ namespace briveZa
                     double nVal;
                     if (double.TryParse(FDataTB[no].Text, NumberStyles.Any, null, out nVal))
                     {
-                        val = (int)double.Parse(FDataTB[no].Text);
+                        val = (int)nVal;
                     }
                     if (FDataTRB[no].Minimum > val) val = FDataTRB[no].Minimum;
                     // The periphery size slider has no Maximum set, so it keeps the TrackBar

@@ -1378,7 +1378,7 @@ namespace briveZa
             // also accepts signs, separators and currency symbols.
             if (double.TryParse(text, NumberStyles.Any, null, out parsed))
             {
-                scale = double.Parse(text);
+                scale = parsed;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                     scale = 2400;

@@ -622,10 +622,8 @@ namespace briveZa
                         System.Globalization.NumberStyles.Any,
                         null, out dstr))
                     {
-                        // The cast truncates toward zero, so "12.7" gives 12. If Parse throws on
-                        // text that TryParse accepted under NumberStyles.Any, the catch leaves
-                        // data at 0, and the finally block still writes and sends 0.
-                        data = (int)double.Parse(m_tbDatas[no].Text);
+                        // The cast truncates toward zero, so "12.7" gives 12.
+                        data = (int)dstr;
                     }
 
                     // The value is clamped to the slider range before it is assigned, because

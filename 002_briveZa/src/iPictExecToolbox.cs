@@ -681,7 +681,7 @@ namespace briveZa
                     // trackbar's Minimum. The cast truncates. With tbLRadius (range 1 to 5), "7"
                     // becomes 5, "2.9" becomes 2 and "" becomes 1.
                     if (double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out dummy))
-                        value = (int)double.Parse(tb.Text);
+                        value = (int)dummy;
                     if (value < trb.Minimum)
                         value = trb.Minimum;
                     if (value > trb.Maximum)
@@ -737,7 +737,7 @@ namespace briveZa
                     // Same parsing and clamping as on Enter, so text typed without pressing Enter
                     // is still committed when focus moves away.
                     if (double.TryParse(tb.Text, System.Globalization.NumberStyles.Any, null, out dummy))
-                        value = (int)double.Parse(tb.Text);
+                        value = (int)dummy;
                     if (value < trb.Minimum)
                         value = trb.Minimum;
                     if (value > trb.Maximum)
