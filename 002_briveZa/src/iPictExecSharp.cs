@@ -1223,12 +1223,14 @@ namespace briveZa
         {
             Undo();
             UndoRedoEnable();
+            BinaryImageUpdate();
         }
 
         private void tsbRedo_Click(object sender, EventArgs e)
         {
             Redo();
             UndoRedoEnable();
+            BinaryImageUpdate();
         }
 
         private void tsbWhite_Click(object sender, EventArgs e)
