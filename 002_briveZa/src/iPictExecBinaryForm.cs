@@ -228,12 +228,12 @@ namespace briveZa
           }
     
           // Text that fails to parse leaves ret at 0, which is then raised to the minimum. A value
-          // above the current max becomes max-1. Example: with max 128, typing 200 gives 127.
+          // at or above the current max becomes max-1. Example: with max 128, typing 200 gives 127.
           if (this.trbMin.Minimum > ret)
           {
             ret = this.trbMin.Minimum;
           }
-          if (this.trbMax.Value < ret)
+          if (this.trbMax.Value <= ret)
           {
             ret = this.trbMax.Value - 1;
           }
@@ -279,7 +279,7 @@ namespace briveZa
           {
             ret = this.trbMin.Minimum;
           }
-          if (this.trbMax.Value < ret)
+          if (this.trbMax.Value <= ret)
           {
             ret = this.trbMax.Value - 1;
           }
@@ -317,9 +317,9 @@ namespace briveZa
         {
           ret = (int)dret;
         }
-        // A value below min becomes min+1, and one above the bar's maximum becomes 255. Unparsable
-        // text gives 0, so it ends up as min+1.
-        if (this.trbMin.Value > ret)
+        // A value at or below min becomes min+1, and one above the bar's maximum becomes 255.
+        // Unparsable text gives 0, so it ends up as min+1.
+        if (this.trbMin.Value >= ret)
         {
           ret = this.trbMin.Value + 1;
         }
@@ -360,7 +360,7 @@ namespace briveZa
           {
             ret = (int)dret;
           }
-          if (this.trbMin.Value > ret)
+          if (this.trbMin.Value >= ret)
           {
             ret = this.trbMin.Value + 1;
           }

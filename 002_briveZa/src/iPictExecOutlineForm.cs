@@ -543,9 +543,9 @@ namespace briveZa
                         iVal = (int)dVal;
 
                     if (trbMin.Minimum > iVal) iVal = trbMin.Minimum;
-                    // Typed Min values above Max become Max - 1. For example, with Max at 128,
-                    // typing 200 gives 127. A typed value equal to Max is kept as it is.
-                    if (trbMax.Value < iVal) iVal = trbMax.Value - 1;
+                    // Typed Min values at or above Max become Max - 1. For example, with Max at 128,
+                    // typing 200 gives 127.
+                    if (trbMax.Value <= iVal) iVal = trbMax.Value - 1;
                 }
                 catch
                 {
@@ -590,7 +590,7 @@ namespace briveZa
                         iVal = (int)dVal;
 
                     if (trbMin.Minimum > iVal) iVal = trbMin.Minimum;
-                    if (trbMax.Value < iVal) iVal = trbMax.Value - 1;
+                    if (trbMax.Value <= iVal) iVal = trbMax.Value - 1;
                 }
                 catch
                 {
@@ -629,9 +629,9 @@ namespace briveZa
                     if (double.TryParse(tbEdgeMax.Text, NumberStyles.Any, null, out dVal))
                         iVal = (int)dVal;
 
-                    // Typed Max values below Min become Min + 1. For example, with Min at 10,
-                    // typing 5 gives 11. A typed value equal to Min is kept as it is.
-                    if (trbMin.Value > iVal) iVal = trbMin.Value + 1;
+                    // Typed Max values at or below Min become Min + 1. For example, with Min at 10,
+                    // typing 5 gives 11.
+                    if (trbMin.Value >= iVal) iVal = trbMin.Value + 1;
                     if (trbMax.Maximum < iVal) iVal = trbMax.Maximum;
                 }
                 catch
@@ -672,7 +672,7 @@ namespace briveZa
                     if (double.TryParse(tbEdgeMax.Text, NumberStyles.Any, null, out dVal))
                         iVal = (int)dVal;
 
-                    if (trbMin.Value > iVal) iVal = trbMin.Value + 1;
+                    if (trbMin.Value >= iVal) iVal = trbMin.Value + 1;
                     if (trbMax.Maximum < iVal) iVal = trbMax.Maximum;
                 }
                 catch
