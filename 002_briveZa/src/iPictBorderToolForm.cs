@@ -68,9 +68,9 @@ namespace briveZa
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // The flag arms the docking check only after a title-bar button release, so mouse
-            // moves over the frame at other times never change the docked state.
-            if (m.Msg == WM_NCLBUTTONUP)    // WM_NCLBUTTONUPのメッセージ時にフラグをTrueに
+            // The flag arms the docking check only after a title-bar button release or at the end
+            // of a move, so mouse moves over the frame at other times never change the docked state.
+            if (m.Msg == WM_NCLBUTTONUP || m.Msg == WM_EXITSIZEMOVE)    // WM_NCLBUTTONUPのメッセージ時にフラグをTrueに
             {
                 FMouse = true;
             }
