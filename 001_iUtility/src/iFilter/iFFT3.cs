@@ -428,7 +428,7 @@ namespace iFilter
 					// (110).
 					l = (i&0x01) | l;
 					n++;
-					if(n == ex) break;
+					if(n >= ex) break;
 					l = l << 1;
 					i = i >> 1;
 				}
