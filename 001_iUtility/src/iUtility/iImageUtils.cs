@@ -641,7 +641,7 @@ namespace iUtility
                 // 閾値iを満たす濃淡値の計算
                 for (int j = 0; j < i; j++) {
                     num0 += data[j];
-                    value0 += data[j] * j;
+                    value0 += (double)data[j] * j;
                 }
                 if (num0 != 0) {
                     m0 = value0 / num0;
@@ -658,7 +658,7 @@ namespace iUtility
 
                 for (int j = i; j < 256; j++) {
                     num1 += data[j];
-                    value0 += data[j] * j;
+                    value0 += (double)data[j] * j;
                 }
                 if (num1 != 0) {
                     m1 = value0 / num1;
