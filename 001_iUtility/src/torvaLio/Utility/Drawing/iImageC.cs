@@ -280,16 +280,18 @@ namespace torvaLio.Utility.Drawing
 
 		public static iImageC FromFile(string filename)
 		{
-			Bitmap bmp = new Bitmap(filename);
-			if(bmp==null) return null;
-			return new iImageC( bmp );
+			using (Bitmap bmp = new Bitmap(filename)) {
+				if(bmp==null) return null;
+				return new iImageC( bmp );
+			}
 		}
 		
 		public static iImageC FromFile(string filename, EmImageType type)
 		{
-			Bitmap bmp = new Bitmap(filename);
-			if(bmp==null) return null;
-			return new iImageC( bmp, type );
+			using (Bitmap bmp = new Bitmap(filename)) {
+				if(bmp==null) return null;
+				return new iImageC( bmp, type );
+			}
 		}
 		
 		public static iImageC FromImage(Image img){
