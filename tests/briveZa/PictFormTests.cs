@@ -70,6 +70,23 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void LensMacroKeepsThePointsOfTheSelectedEdge()
+        {
+            // The south edge (1) selected in the LS1 dialog and computed: the macro keeps that edge's points,
+            // which replay puts back on it.
+            PictForm dlg = Dialog(Ramp(32, 16), iEnum.PictFormType.LS1);
+            dlg.Show();
+            try
+            {
+                typeof(PictForm).GetField("FCurrentLine", Private).SetValue(dlg, 1);
+                var south = (Point[])((Point[][])typeof(PictForm).GetField("FPointLine", Private).GetValue(dlg))[1].Clone();
+                dlg.LensCompute(true);
+                Assert.Equal(south, dlg.FLensMacroList.Single().myPointLine);
+            }
+            finally { dlg.Close(); }
+        }
+
+        [Fact]
         public void SWarpMeshOfASquareIsATriangulationOfIt()
         {
             // The SW dialog as ShowNextForm opens it, with a square polygon selection; its Load builds the mesh.

@@ -189,6 +189,15 @@ namespace Tests.mibeVioTests
             Check(one.SetMinValue, one.SetMaxValue, on => one.Section = on);
             var two = new TrackBarEx2 { Ticks = 11 };
             Check(two.SetMinValue, two.SetMaxValue, on => two.Section = on);
+
+            // Fewer ticks pull Min back into the range and, with Section on (the default), below Max.
+            one = new TrackBarEx { Ticks = 11 };
+            one.SetMinValue(8);
+            one.Ticks = 5;
+            two = new TrackBarEx2 { Ticks = 11 };
+            two.SetMinValue(8);
+            two.Ticks = 5;
+            Assert.Equal(new[] { 3, 3 }, new[] { one.GetMinValue(), two.GetMinValue() });
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
@@ -67,6 +68,45 @@ namespace Tests.mibeVioTests
             Assert.Equal(0, mask[4, 4]);      // (12, 7): inside, near the right angle
             Assert.Equal(255, mask[20, 20]);  // (28, 23): beyond the hypotenuse
             Assert.Equal(255, mask[0, 0]);    // margin
+        }
+
+        [Fact]
+        public void PolygonOfThreeClickedVerticesIsFixedByEnter()
+        {
+            var box = Box(40, 30);
+            box.SelectType = iEnum.SelectType.Polygon;
+            foreach (Point p in new[] { new Point(5, 5), new Point(30, 5), new Point(5, 25) })
+            {
+                Mouse(box, "OnMouseDown", p.X, p.Y);
+                Mouse(box, "OnMouseUp", p.X, p.Y);
+            }
+            // The key goes through the box's key preview, as a key press on the form does.
+            var args = new object[] { Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) };
+            typeof(iPictureBox).GetMethod("ProcessKeyPreview", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, args);
+            Assert.True(box.IsFixed());
+        }
+
+        [Fact]
+        public void FuzzyThresholdChangedAfterZoomRefloodsFromTheClickedImagePixel()
+        {
+            var box = Box(40, 30);
+            var bmp = new Bitmap(40, 30);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Blue);
+                g.FillRectangle(Brushes.Red, 0, 0, 10, 30);
+            }
+            box.Image = bmp;
+            box.SelectType = iEnum.SelectType.Fuzzy;
+            Point p = box.Image2ScreenPos(5, 5);
+            Mouse(box, "OnMouseDown", p.X, p.Y);
+            Mouse(box, "OnMouseUp", p.X, p.Y);
+            box.ImageScale = 2;
+            box.Refresh();
+            box.SetFuzzyThresh(50);
+
+            iImage mask = box.GetMaskImage();
+            Assert.Equal(new float[] { 0, 255 }, new[] { mask[2, 2, 0], mask[30, 2, 0] });    // red selected, blue not
         }
 
         [Fact]
