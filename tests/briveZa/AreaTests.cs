@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -50,6 +51,22 @@ namespace Tests.briveZaTests
             Assert.Equal(yw, p.FYW);
         }
 
+        // Nine megapixels, mostly white: the level sums pass int.MaxValue, and the automatic
+        // threshold still parts the black square from the grey (200) one and the white ground.
+        [Fact]
+        public void AutoBinaryOfABrightNineMegapixelImageKeepsTheGreySquareWhite()
+        {
+            iImage gray = new iImage(3000, 3000, 1);
+            gray.Fill(255);
+            for (int y = 0; y < 320; y++)
+                for (int x = 0; x < 320; x++) { gray[x, y] = 0; gray[x + 1000, y] = 200; }
+            Assert.Equal(200L * 320 * 320 + 255L * (3000 * 3000 - 2 * 320 * 320), new iHistgramData(gray).GetSum(0));
+            iImage bin = iImageUtils.AutoBinary(gray);
+            Assert.Equal(0, bin[10, 10]);
+            Assert.Equal(255, bin[1010, 10]);
+            Assert.Equal(255, bin[2000, 2000]);
+        }
+
         // The tool's first button and threshold range, and the list's columns, tell which mode each
         // area type hands its tool and list: G erase/fill, T pull, SP/QT routes (QT with a 0-255
         // threshold), FR shapes. Only the G types, which have a frequency filter, show its group
@@ -77,6 +94,46 @@ namespace Tests.briveZaTests
                 Assert.Equal(expected[i, 4], Field<GroupBox>(binary, "gbFrequency").Visible);
                 binary.Close();
             }
+        }
+
+        // A typed upper threshold equal to the lower one is moved above it, so both sliders keep a
+        // gap and a later drag cannot push one past its end.
+        [Fact]
+        public void TypedUpperThresholdEqualToTheLowerIsMovedAboveIt()
+        {
+            iPictExecArea dlg = new iPictExecArea(new iImage(8, 8, 4), null, new int[] { 1, 2, 3, 4 }, new iPictExecTypes());
+            iPictExecFormBinary binary = new iPictExecFormBinary(dlg, iEnum.PictAreaType.T_MA);
+            binary.Show();
+            Field<TextBox>(binary, "tbEdgeMax").Text = "0";
+            Run(binary, "tbEdgeMax_Leave", EventArgs.Empty);
+            Assert.Equal(0, binary.BinaryMin);
+            Assert.Equal(1, binary.BinaryMax);
+            binary.Close();
+        }
+
+        // A digit typed into a frequency box only edits the text: the preview keeps the slider's level.
+        [Fact]
+        public void TypingADigitInAFrequencyBoxLeavesThePreviewAlone()
+        {
+            Random rnd = new Random(3);
+            Bitmap bmp = new Bitmap(16, 16);
+            for (int y = 0; y < 16; y++)
+                for (int x = 0; x < 16; x++) { int v = 128 + rnd.Next(-40, 41); bmp.SetPixel(x, y, Color.FromArgb(v, v, v)); }
+            iPictExecTypes types = new iPictExecTypes();
+            types.areaType = iEnum.PictAreaType.G_MA;
+            iPictExecArea dlg = new iPictExecArea(new iImage(bmp), null, new int[] { 1, 2, 3, 4 }, types);
+            dlg.Show();
+            Bitmap before = new Bitmap(dlg.ipbBinaryImage.Image);
+            Run(Field<iPictExecFormBinary>(dlg, "FBinaryForm"), "tbData1_KeyDown", new KeyEventArgs(Keys.D7));
+            Bitmap after = new Bitmap(dlg.ipbBinaryImage.Image);
+            dlg.EndFixed(false);
+            for (int y = 0; y < 16; y++)
+                for (int x = 0; x < 16; x++) Assert.Equal(before.GetPixel(x, y), after.GetPixel(x, y));
+        }
+
+        static void Run(object o, string handler, EventArgs e)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, e });
         }
 
         static T Field<T>(object o, string name)

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using iFilter;
 using iUtility;
 using Xunit;
@@ -63,6 +65,61 @@ namespace Tests.iUtilityTests
             Assert.Equal(64f, o[9, 6, 0]);
             Assert.Equal(192f, o[10, 6, 0]);
             Assert.True(o[4, 6, 0] > 200);
+        }
+
+        // Images no wider or taller than the radius: the median and the box mean take the window
+        // clipped to the image, row by row and then column by column, as on larger images.
+        [Fact]
+        public void BlursOfImagesNarrowerThanTheirRadiusUseTheClippedWindow()
+        {
+            Func<List<float>, float> median = w => { w.Sort(); return w[w.Count / 2]; };
+            foreach (var size in new[] { new Size(5, 2), new Size(3, 7) })
+            {
+                var img = Ramp(size.Width, size.Height);
+                var m = iFilterCenter.CreateCenterBlurData(new iMirrorImage(img, iEnum.Direction.All, 3, 3), 3);
+                AssertSame(Clipped(img, 3, median), m, size + " median");
+            }
+            var sq = Ramp(4, 4);
+            var a = iFilterAverage.CreateAvarageBlurData(new iMirrorImage(sq, iEnum.Direction.All, 2, 2), 2);
+            AssertSame(Clipped(sq, 2, w => w.Average()), a, "4x4 mean");
+        }
+
+        // Distinct levels everywhere: 10x^2 + 7y.
+        static iImage Ramp(int w, int h)
+        {
+            var img = new iImage(w, h, 1);
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++) img[x, y] = 10 * x * x + 7 * y;
+            return img;
+        }
+
+        // Applies f to the window of radius r clipped to the image, along x and then along y.
+        static iImage Clipped(iImage src, int r, Func<List<float>, float> f)
+        {
+            for (int pass = 0; pass < 2; pass++)
+            {
+                var dst = new iImage(src.Width, src.Height, 1);
+                for (int y = 0; y < src.Height; y++)
+                    for (int x = 0; x < src.Width; x++)
+                    {
+                        var w = new List<float>();
+                        for (int k = -r; k <= r; k++)
+                        {
+                            int xx = pass == 0 ? x + k : x, yy = pass == 0 ? y : y + k;
+                            if (xx >= 0 && xx < src.Width && yy >= 0 && yy < src.Height) w.Add(src[xx, yy]);
+                        }
+                        dst[x, y] = f(w);
+                    }
+                src = dst;
+            }
+            return src;
+        }
+
+        static void AssertSame(iImage expected, iImage actual, string what)
+        {
+            for (int y = 0; y < expected.Height; y++)
+                for (int x = 0; x < expected.Width; x++)
+                    Assert.True(Math.Abs(expected[x, y] - actual[x, y]) < 1e-3, what + " at " + x + "," + y + ": " + expected[x, y] + " != " + actual[x, y]);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using iFilter;
 using iFilter.iFFT2;
 using iUtility;
@@ -33,6 +34,25 @@ namespace Tests.iUtilityTests
                     for (int y = 0; y < 8; y++)
                         for (int x = 0; x < 16; x++) Assert.Equal(img[x, y, d], back[x, y, d], 2);
             }
+        }
+
+        // A one-pixel-wide image: each row is a single sample, so the result is the unscaled DFT
+        // of the column, (1, 2, 3, 4) -> (10, -2+2i, -2, -2-2i). A side that is not a power of two
+        // is refused.
+        [Fact]
+        public void FFT2DOfAOnePixelWideImageEndsWithTheColumnSpectrum()
+        {
+            var img = new iImage(1, 4, 1);
+            for (int y = 0; y < 4; y++) img[0, y] = y + 1;
+            var f = new iFFT(img);
+            Exception error = null;
+            var t = new Thread(() => { try { f.FFT2D(1); } catch (Exception e) { error = e; } }) { IsBackground = true };
+            t.Start();
+            Assert.True(t.Join(5000), "FFT2D of a 1x4 image did not end");
+            Assert.Null(error);
+            float[] re = { 10, -2, -2, -2 }, im = { 0, 2, 0, -2 };
+            for (int y = 0; y < 4; y++) { Assert.Equal(re[y], f.Real[0][y], 4); Assert.Equal(im[y], f.Imaginary[0][y], 4); }
+            Assert.Equal(0, new iFFT(new iImage(3, 4, 1)).Width);
         }
 
         [Fact]
