@@ -68,9 +68,9 @@ namespace briveZa
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // The flag arms the docking check only after a title-bar button release, so mouse
-            // moves over the frame at other times never change the docked state.
-            if (m.Msg == WM_NCLBUTTONUP)    // WM_NCLBUTTONUPのメッセージ時にフラグをTrueに
+            // The flag arms the docking check only after a title-bar button release or at the end
+            // of a move, so mouse moves over the frame at other times never change the docked state.
+            if (m.Msg == WM_NCLBUTTONUP || m.Msg == WM_EXITSIZEMOVE)    // WM_NCLBUTTONUPのメッセージ時にフラグをTrueに
             {
                 FMouse = true;
             }
@@ -496,7 +496,7 @@ namespace briveZa
                     {
                         // The cast drops any fraction toward zero. The result is then clamped into
                         // range, so "150" in a 0..100 row becomes 100.
-                        value = (int)double.Parse(FTbDatas[no].Text);
+                        value = (int)par;
                     }
 
                     if (FTrbDatas[no].Minimum > value)
@@ -538,7 +538,7 @@ namespace briveZa
                     // always leaves a valid, in-range number in it.
                     if (double.TryParse(FTbDatas[no].Text, System.Globalization.NumberStyles.Any, null, out par))
                     {
-                        value = (int)double.Parse(FTbDatas[no].Text);
+                        value = (int)par;
                     }
 
                     if (FTrbDatas[no].Minimum > value)

@@ -267,8 +267,8 @@ namespace briveZa
                     // minimum. A decimal is truncated toward zero, so "12.7" gives 12. The value
                     // is then clamped to the track bar range, because setting TrackBar.Value
                     // outside Minimum..Maximum throws.
-                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbThresh.Text);
+                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbThresh.Minimum > val)
                         val = this.trbThresh.Minimum;
                     if (this.trbThresh.Maximum < val)
@@ -288,8 +288,8 @@ namespace briveZa
                     this.ActiveControl = null;
                 }
             }
-            // This call runs for every key. In Binary mode, typing in the box never notifies the
-            // owner. Only the slider sends ThreshChange.
+            // This call runs for every key. In Binary mode, keys do not notify the owner here.
+            // Leave sends ThreshChange once the typed value is committed.
             if (FType != iEnum.PictAreaType.QT)
             {
                 ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
@@ -304,8 +304,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbThresh.Text);
+                    if (double.TryParse(tbThresh.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbThresh.Minimum > val)
                         val = this.trbThresh.Minimum;
                     if (this.trbThresh.Maximum < val)
@@ -327,7 +327,14 @@ namespace briveZa
                 // flag. The owner is still told the current values below.
                 FThreshTBLeave = false;
             }
-            ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
+            if (FType != iEnum.PictAreaType.QT)
+            {
+                ((iPictExecArea)FParent).DataChange(FMin, FMax, FThresh, FColor);
+            }
+            else
+            {
+                ((iPictExecArea)FParent).ThreshChange(FThresh);
+            }
         }
 
         private void iPictExecAreaTool_FormClosing(object sender, FormClosingEventArgs e)
@@ -351,8 +358,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbColor.Text);
+                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbColor.Minimum > val)
                         val = this.trbColor.Minimum;
                     if (this.trbColor.Maximum < val)
@@ -380,8 +387,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbColor.Text);
+                    if (double.TryParse(tbColor.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbColor.Minimum > val)
                         val = this.trbColor.Minimum;
                     if (this.trbColor.Maximum < val)
@@ -423,8 +430,8 @@ namespace briveZa
                 int val = 0;
                 try
                 {
-                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMin.Text);
+                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Minimum > val)
                         val = this.trbEraseMin.Minimum;
                     // Min must stay strictly below the current Max. With Max at 100, typing 150
@@ -457,8 +464,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMin.Text);
+                    if (double.TryParse(tbEraseMin.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Minimum > val)
                         val = this.trbEraseMin.Minimum;
                     if (this.trbEraseMax.Value <= val)
@@ -490,8 +497,8 @@ namespace briveZa
                 int val = 0;
                 try
                 {
-                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMax.Text);
+                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     // Max must stay strictly above Min and then within the track bar maximum. With
                     // Min at 40, typing 10 gives 41, and typing 300 gives 255.
                     if (this.trbEraseMin.Value >= val)
@@ -522,8 +529,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out _))
-                        val = (int)double.Parse(tbEraseMax.Text);
+                    if (double.TryParse(tbEraseMax.Text, NumberStyles.Any, null, out double typed))
+                        val = (int)typed;
                     if (this.trbEraseMin.Value >= val)
                         val = this.trbEraseMin.Value + 1;
                     if (this.trbEraseMax.Maximum < val)
@@ -710,8 +717,8 @@ namespace briveZa
                 int num = 0;
                 try
                 {
-                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out _))
-                        num = (int)double.Parse(tbFuzzyThresh.Text);
+                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out double typed))
+                        num = (int)typed;
                     // The fuzzy threshold is clamped to 0 to 255, matching trbFuzzyThresh. Text
                     // that does not parse gives 0.
                     if (0 > num)
@@ -742,8 +749,8 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out _))
-                        num = (int)double.Parse(tbFuzzyThresh.Text);
+                    if (double.TryParse(tbFuzzyThresh.Text, NumberStyles.Any, null, out double typed))
+                        num = (int)typed;
                     if (0 > num)
                         num = 0;
                     if (255 < num)
@@ -779,9 +786,9 @@ namespace briveZa
                 int num = 10;
                 try
                 {
-                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out _))
+                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out double typed))
                     {
-                        num = (int)double.Parse(tbDivide.Text);
+                        num = (int)typed;
                         if (num <= 0)
                             num = 10;
                     }
@@ -814,9 +821,9 @@ namespace briveZa
             {
                 try
                 {
-                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out _))
+                    if (double.TryParse(tbDivide.Text, NumberStyles.Any, null, out double typed))
                     {
-                        num = (int)double.Parse(tbDivide.Text);
+                        num = (int)typed;
                         if (num <= 0)
                             num = 10;
                     }

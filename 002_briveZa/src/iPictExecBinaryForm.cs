@@ -224,16 +224,16 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMin.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMin.Text);
+            ret = (int)dret;
           }
     
           // Text that fails to parse leaves ret at 0, which is then raised to the minimum. A value
-          // above the current max becomes max-1. Example: with max 128, typing 200 gives 127.
+          // at or above the current max becomes max-1. Example: with max 128, typing 200 gives 127.
           if (this.trbMin.Minimum > ret)
           {
             ret = this.trbMin.Minimum;
           }
-          if (this.trbMax.Value < ret)
+          if (this.trbMax.Value <= ret)
           {
             ret = this.trbMax.Value - 1;
           }
@@ -272,14 +272,14 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMin.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMin.Text);
+            ret = (int)dret;
           }
         
           if (this.trbMin.Minimum > ret)
           {
             ret = this.trbMin.Minimum;
           }
-          if (this.trbMax.Value < ret)
+          if (this.trbMax.Value <= ret)
           {
             ret = this.trbMax.Value - 1;
           }
@@ -315,11 +315,11 @@ namespace briveZa
         double dret;
         if(double.TryParse(this.tbEdgeMax.Text, NumberStyles.Any, null, out dret))
         {
-          ret = (int)double.Parse(this.tbEdgeMax.Text);
+          ret = (int)dret;
         }
-        // A value below min becomes min+1, and one above the bar's maximum becomes 255. Unparsable
-        // text gives 0, so it ends up as min+1.
-        if (this.trbMin.Value > ret)
+        // A value at or below min becomes min+1, and one above the bar's maximum becomes 255.
+        // Unparsable text gives 0, so it ends up as min+1.
+        if (this.trbMin.Value >= ret)
         {
           ret = this.trbMin.Value + 1;
         }
@@ -358,9 +358,9 @@ namespace briveZa
           double dret;
           if (double.TryParse(this.tbEdgeMax.Text, NumberStyles.Any, null, out dret))
           {
-            ret = (int)double.Parse(this.tbEdgeMax.Text);
+            ret = (int)dret;
           }
-          if (this.trbMin.Value > ret)
+          if (this.trbMin.Value >= ret)
           {
             ret = this.trbMin.Value + 1;
           }

@@ -168,7 +168,7 @@ namespace briveZa
 
             // Delete removes the current point of the curve box. As a key preview, this sees keys
             // sent to any child control of the form.
-            if ((int)m.WParam == (int)Keys.Delete && m.Msg == WM_KEYDOWN)
+            if ((int)m.WParam == (int)Keys.Delete && m.Msg == WM_KEYDOWN && !tscbScale.Focused)
             {
                 acbOutputImage.CurrentPointDelete();
             }
@@ -194,8 +194,11 @@ namespace briveZa
                     // Size give the minimized or maximized bounds afterwards. FormClosing saves
                     // these kept bounds when the window is left maximized.
                     case 0xF020:  //0xF020=minimize
-                        m_RestoreExecWindowPosition = Location;
-                        m_RestoreExecWindowSize = Size;
+                        if (WindowState != FormWindowState.Maximized)
+                        {
+                            m_RestoreExecWindowPosition = Location;
+                            m_RestoreExecWindowSize = Size;
+                        }
                         break;
                     case 0xF030:  //0xF030=maximize
                         m_RestoreExecWindowPosition = Location;
@@ -732,7 +735,7 @@ namespace briveZa
                 if (Double.TryParse(scaleStr, NumberStyles.Any, null, out tryParse))
                 {
                     // 変換できるものだったらこの数値を使用
-                    scale = Double.Parse(scaleStr);
+                    scale = tryParse;
 
                     scale = Math.Abs(scale);
 

@@ -95,8 +95,11 @@ namespace briveZa
                         m_RestoreExecWindowSize = this.Size;
                         break;
                     case 0xF020://SC_MINIMIZE
-                        m_RestoreExecWindowPosition = this.Location;
-                        m_RestoreExecWindowSize = this.Size;
+                        if (this.WindowState != FormWindowState.Maximized)
+                        {
+                            m_RestoreExecWindowPosition = this.Location;
+                            m_RestoreExecWindowSize = this.Size;
+                        }
                         break;
                     // The base handler runs first so the window has left the maximized or
                     // minimized state. Only then are the saved bounds applied; setting them
@@ -514,7 +517,7 @@ System.Console.WriteLine("iPictExecColorForm::iPictExecColorForm_Load 例外エ�
             double temp;
             if (double.TryParse(buf, System.Globalization.NumberStyles.Any, null, out temp))
             {
-                scale = double.Parse(buf);
+                scale = temp;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                 {

@@ -1045,9 +1045,9 @@ namespace briveZa
                         {
                             m_oldDocking = m_docking;
                             m_docking = false;
+                            m_RestoreExecWindowPosition = Location;
+                            m_RestoreExecWindowSize = Size;
                         }
-                        m_RestoreExecWindowPosition = Location;
-                        m_RestoreExecWindowSize = Size;
                         break;
 
                     // Docking is put back before base.WndProc so the Move and Resize events raised
@@ -1223,12 +1223,14 @@ namespace briveZa
         {
             Undo();
             UndoRedoEnable();
+            BinaryImageUpdate();
         }
 
         private void tsbRedo_Click(object sender, EventArgs e)
         {
             Redo();
             UndoRedoEnable();
+            BinaryImageUpdate();
         }
 
         private void tsbWhite_Click(object sender, EventArgs e)
@@ -1378,7 +1380,7 @@ namespace briveZa
             // also accepts signs, separators and currency symbols.
             if (double.TryParse(text, NumberStyles.Any, null, out parsed))
             {
-                scale = double.Parse(text);
+                scale = parsed;
                 scale = Math.Abs(scale);
                 if (scale > 2400)
                     scale = 2400;

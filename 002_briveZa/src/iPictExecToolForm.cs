@@ -37,7 +37,8 @@ namespace briveZa
 
         private iPictExecSharp m_parent;    //デフォルト        
         /// <summary>
-        /// True from a non-client left-button release until WM_EXITSIZEMOVE. WndProc runs the snap
+        /// True from a non-client left-button release, or from the start of WM_EXITSIZEMOVE,
+        /// until the end of WM_EXITSIZEMOVE. WndProc runs the snap
         /// test only while this is set, so non-client mouse moves before any release do not snap
         /// the window.
         /// </summary>
@@ -78,7 +79,7 @@ namespace briveZa
         /// <param name="m">処理するメッセージ</param>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_NCLBUTTONUP) m_mouse = true;
+            if (m.Msg == WM_NCLBUTTONUP || m.Msg == WM_EXITSIZEMOVE) m_mouse = true;
 
             //実際にマウスイベントが起きた時
             if (m.Msg == WM_NCMOUSEMOVE || m.Msg == WM_EXITSIZEMOVE)
@@ -621,10 +622,8 @@ namespace briveZa
                         System.Globalization.NumberStyles.Any,
                         null, out dstr))
                     {
-                        // The cast truncates toward zero, so "12.7" gives 12. If Parse throws on
-                        // text that TryParse accepted under NumberStyles.Any, the catch leaves
-                        // data at 0, and the finally block still writes and sends 0.
-                        data = (int)double.Parse(m_tbDatas[no].Text);
+                        // The cast truncates toward zero, so "12.7" gives 12.
+                        data = (int)dstr;
                     }
 
                     // The value is clamped to the slider range before it is assigned, because
