@@ -253,7 +253,7 @@ namespace briveZa
 			double	r0 = Math.Max(yo, xo);
 			// The value 2/pi makes Asin's full range of ±pi/2 span ±r0. With r0 = 200, size is
 			// about 127.3.
-			double size = (double)r0 * 2 / Math.PI;
+			double size = r0 * 2 / Math.PI;
 			//inverse rate
 			double rx, ry;
 			switch (no)
@@ -592,7 +592,7 @@ namespace briveZa
 			int xho = dwid / 2;
 			int yho = dhig / 2;
 			double r0 = Math.Max(yo, xo);
-			double size = (double)r0 * 2 / Math.PI;
+			double size = r0 * 2 / Math.PI;
 			//inverse rate
 			double rx, ry;
 			switch (no)

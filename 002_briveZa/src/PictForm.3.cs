@@ -546,7 +546,7 @@ namespace briveZa {
 			FCurrentLine = -1;
 			FCurrent1 = -1;
 			FCurrent2 = -1;
-			FDestImage = (iImage)FSrcImage.Clone();
+			FDestImage = FSrcImage.Clone();
 			// Restores the default drawing offset of 100,100 together with the original image.
 			FPointDraw = new Point(100, 100);
 			this.CreateDefalutLine();
@@ -601,7 +601,7 @@ namespace briveZa {
 					Point left = new Point(i, 0);
 					Point right = new Point(i, height);
 					Point tang = intersectionTo(line[0], line[2], left, right);
-					wolf[i] = (int)(height - tang.Y);
+					wolf[i] = (height - tang.Y);
 					// 가장 가로폭.
 					if (maxValue < wolf[i])
 						maxValue = wolf[i];
@@ -701,7 +701,7 @@ namespace briveZa {
 					Point left = new Point(i, 0);
 					Point right = new Point(i, height);
 					Point tang = intersectionTo(line[0], line[2], left, right);
-					wolf[i] = (int)tang.Y;
+					wolf[i] = tang.Y;
 					// 가장 가로폭.
 					if (maxValue < wolf[i])
 						maxValue = wolf[i];

@@ -20,7 +20,7 @@ namespace briveZa
 			if ( null == FWarpBuffer ) {
 				FWarpBuffer = new Bitmap( ipbOutputImage.Width, ipbOutputImage.Height, PixelFormat.Format32bppArgb );
 
-				using ( Graphics tGraphics = Graphics.FromImage( (Image)FWarpBuffer ) ) {
+				using ( Graphics tGraphics = Graphics.FromImage( FWarpBuffer ) ) {
 					tGraphics.DrawImage( FSrcImage.GetBitmap(), ipbOutputImage.Width / 2 - FSrcImage.Width / 2, ipbOutputImage.Height / 2 - FSrcImage.Height / 2 );
 				}
 			}
@@ -317,9 +317,9 @@ namespace briveZa
 			int tHBlockCount = FOutPoint[BezierNo][0][0].Length;
 
 			int twcut = (int)((tWBlockCount-1) / 3.0f);
-			int twcut2 = (int)(tWBlockCount - 1 - twcut);
+			int twcut2 = (tWBlockCount - 1 - twcut);
 			int thcut = (int)((tHBlockCount-1) / 3.0f);
-			int thcut2 = (int)(tHBlockCount - 1 - thcut);
+			int thcut2 = (tHBlockCount - 1 - thcut);
 
 			int step = 3;
 			switch(BezierNo)
@@ -701,8 +701,8 @@ namespace briveZa
 								// below; on the last texture row or column only the nearest texel
 								// is used, so the reads stay in bounds.
 								if ( mapX + 1 <= FTexture[0].Length - 1 && mapY + 1 <= FTexture[0][0].Length - 1 ) {
-									double xdiff = FMapAdr[0][x][y] - (int)mapX;
-									double ydiff = FMapAdr[1][x][y] - (int)mapY;
+									double xdiff = FMapAdr[0][x][y] - mapX;
+									double ydiff = FMapAdr[1][x][y] - mapY;
 
 									double rt = (FTexture[0][mapX+1][mapY]   - FTexture[0][mapX][mapY]  ) * xdiff + FTexture[0][mapX][mapY];
 									double gt = (FTexture[1][mapX+1][mapY]   - FTexture[1][mapX][mapY]  ) * xdiff + FTexture[1][mapX][mapY];

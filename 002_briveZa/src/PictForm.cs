@@ -286,8 +286,8 @@ namespace briveZa
 					r = i - (double)dwid;
 					// The 0.75 offset turns the start of the sweep by three quarters of a turn
 					// before the user angle is added.
-					double	sintheta = Math.Sin(2.0 * Math.PI * ((double)r / swid + (offset + angle)));
-					double	costheta = Math.Cos(2.0 * Math.PI * ((double)r / swid + (offset + angle)));
+					double	sintheta = Math.Sin(2.0 * Math.PI * (r / swid + (offset + angle)));
+					double	costheta = Math.Cos(2.0 * Math.PI * (r / swid + (offset + angle)));
 
 					y = theta * sintheta * y_rate * 0.5;
 					// x is negated and stretched by sigma, the width-to-height ratio, so the
@@ -321,9 +321,9 @@ namespace briveZa
 		public void SquareToSquareOut(double sigma, int dwid, int dhig,
 				int no, bool edge)
 		{
-			int	wid = ((iImageBase)FSrcImage).Width;
-			int hig = ((iImageBase)FSrcImage).Height;
-			int depth = ((iImageBase)FSrcImage).Depth;
+			int	wid = (FSrcImage).Width;
+			int hig = (FSrcImage).Height;
+			int depth = (FSrcImage).Depth;
 
 			int	hc = wid / 2;
 			int	wc = hig / 2;
@@ -346,7 +346,7 @@ namespace briveZa
 			else
 				sigmax = 1;
 
-			FDestImage = new iImage(dwid, dhig, ((iImageBase)FSrcImage).Depth);
+			FDestImage = new iImage(dwid, dhig, (FSrcImage).Depth);
 
 			// The arcsine and tangent curves need a wider base radius than the default, or the
 			// square root below gets a negative argument near the edges.
@@ -730,12 +730,12 @@ namespace briveZa
 					FVertexOut[1][j][i] = (int)(ydiv * i);
 
 					// 辺の最終座標
-					FVertexIn[0][(FGridDivX - 1)][i] = (int)(width - 1);
-					FVertexOut[0][(FGridDivX - 1)][i] = (int)(width - 1);
+					FVertexIn[0][(FGridDivX - 1)][i] = (width - 1);
+					FVertexOut[0][(FGridDivX - 1)][i] = (width - 1);
 
 					// 縦の最終座標
-					FVertexIn[1][j][(FGridDivY - 1)] = (int)(height - 1);
-					FVertexOut[1][j][(FGridDivY - 1)] = (int)(height - 1);
+					FVertexIn[1][j][(FGridDivY - 1)] = (height - 1);
+					FVertexOut[1][j][(FGridDivY - 1)] = (height - 1);
 				}
 			}
 		}

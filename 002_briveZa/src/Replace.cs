@@ -262,7 +262,7 @@ namespace briveZa
                             {
                                 if (x + j >= 0 && x + j < mbyData.m_width && y + i >= 0 && y + i < mbyData.m_height)
                                 {
-                                    new_mask.SetData(x + j, y + i, (byte)color);
+                                    new_mask.SetData(x + j, y + i, color);
                                 }
                             }
                         }
@@ -307,7 +307,7 @@ namespace briveZa
                             {
                                 if (x + j >= 0 && x + j < image_width && y + i >= 0 && y + i < image_height)
                                 {
-                                    newMask.SetData(x + j, y + i, (byte)color);
+                                    newMask.SetData(x + j, y + i, color);
                                 }
                             }
                         }
@@ -335,7 +335,7 @@ namespace briveZa
             else
                 this.m_Type = PictReplaceType.PERIPHERY;
 
-            Bitmap bm = ((iImageBase)src).GetBitmap();
+            Bitmap bm = (src).GetBitmap();
             byte[] bmp_data = BmpConvert.Bitmap2Byte(bm);
 
             // Bytes per pixel of the source format, for example 4 for a 32-bit format and 3 for a
@@ -371,21 +371,21 @@ namespace briveZa
             m_nMapEndBip = m_nMapStartBip + m_nMapMatchBpp;
             m_nTotalBpp = m_nMapEndBip;
 
-            m_DataWidth = ((iImageBase)src).Width;
-            m_DataHeight = ((iImageBase)src).Height;
+            m_DataWidth = (src).Width;
+            m_DataHeight = (src).Height;
             m_DataDepth = m_nTotalBpp;
 
-            m_ImageData = NewImageByte(bmp_data, ((iImageBase)src).Width, ((iImageBase)src).Height, m_nImageMatchBpp, m_nTotalBpp);
+            m_ImageData = NewImageByte(bmp_data, (src).Width, (src).Height, m_nImageMatchBpp, m_nTotalBpp);
 
             // The corpus starts as an exact copy of the image. Only the image copy is overwritten
             // while synthesizing, so candidates are always scored against original colours.
-            m_CorpusData = NewImageByte(bmp_data, ((iImageBase)src).Width, ((iImageBase)src).Height, m_nImageMatchBpp, m_nTotalBpp);
+            m_CorpusData = NewImageByte(bmp_data, (src).Width, (src).Height, m_nImageMatchBpp, m_nTotalBpp);
 
             // Target mask: 255 inside the selection, 0 outside. The corpus mask is its inverse.
-            Bitmap bmTargetMask = GetMask(((iImageBase)src).GetBitmap(), sd, false);
+            Bitmap bmTargetMask = GetMask((src).GetBitmap(), sd, false);
             byte[] bmp_target_mask = BmpConvert.Bitmap2Byte(bmTargetMask);
 
-            Bitmap bmCorpusMask = GetMask(((iImageBase)src).GetBitmap(), sd, true);
+            Bitmap bmCorpusMask = GetMask((src).GetBitmap(), sd, true);
             byte[] bmp_corpus_mask = BmpConvert.Bitmap2Byte(bmCorpusMask);
 
             if (m_Type == PictReplaceType.PERIPHERY)
@@ -407,9 +407,9 @@ namespace briveZa
                 {
                     // The mask bitmaps are 32bpp, but they are indexed here with the image's own
                     // bytes per pixel, so this lines up only when that is 4.
-                    m_ImageData[0, x, y] = bmp_target_mask[(((iImageBase)src).Width * y + x) * m_nImageMatchBpp + 3];
-                    m_CorpusData[0, x, y] = bmp_corpus_mask[(((iImageBase)src).Width * y + x) * m_nImageMatchBpp + 3];
-                    if (bmp_corpus_mask[(((iImageBase)src).Width * y + x) * m_nImageMatchBpp + 3] == MASK_TOTALLY_SELECTED)
+                    m_ImageData[0, x, y] = bmp_target_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
+                    m_CorpusData[0, x, y] = bmp_corpus_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
+                    if (bmp_corpus_mask[((src).Width * y + x) * m_nImageMatchBpp + 3] == MASK_TOTALLY_SELECTED)
                         bHasCorpus = true;
                 }
             // With nothing outside the selection to copy from, the whole picture, selection
@@ -431,15 +431,15 @@ namespace briveZa
 
                 // The alpha plane gets 255 everywhere, except inside the selection box of a
                 // non-32bppArgb picture, where the source alpha byte is copied in.
-                Bitmap bmAlphaMask = GetAlphaMask(((iImageBase)src).GetBitmap(), sd);
+                Bitmap bmAlphaMask = GetAlphaMask((src).GetBitmap(), sd);
 
                 byte[] bmp_alpha_mask = BmpConvert.Bitmap2Byte(bmAlphaMask);
 
                 for (int y = 0; y < m_DataHeight; y++)
                     for (int x = 0; x < m_DataWidth; x++)
                     {
-                        m_ImageData[m_nAlphaBip, x, y] = bmp_alpha_mask[(((iImageBase)src).Width * y + x) * m_nImageMatchBpp + 3];
-                        m_CorpusData[m_nAlphaBip, x, y] = bmp_alpha_mask[(((iImageBase)src).Width * y + x) * m_nImageMatchBpp + 3];
+                        m_ImageData[m_nAlphaBip, x, y] = bmp_alpha_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
+                        m_CorpusData[m_nAlphaBip, x, y] = bmp_alpha_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
                     }
 
 
@@ -1084,7 +1084,7 @@ namespace briveZa
                 // The alpha byte of a filled pixel is set to 255, not copied from the source.
                 this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
-                this.m_mcSourceOf.SetData(targetPosition, (Coordinates)this.m_cBestPoint);
+                this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
 
             }
@@ -1160,7 +1160,7 @@ namespace briveZa
                         this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
-                        this.m_mcSourceOf.SetData(targetPosition, (Coordinates)this.m_cBestPoint);
+                        this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
                     }
 
@@ -1215,7 +1215,7 @@ namespace briveZa
                 this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
                 this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
-                this.m_mcSourceOf.SetData(targetPosition, (Coordinates)this.m_cBestPoint);
+                this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
 
             }
@@ -1281,7 +1281,7 @@ namespace briveZa
                         this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
-                        this.m_mcSourceOf.SetData(targetPosition, (Coordinates)this.m_cBestPoint);
+                        this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
                     }
 

@@ -440,11 +440,11 @@ namespace briveZa
 						// This is a complex product of the two spectra, (a+bi)(c+di) = (ac-bd) +
 						// (ad+bc)i, which equals convolution with the kernel in the image domain.
 						src_fft_rel[xx, yy, ds] 
-							= ( float )this.FNoizeSrcFFT.Real[ds][px] * gkernel_else.Real[0][px]
-							- ( float )this.FNoizeSrcFFT.Imaginary[ds][px] * gkernel_else.Imaginary[0][px];
+							= this.FNoizeSrcFFT.Real[ds][px] * gkernel_else.Real[0][px]
+							- this.FNoizeSrcFFT.Imaginary[ds][px] * gkernel_else.Imaginary[0][px];
 						src_fft_img[xx, yy, ds] 
-							= ( float )this.FNoizeSrcFFT.Imaginary[ds][px] * gkernel_else.Real[0][px] 
-							+ ( float )this.FNoizeSrcFFT.Real[ds][px] * gkernel_else.Imaginary[0][px];
+							= this.FNoizeSrcFFT.Imaginary[ds][px] * gkernel_else.Real[0][px] 
+							+ this.FNoizeSrcFFT.Real[ds][px] * gkernel_else.Imaginary[0][px];
 					}
 				}
 			}
@@ -457,8 +457,8 @@ namespace briveZa
 						px = dst_fft_x.Width * yy + xx;
 						// The inverse transform is divided by width*height here, so the derivative
 						// is at pixel scale.
-						dst_fft_x.Real[ds][px]      = (float)dst_fft_x.Real[ds][px] / ( dst_fft_x.Width * dst_fft_x.Height );
-						dst_fft_x.Imaginary[ds][px] = (float)dst_fft_x.Imaginary[ds][px] / ( dst_fft_x.Width * dst_fft_x.Height );
+						dst_fft_x.Real[ds][px]      = dst_fft_x.Real[ds][px] / ( dst_fft_x.Width * dst_fft_x.Height );
+						dst_fft_x.Imaginary[ds][px] = dst_fft_x.Imaginary[ds][px] / ( dst_fft_x.Width * dst_fft_x.Height );
 					}
 				}
 			}
@@ -472,11 +472,11 @@ namespace briveZa
 					for( xx = 0; xx < src_fft_rel.Width; xx++ ) {
 	          px = yy * stepX + xx;
 						src_fft_rel[xx, yy, ds] 
-							= ( float )this.FNoizeSrcFFT.Real[ds][px] * dst_fft_y.Real[0][px]
-							- ( float )this.FNoizeSrcFFT.Imaginary[ds][px] * dst_fft_y.Imaginary[0][px];
+							= this.FNoizeSrcFFT.Real[ds][px] * dst_fft_y.Real[0][px]
+							- this.FNoizeSrcFFT.Imaginary[ds][px] * dst_fft_y.Imaginary[0][px];
 						src_fft_img[xx, yy, ds] 
-							= ( float )this.FNoizeSrcFFT.Imaginary[ds][px] * dst_fft_y.Real[0][px]
-							+ ( float )this.FNoizeSrcFFT.Real[ds][px] * dst_fft_y.Imaginary[0][px];
+							= this.FNoizeSrcFFT.Imaginary[ds][px] * dst_fft_y.Real[0][px]
+							+ this.FNoizeSrcFFT.Real[ds][px] * dst_fft_y.Imaginary[0][px];
 					}
 				}
 			}
@@ -487,8 +487,8 @@ namespace briveZa
 				for( yy = 0; yy < dst_fft_y2.Height; yy++ ) {
 					for( xx = 0; xx < dst_fft_y2.Width; xx++ ) {
 						px = dst_fft_y2.Width * yy + xx;
-						dst_fft_y2.Real[ds][px] = (float)dst_fft_y2.Real[ds][px] / ( dst_fft_y2.Width * dst_fft_y2.Height );
-						dst_fft_y2.Imaginary[ds][px] = (float)dst_fft_y2.Imaginary[ds][px] / ( dst_fft_y2.Width * dst_fft_y2.Height );
+						dst_fft_y2.Real[ds][px] = dst_fft_y2.Real[ds][px] / ( dst_fft_y2.Width * dst_fft_y2.Height );
+						dst_fft_y2.Imaginary[ds][px] = dst_fft_y2.Imaginary[ds][px] / ( dst_fft_y2.Width * dst_fft_y2.Height );
 					}
 				}
 			}
@@ -1305,7 +1305,7 @@ namespace briveZa
 								for ( int xx = 0; xx < width; xx++ ) {
 									// This division and the negation below cancel in sign, so the
 									// net step is division by width*height.
-									hpf_fft.Real[ss][yy * width + xx] = (float)(hpf_fft.Real[ss][yy * width + xx] / -(width * height));
+									hpf_fft.Real[ss][yy * width + xx] = (hpf_fft.Real[ss][yy * width + xx] / -(width * height));
 								}
 							}
 						}

@@ -641,9 +641,9 @@ namespace briveZa
 
             // The background is a copy, so drawing on the output leaves the source untouched.
             this.FBGImage = this.FSrcImage.Clone();
-            this.ipbInputImage.Image = (Image)this.FSrcImage.GetBitmap();
+            this.ipbInputImage.Image = this.FSrcImage.GetBitmap();
             this.ipbBinaryOriginal.Image = this.ipbInputImage.Image;
-            this.ipbOutputImage.Image = (Image)this.FBGImage.GetBitmap();
+            this.ipbOutputImage.Image = this.FBGImage.GetBitmap();
 
             // The binary image must be ready before the tab switch below. Selecting tab 1 raises
             // SelectedIndexChanged, which builds FArea from FBinaryImage.
@@ -1005,7 +1005,7 @@ namespace briveZa
                                 {
                                     g.FillEllipse(Brushes.Red, new Rectangle(imgPt.X - 4, imgPt.Y - 4, 8, 8));
                                 }
-                                this.ipbOutputImage.Image = (Image)mask;
+                                this.ipbOutputImage.Image = mask;
                             }
                             FRootingClick = true;
                             FToolForm.ResetButtonEnable(true);
@@ -1036,7 +1036,7 @@ namespace briveZa
                                     g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                                     g.FillEllipse(Brushes.Red, new Rectangle(FEndPoint.X - 4, FEndPoint.Y - 4, 8, 8));
                                 }
-                                this.ipbOutputImage.Image = (Image)drawn;
+                                this.ipbOutputImage.Image = drawn;
                                 FListForm.SetDataShortRoot(FSrcImage, FMaskRootingImage, FLineRootingImage, FStartPoint, FEndPoint, 0);
                                 FRootingClick = false;
                                 FToolForm.ResetButtonEnable(true);
@@ -1069,7 +1069,7 @@ namespace briveZa
                                 {
                                     g.FillEllipse(Brushes.Red, new Rectangle(imgPt.X - 4, imgPt.Y - 4, 8, 8));
                                 }
-                                this.ipbOutputImage.Image = (Image)mask;
+                                this.ipbOutputImage.Image = mask;
                             }
                             FRootingClick = true;
                             FToolForm.ResetButtonEnable(true);
@@ -1096,7 +1096,7 @@ namespace briveZa
                                     g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                                     g.FillEllipse(Brushes.Red, new Rectangle(FEndPoint.X - 4, FEndPoint.Y - 4, 8, 8));
                                 }
-                                this.ipbOutputImage.Image = (Image)drawn;
+                                this.ipbOutputImage.Image = drawn;
                                 FListForm.SetDataShortRoot(FSrcImage, FMaskRootingImage, FLineRootingImage, FStartPoint, FEndPoint, FToolForm.Thresh);
                                 FRootingClick = false;
                                 FToolForm.ResetButtonEnable(true);
@@ -2053,7 +2053,7 @@ namespace briveZa
 
             // Unlike Load, this refers to the source image itself rather than a copy.
             this.FBGImage = this.FSrcImage;
-            this.ipbOutputImage.Image = (Image)this.FBGImage.GetBitmap();
+            this.ipbOutputImage.Image = this.FBGImage.GetBitmap();
         }
         #endregion   
 
@@ -2073,7 +2073,7 @@ namespace briveZa
                     g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                     g.FillEllipse(Brushes.Red, new Rectangle(FEndPoint.X - 4, FEndPoint.Y - 4, 8, 8));
                 }
-                this.ipbOutputImage.Image = (Image)drawn;
+                this.ipbOutputImage.Image = drawn;
             }
             else if (FType == iEnum.PictAreaType.G_MA || FType == iEnum.PictAreaType.G_AT)
             {
@@ -2100,7 +2100,7 @@ namespace briveZa
                     g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                     g.FillEllipse(Brushes.Red, new Rectangle(FEndPoint.X - 4, FEndPoint.Y - 4, 8, 8));
                 }
-                this.ipbOutputImage.Image = (Image)drawn;
+                this.ipbOutputImage.Image = drawn;
             }
             else if (FType == iEnum.PictAreaType.G_MA || FType == iEnum.PictAreaType.G_AT)
             {
@@ -2128,7 +2128,7 @@ namespace briveZa
                     g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                     g.FillEllipse(Brushes.Red, new Rectangle(FEndPoint.X - 4, FEndPoint.Y - 4, 8, 8));
                 }
-                this.ipbOutputImage.Image = (Image)drawn;
+                this.ipbOutputImage.Image = drawn;
             }
             else if (FType == iEnum.PictAreaType.G_MA || FType == iEnum.PictAreaType.G_AT)
             {
@@ -2195,7 +2195,7 @@ namespace briveZa
                 }
             }
 
-            this.ipbOutputImage.Image = (Image)newSrc.GetBitmap();
+            this.ipbOutputImage.Image = newSrc.GetBitmap();
         }
         #endregion
 
@@ -2230,7 +2230,7 @@ namespace briveZa
                         g.FillEllipse(Brushes.Red, new Rectangle(start.X - 4, start.Y - 4, 8, 8));
                         g.FillEllipse(Brushes.Red, new Rectangle(end.X - 4, end.Y - 4, 8, 8));
                     }
-                    this.ipbOutputImage.Image = (Image)drawn;
+                    this.ipbOutputImage.Image = drawn;
                     FToolForm.ResetButtonEnable(true);
                     FToolForm.OriginalButtonEnable(true);
                     FToolForm.GrayButtonEnable(true);
@@ -2268,7 +2268,7 @@ namespace briveZa
                 }
             }
 
-            this.ipbOutputImage.Image = (Image)outImage.GetBitmap();
+            this.ipbOutputImage.Image = outImage.GetBitmap();
         }
         #endregion
 
@@ -2361,7 +2361,7 @@ namespace briveZa
                 }
             }
 
-            this.ipbOutputImage.Image = (Image)newBmp;
+            this.ipbOutputImage.Image = newBmp;
         }
         #endregion
         #region "ThreshChange"
@@ -2381,7 +2381,7 @@ namespace briveZa
                     {
                         g.FillEllipse(Brushes.Red, new Rectangle(FStartPoint.X - 4, FStartPoint.Y - 4, 8, 8));
                     }
-                    this.ipbOutputImage.Image = (Image)mask;
+                    this.ipbOutputImage.Image = mask;
                 }
             }
         }
@@ -2396,24 +2396,24 @@ namespace briveZa
                 // grey image with the given range.
                 if (this.FExecTypes.areaType == iEnum.PictAreaType.T_AT)
                 {
-                    this.ipbBinaryImage.Image = (Image)this.FBinaryImage.GetBitmap();
+                    this.ipbBinaryImage.Image = this.FBinaryImage.GetBitmap();
                 }
                 else if (this.FExecTypes.areaType == iEnum.PictAreaType.T_MA || this.FExecTypes.areaType == PictAreaType.FR)
                 {
                     this.FBinaryImage = iImageUtils.CreateThresholdRange(this.FGrayImage, min, max, 0);
                     this.FBinaryOutImage = iImageUtils.Gray2Rgb(this.FBinaryImage);
-                    this.ipbBinaryImage.Image = (Image)this.FBinaryOutImage.GetBitmap();
+                    this.ipbBinaryImage.Image = this.FBinaryOutImage.GetBitmap();
                 }
                 else if (this.FExecTypes.areaType == iEnum.PictAreaType.FR_G)
                 {
-                    this.ipbBinaryImage.Image = (Image)this.FGrayImage.GetBitmap();
+                    this.ipbBinaryImage.Image = this.FGrayImage.GetBitmap();
                 }
                 else if (this.FExecTypes.areaType == iEnum.PictAreaType.G_MA)
                 {
                     iImage gray = this.FOutlineImage.GetOneColorImage(0);
                     this.FBinaryImage = iImageUtils.CreateThresholdRange(gray, min, max, 0);
                     this.FBinaryOutImage = iImageUtils.Gray2Rgb(this.FBinaryImage);
-                    this.ipbBinaryImage.Image = (Image)this.FBinaryOutImage.GetBitmap();
+                    this.ipbBinaryImage.Image = this.FBinaryOutImage.GetBitmap();
                 }
                 else if (this.FExecTypes.areaType == iEnum.PictAreaType.G_AT)
                 {
@@ -2426,7 +2426,7 @@ namespace briveZa
                     iImage gray = this.FOutlineImage.GetOneColorImage(0);
                     this.FBinaryImage = iImageUtils.CreateThresholdRange(gray, min, max, 0);
                     this.FBinaryOutImage = iImageUtils.Gray2Rgb(this.FBinaryImage);
-                    this.ipbBinaryImage.Image = (Image)this.FBinaryOutImage.GetBitmap();
+                    this.ipbBinaryImage.Image = this.FBinaryOutImage.GetBitmap();
                 }
             }
         }

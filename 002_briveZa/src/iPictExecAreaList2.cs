@@ -532,11 +532,11 @@ namespace iUtility
                     // larger first. Cells must hold text that double.Parse accepts.
                     if (this.FSortType == 0)
                     {
-                        return (int)((itemB - itemA == 0) ? 0:((itemB - itemA) < 0 ? 1:-1));
+                        return ((itemB - itemA == 0) ? 0:((itemB - itemA) < 0 ? 1:-1));
                     }
                     else
                     {
-                        return (int)((itemA - itemB == 0) ? 0:((itemA - itemB) < 0 ? 1:-1));
+                        return ((itemA - itemB == 0) ? 0:((itemA - itemB) < 0 ? 1:-1));
                     }
             }
     

@@ -274,9 +274,9 @@ namespace briveZa
       FLabeling = new iUtility.iImageLabeling(FSrcImage);
       FListForm.SetData(FLabeling.FPropertyList);
       
-      ipbInputImage.Image = (Image)FSrcImage.GetBitmap();
+      ipbInputImage.Image = FSrcImage.GetBitmap();
       ipbBinaryOriginal.Image = ipbInputImage.Image;
-      ipbOutputImage.Image = (Image)FSrcImage.GetBitmap();
+      ipbOutputImage.Image = FSrcImage.GetBitmap();
       
       // tool初期化
       SetPenColor(PenColor.Black);
@@ -367,7 +367,7 @@ namespace briveZa
         FBinaryImage = FLabeling.BinaryImage;
         FBinaryOutImage = iUtility.iImageUtils.Gray2Rgb(FBinaryImage);
         FListForm.SetData(FLabeling.FPropertyList);
-        ipbBinaryImage.Image = (Image)FBinaryOutImage.GetBitmap();
+        ipbBinaryImage.Image = FBinaryOutImage.GetBitmap();
       }
     }
     
@@ -388,14 +388,14 @@ namespace briveZa
           iUtility.iImage srcImage = new iUtility.iImage(new Bitmap(ipbInputImage.Image));
           FBinaryImage = iUtility.iImageUtils.CreateThresholdRange(srcImage, min, max, 0);
           FBinaryOutImage = iUtility.iImageUtils.Gray2Rgb(FBinaryImage);
-          ipbBinaryImage.Image = (Image)FBinaryImage.GetBitmap();
+          ipbBinaryImage.Image = FBinaryImage.GetBitmap();
         }
         else if(FExecTypes.bType == iUtility.iEnum.PictBinaryType.Outline)
         {
           iUtility.iImage srcImage = FOutlineImage.GetOneColorImage(0);
           FBinaryImage = iUtility.iImageUtils.CreateThresholdRange(srcImage, min, max, 0);
           FBinaryOutImage = iUtility.iImageUtils.Gray2Rgb(FBinaryImage);
-          ipbBinaryImage.Image = (Image)FBinaryImage.GetBitmap();
+          ipbBinaryImage.Image = FBinaryImage.GetBitmap();
         }
       }
     }
@@ -1227,7 +1227,7 @@ namespace briveZa
           }
         }
         ip.SelectClear();
-        ipbBinaryImage.Image = (Image)FBinaryOutImage.GetBitmap();
+        ipbBinaryImage.Image = FBinaryOutImage.GetBitmap();
       }
     }
 
@@ -1284,7 +1284,7 @@ namespace briveZa
           }
         }
         ip.SelectClear();
-        ipbBinaryImage.Image = (Image)FBinaryOutImage.GetBitmap();
+        ipbBinaryImage.Image = FBinaryOutImage.GetBitmap();
       }
     }
     
@@ -1366,7 +1366,7 @@ namespace briveZa
 
             // The displayed bitmap is rebuilt from FBinaryOutImage after every painted move, which
             // keeps the view and the edited data in step.
-            ipbBinaryImage.Image = (Image)FBinaryOutImage.GetBitmap();
+            ipbBinaryImage.Image = FBinaryOutImage.GetBitmap();
           }
         }
       }
@@ -1400,7 +1400,7 @@ namespace briveZa
           }
         }
       }
-      ipbBinaryImage.Image = (Image)outputImage.GetBitmap();  
+      ipbBinaryImage.Image = outputImage.GetBitmap();  
     }
     #endregion
   }

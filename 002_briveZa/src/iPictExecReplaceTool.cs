@@ -225,7 +225,7 @@ namespace briveZa
                 finally
                 {
                     FDataTB[no].Text = val.ToString();
-                    FDataTRB[no].Value = (int)val;
+                    FDataTRB[no].Value = val;
                     // The flag must be set before focus is cleared, because clearing focus raises
                     // Leave, which reads it to skip a second correction.
                     FDataTBLeave[no] = true;
@@ -262,7 +262,7 @@ namespace briveZa
                 finally
                 {
                     FDataTB[no].Text = val.ToString();
-                    FDataTRB[no].Value = (int)val;
+                    FDataTRB[no].Value = val;
                 }
             }
             else

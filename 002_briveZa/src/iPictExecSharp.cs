@@ -1008,7 +1008,7 @@ namespace briveZa
                 // the Shift view can be committed as well.
                 if (m.WParam == (IntPtr)Keys.Enter && m.Msg == 256)
                 {
-                    KeyDownEnter(ipbBinaryOriginal.Visible ? (Object)ipbBinaryOriginal : (Object)ipbBinaryImage);
+                    KeyDownEnter(ipbBinaryOriginal.Visible ? ipbBinaryOriginal : ipbBinaryImage);
                 }
             }
             return base.ProcessKeyPreview(ref m);
@@ -1134,7 +1134,7 @@ namespace briveZa
                 finally
                 {
                     if (g != null)
-                        ((IDisposable)g).Dispose();
+                        (g).Dispose();
                 }
             }
         }

@@ -389,7 +389,7 @@ namespace iFilter
 					for(int d=0; d<FDepth; d++)
 					{
 						FReal[d][FWidth * y + x] = image[x, y, d];
-						FImaginary[d][FWidth * y + x] = (float)0.0f;
+						FImaginary[d][FWidth * y + x] = 0.0f;
 					}
 				}
 			}

@@ -407,8 +407,8 @@ namespace iFilter
 			for(int j=0; j<length; j++)
 			{
 				z = j * theta;
-				sin_tbl[j] = (double)System.Math.Sin(z);
-				cos_tbl[j] = (double)System.Math.Cos(z);
+				sin_tbl[j] = System.Math.Sin(z);
+				cos_tbl[j] = System.Math.Cos(z);
 			}
 		}
 		

@@ -507,8 +507,8 @@ namespace iFilter
 			alpha *= 0.01f;
 			try
 			{
-				float hc = (float)m_alpha[AlHc] * 0.01f;
-				float lc = (float)m_alpha[AlLc] * 0.01f;
+				float hc = m_alpha[AlHc] * 0.01f;
+				float lc = m_alpha[AlLc] * 0.01f;
 				// A zero strength copies the layer unchanged, skipping the per-pixel multiply.
 				if (alpha == 0)
 				{
@@ -996,10 +996,10 @@ namespace iFilter
 				m_freq[3] = m_blur[2].Clone();
 				// m_fin starts as a copy so CreateNoise can rewrite it while m_freq stays the
 				// unscaled source.
-				m_fin[0] = (iUtility.iImage)m_freq[0].Clone();
-				m_fin[1] = (iUtility.iImage)m_freq[1].Clone();
-				m_fin[2] = (iUtility.iImage)m_freq[2].Clone();
-				m_fin[3] = (iUtility.iImage)m_freq[3].Clone();
+				m_fin[0] = m_freq[0].Clone();
+				m_fin[1] = m_freq[1].Clone();
+				m_fin[2] = m_freq[2].Clone();
+				m_fin[3] = m_freq[3].Clone();
 			}
 			catch (IndexOutOfRangeException e)
 			{

@@ -66,7 +66,7 @@ namespace iFilter
                             for (int i = 0; i < radius && i + 1 < Width; i++) list.Add(data[i + 1, y, d]);
                             list.Sort();
                             // Count/2 picks the upper middle value when the count is even.
-                            tempA[x, y, d] = (float)list[(list.Count) / 2];
+                            tempA[x, y, d] = list[(list.Count) / 2];
                         }
                         else
                         {
@@ -112,7 +112,7 @@ namespace iFilter
                             // This re-sort follows an ordered insert, so the list is already
                             // sorted here.
                             list.Sort();
-                            tempA[x, y, d] = (float)list[(list.Count) / 2];
+                            tempA[x, y, d] = list[(list.Count) / 2];
                         }
                     }
                 }
@@ -126,7 +126,7 @@ namespace iFilter
                             list.Add(tempA[x, y, d]);
                             for (int i = 0; i < radius && i + 1 < Height; i++) list.Add(tempA[x, i + 1, d]);
                             list.Sort();
-                            val[x, y, d] = (float)list[(list.Count) / 2];
+                            val[x, y, d] = list[(list.Count) / 2];
                         }
                         else
                         {
@@ -164,7 +164,7 @@ namespace iFilter
                             }
                             // Unlike the horizontal pass, there is no sort here, so the list's
                             // sorted order comes only from the insertion above.
-                            val[x, y, d] = (float)list[(list.Count) / 2];
+                            val[x, y, d] = list[(list.Count) / 2];
                         }
                     }
                 }

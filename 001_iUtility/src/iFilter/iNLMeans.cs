@@ -371,13 +371,13 @@ namespace iFilter
                     // The +sampling shift makes the scatter centre run from radius to
                     // width-radius-1, every source pixel whose offsets stay inside, so each
                     // window that NLMeans reads is complete.
-                    var f = (float)gray[n_x + sampling, n_y + sampling, 0];
+                    var f = gray[n_x + sampling, n_y + sampling, 0];
                     for (int j_y = -radius; j_y <= radius; j_y++)//相対的なピクセルのインデックス [ -radius , radius ]
                     {
                         for (int j_x = -radius; j_x <= radius; j_x++)
                         {
                             j = (j_y + radius) * patch_width + (j_x + radius);
-                            var f2 = (float)gray[n_x + j_x + sampling, n_y + j_y + sampling, 0];
+                            var f2 = gray[n_x + j_x + sampling, n_y + j_y + sampling, 0];
                             // Computed once per source pixel and offset, then reused for every
                             // window that covers it. This is what makes the method faster than
                             // CreateSumData.

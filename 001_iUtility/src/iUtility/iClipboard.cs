@@ -276,8 +276,8 @@ namespace iUtility
                             {
                                 // For an odd width, the last pixel sits in the high nibble of one
                                 // more byte.
-                                int surplus = (int)bi.biWidth % 2;
-                                int amari = (int)bi.biWidth / 2;
+                                int surplus = bi.biWidth % 2;
+                                int amari = bi.biWidth / 2;
                                 int cux = 0;
                                 for (int ix = 0; ix < amari; ix++)
                                 {
@@ -312,7 +312,7 @@ namespace iUtility
                         {
                             for (int iy = bi.biHeight - 1; iy >= 0; iy--)
                             {
-                                int surplus = (int)bi.biWidth % 8;
+                                int surplus = bi.biWidth % 8;
                                 // Number of whole bytes per row. The surplus pixels (width % 8)
                                 // are read MSB-first from the byte that follows.
                                 int amari = (int)Math.Floor(bi.biWidth / 8.0);
@@ -460,7 +460,7 @@ namespace iUtility
             IntPtr ptr = GlobalLock(hHeap);
             // Skips the 14-byte BITMAPFILEHEADER that Save(Bmp) writes, leaving a packed DIB. The
             // block is allocated 14 bytes larger than the bytes copied into it.
-            System.Runtime.InteropServices.Marshal.Copy(data, 14, ptr, (int)(data.Length - 14));
+            System.Runtime.InteropServices.Marshal.Copy(data, 14, ptr, (data.Length - 14));
             GlobalUnlock(hHeap);
             // When SetClipboardData succeeds, the system owns hHeap, so it is not freed here.
             IntPtr ret = SetClipboardData(CF_DIB, hHeap);
@@ -478,7 +478,7 @@ namespace iUtility
             // the copied bytes.
             IntPtr hHeap = GlobalAlloc(GHND2, (UIntPtr)data.Length + 4);
             IntPtr ptr = GlobalLock(hHeap);
-            Marshal.Copy(data, 0, ptr, (int)(data.Length));
+            Marshal.Copy(data, 0, ptr, (data.Length));
             GlobalUnlock(hHeap);
             // Whatever format name is passed in, the bytes are always published as CF_TEXT.
             IntPtr ret = SetClipboardData(CF_TEXT, hHeap);
@@ -494,7 +494,7 @@ namespace iUtility
             byte[] data = ms.GetBuffer();
             IntPtr hHeap = GlobalAlloc(GHND, (UIntPtr)data.Length);
             IntPtr ptr = GlobalLock(hHeap);
-            Marshal.Copy(data, 0, ptr, (int)(data.Length));
+            Marshal.Copy(data, 0, ptr, (data.Length));
             GlobalUnlock(hHeap);
             IntPtr ret = SetClipboardData(RegisterClipboardFormat(format), hHeap);
 

@@ -314,7 +314,7 @@ namespace iUtility
 				FPropertyList[i].FRnd = (4 * PI * FPropertyList[i].FSVm) / (FPropertyList[i].FPmr * FPropertyList[i].FPmr);
 				// The roundness 4*PI*area/length^2 can exceed 1 on pixel grids (a single pixel
 				// gives 4*PI), so values over 1 are inverted to keep the result in (0, 1].
-				FPropertyList[i].FRnd = ((double)1.0 < FPropertyList[i].FRnd) ? 1.0 / FPropertyList[i].FRnd : FPropertyList[i].FRnd;
+				FPropertyList[i].FRnd = (1.0 < FPropertyList[i].FRnd) ? 1.0 / FPropertyList[i].FRnd : FPropertyList[i].FRnd;
 
 				// 矩形で切り分けを実行する
 				int left;

@@ -878,7 +878,7 @@ namespace iUtility
                         im[col, row, 1] = (float)(img[col, row, 0] - 0.71414 * (img[col, row, 1] - 128) - 0.34414 * (img[col, row, 2] - 128));
                         im[col, row, 2] = (float)(img[col, row, 0] + 1.772 * (img[col, row, 2] - 128));
                         if (img.Depth == 4) {
-                            im[col, row, 3] = (float)img[col, row, 3];
+                            im[col, row, 3] = img[col, row, 3];
                         }
                     }
                 }
@@ -983,9 +983,9 @@ namespace iUtility
                 float kk, new_kk;
 
                 for (int i = 0; i < imgSize; i++) {
-                    cc = (invRate - (float)(*rPtr));
-                    mm = (invRate - (float)(*gPtr));
-                    yy = (invRate - (float)(*bPtr));
+                    cc = (invRate - (*rPtr));
+                    mm = (invRate - (*gPtr));
+                    yy = (invRate - (*bPtr));
 
                     if (cc < mm) {
                         if (cc < yy) {
@@ -1094,9 +1094,9 @@ namespace iUtility
                     kr = (float)(*kPtr * 0.8F);
                     rate = (1 - kr / 0xff) * 0.8F;
 
-                    cr = (float)*rPtr;
-                    mr = (float)*gPtr;
-                    yr = (float)*bPtr;
+                    cr = *rPtr;
+                    mr = *gPtr;
+                    yr = *bPtr;
 
                     cr *= rate;
                     mr *= rate;
@@ -1170,9 +1170,9 @@ namespace iUtility
                     kr = (float)(*kPtr * 0.8F);
                     rate = (1 - kr / 0xff) * 0.8F;
 
-                    cr = (float)*rPtr;
-                    mr = (float)*gPtr;
-                    yr = (float)*bPtr;
+                    cr = *rPtr;
+                    mr = *gPtr;
+                    yr = *bPtr;
 
                     cr *= rate;
                     mr *= rate;
@@ -1334,9 +1334,9 @@ namespace iUtility
 
                 for (int i = 0; i < imgSize; i++) {
 
-                    float uu = ((float)*xPtr) - 32F;
-                    float vv = ((float)*yPtr) - 32F;
-                    float ww = ((float)*zPtr) - 32F;
+                    float uu = (*xPtr) - 32F;
+                    float vv = (*yPtr) - 32F;
+                    float ww = (*zPtr) - 32F;
                     double pow = 0.06607;
 
                     double rr = ((3.240479 * uu - 1.53715 * vv - 0.498535 * ww) * 0.8);
@@ -1418,9 +1418,9 @@ namespace iUtility
 
                             for (int i = 0; i < imgSize; i++) {
 
-                                float uu = ((float)*xPtr) - 32F;
-                                float vv = ((float)*yPtr) - 32F;
-                                float ww = ((float)*zPtr) - 32F;
+                                float uu = (*xPtr) - 32F;
+                                float vv = (*yPtr) - 32F;
+                                float ww = (*zPtr) - 32F;
                                 double pow = 0.06607;
 
                                 double rr = ((3.240479 * uu - 1.53715 * vv - 0.498535 * ww) * 0.8);
@@ -1518,19 +1518,19 @@ namespace iUtility
                         rr = (float)((*rPtr + 14.025) / 269.025 * (*rPtr + 14.025) / 269.025);
                     }
                     else {
-                        rr = ((float)*rPtr) / 3294.6F;
+                        rr = (*rPtr) / 3294.6F;
                     }
                     if (*gPtr > 10.31475) {
                         gg = (float)((*gPtr + 14.025) / 269.025 * (*gPtr + 14.025) / 269.025);
                     }
                     else {
-                        gg = ((float)*gPtr) / 3294.6F;
+                        gg = (*gPtr) / 3294.6F;
                     }
                     if (*bPtr > 10.31475) {
                         bb = (float)((*bPtr + 14.025) / 269.025 * (*bPtr + 14.025) / 269.025);
                     }
                     else {
-                        bb = ((float)*bPtr) / 3294.6F;
+                        bb = (*bPtr) / 3294.6F;
                     }
 
                     XX = (rr * 105.162F + gg * 91.188F + bb * 46.0275F) * 1.25F + 32F;
@@ -1624,9 +1624,9 @@ namespace iUtility
                 float YY, XX, ZZ, uu, vv, ww, ustart;
 
                 for (int i = 0; i < imgSize; i++) {
-                    XX = (((float)*lPtr) + 64F) * 0.4F;
-                    YY = ((float)*aPtr) - 128F;
-                    ZZ = ((float)*bPtr) - 128F;
+                    XX = ((*lPtr) + 64F) * 0.4F;
+                    YY = (*aPtr) - 128F;
+                    ZZ = (*bPtr) - 128F;
 
                     // 0.20689656 is 6/29 and 0.13793103 is 4/29, the CIELAB breakpoint and offset
                     // for the inverse curve.
@@ -1745,9 +1745,9 @@ namespace iUtility
                 float YY, XX, ZZ, uu, vv, ww, ustart;
 
                 for (int i = 0; i < imgSize; i++) {
-                    XX = (((float)*lPtr) + 64F) * 0.4F;
-                    YY = ((float)*aPtr) - 128F;
-                    ZZ = ((float)*bPtr) - 128F;
+                    XX = ((*lPtr) + 64F) * 0.4F;
+                    YY = (*aPtr) - 128F;
+                    ZZ = (*bPtr) - 128F;
 
                     ustart = 0.20689656F;
 
@@ -1876,34 +1876,34 @@ namespace iUtility
                         // For example, (255, 128, 0) gives S ≈ 255 and H ≈ 42.5 + 128/255*42.5 ≈
                         // 63.8. The tiny 0.00001 keeps the divisor away from 0.
                         if (*gPtr >= *bPtr) {
-                            *sPtr = (((float)*rPtr) - ((float)*bPtr)) / (((float)*rPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 1 + (((float)*gPtr) - ((float)*bPtr)) / ((float)*rPtr - (float)*bPtr + 0.00001F) * pi;
+                            *sPtr = ((*rPtr) - (*bPtr)) / ((*rPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 1 + ((*gPtr) - (*bPtr)) / (*rPtr - *bPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*rPtr) - ((float)*gPtr)) / (((float)*rPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 1 - (((float)*bPtr) - ((float)*gPtr)) / ((float)*rPtr - (float)*gPtr + 0.00001F) * pi;
+                            *sPtr = ((*rPtr) - (*gPtr)) / ((*rPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 1 - ((*bPtr) - (*gPtr)) / (*rPtr - *gPtr + 0.00001F) * pi;
                         }
                     }
                     else if (*gPtr > *rPtr && *gPtr >= *bPtr) {
                         *lPtr = *gPtr;
                         if (*bPtr >= *rPtr) {
-                            *sPtr = (((float)*gPtr) - ((float)*rPtr)) / (((float)*gPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 3 + (((float)*bPtr) - ((float)*rPtr)) / ((float)*gPtr - (float)*rPtr + 0.00001F) * pi;
+                            *sPtr = ((*gPtr) - (*rPtr)) / ((*gPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 3 + ((*bPtr) - (*rPtr)) / (*gPtr - *rPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*gPtr) - ((float)*bPtr)) / (((float)*gPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 3 - (((float)*rPtr) - ((float)*bPtr)) / ((float)*gPtr - (float)*bPtr + 0.00001F) * pi;
+                            *sPtr = ((*gPtr) - (*bPtr)) / ((*gPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 3 - ((*rPtr) - (*bPtr)) / (*gPtr - *bPtr + 0.00001F) * pi;
                         }
                     }
                     else {
                         *lPtr = *bPtr;
                         if (*rPtr >= *gPtr) {
-                            *sPtr = (((float)*bPtr) - ((float)*gPtr)) / (((float)*bPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 5 + (((float)*rPtr) - ((float)*gPtr)) / ((float)*bPtr - (float)*gPtr + 0.00001F) * pi;
+                            *sPtr = ((*bPtr) - (*gPtr)) / ((*bPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 5 + ((*rPtr) - (*gPtr)) / (*bPtr - *gPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*bPtr) - ((float)*rPtr)) / ((float)*bPtr) * 255.0F;
-                            *hPtr = pi * 5 - (((float)*gPtr) - ((float)*rPtr)) / ((float)*bPtr - (float)*rPtr + 0.00001F) * pi;
+                            *sPtr = ((*bPtr) - (*rPtr)) / (*bPtr) * 255.0F;
+                            *hPtr = pi * 5 - ((*gPtr) - (*rPtr)) / (*bPtr - *rPtr + 0.00001F) * pi;
                         }
                     }
 
@@ -1969,34 +1969,34 @@ namespace iUtility
                     else if (*rPtr >= *gPtr && *rPtr >= *bPtr) {
                         *lPtr = *rPtr;
                         if (*gPtr >= *bPtr) {
-                            *sPtr = (((float)*rPtr) - ((float)*bPtr)) / (((float)*rPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 1 + (((float)*gPtr) - ((float)*bPtr)) / ((float)*rPtr - (float)*bPtr + 0.00001F) * pi;
+                            *sPtr = ((*rPtr) - (*bPtr)) / ((*rPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 1 + ((*gPtr) - (*bPtr)) / (*rPtr - *bPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*rPtr) - ((float)*gPtr)) / (((float)*rPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 1 - (((float)*bPtr) - ((float)*gPtr)) / ((float)*rPtr - (float)*gPtr + 0.00001F) * pi;
+                            *sPtr = ((*rPtr) - (*gPtr)) / ((*rPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 1 - ((*bPtr) - (*gPtr)) / (*rPtr - *gPtr + 0.00001F) * pi;
                         }
                     }
                     else if (*gPtr > *rPtr && *gPtr >= *bPtr) {
                         *lPtr = *gPtr;
                         if (*bPtr >= *rPtr) {
-                            *sPtr = (((float)*gPtr) - ((float)*rPtr)) / (((float)*gPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 3 + (((float)*bPtr) - ((float)*rPtr)) / ((float)*gPtr - (float)*rPtr + 0.00001F) * pi;
+                            *sPtr = ((*gPtr) - (*rPtr)) / ((*gPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 3 + ((*bPtr) - (*rPtr)) / (*gPtr - *rPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*gPtr) - ((float)*bPtr)) / (((float)*gPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 3 - (((float)*rPtr) - ((float)*bPtr)) / ((float)*gPtr - (float)*bPtr + 0.00001F) * pi;
+                            *sPtr = ((*gPtr) - (*bPtr)) / ((*gPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 3 - ((*rPtr) - (*bPtr)) / (*gPtr - *bPtr + 0.00001F) * pi;
                         }
                     }
                     else {
                         *lPtr = *bPtr;
                         if (*rPtr >= *gPtr) {
-                            *sPtr = (((float)*bPtr) - ((float)*gPtr)) / (((float)*bPtr) + 0.00001F) * 255.0F;
-                            *hPtr = pi * 5 + (((float)*rPtr) - ((float)*gPtr)) / ((float)*bPtr - (float)*gPtr + 0.00001F) * pi;
+                            *sPtr = ((*bPtr) - (*gPtr)) / ((*bPtr) + 0.00001F) * 255.0F;
+                            *hPtr = pi * 5 + ((*rPtr) - (*gPtr)) / (*bPtr - *gPtr + 0.00001F) * pi;
                         }
                         else {
-                            *sPtr = (((float)*bPtr) - ((float)*rPtr)) / ((float)*bPtr) * 255.0F;
-                            *hPtr = pi * 5 - (((float)*gPtr) - ((float)*rPtr)) / ((float)*bPtr - (float)*rPtr + 0.00001F) * pi;
+                            *sPtr = ((*bPtr) - (*rPtr)) / (*bPtr) * 255.0F;
+                            *hPtr = pi * 5 - ((*gPtr) - (*rPtr)) / (*bPtr - *rPtr + 0.00001F) * pi;
                         }
                     }
 
@@ -2060,49 +2060,49 @@ namespace iUtility
                 for (int i = 0; i < imgSize; i++) {
                     *aPtr = *aaPtr;
                     // S = 0 returns gray at L, whatever H holds.
-                    if (((float)*sPtr) == 0) {
-                        *rPtr = (float)*lPtr;
-                        *gPtr = (float)*lPtr;
-                        *bPtr = (float)*lPtr;
+                    if ((*sPtr) == 0) {
+                        *rPtr = *lPtr;
+                        *gPtr = *lPtr;
+                        *bPtr = *lPtr;
                     }
                     else {
-                        int hs = (int)(((float)*hPtr) / pi);
+                        int hs = (int)((*hPtr) / pi);
                         float p = 0;
-                        p = (float)(((float)*lPtr) - ((float)*sPtr) * ((float)*lPtr) / 255.0);
+                        p = (float)((*lPtr) - (*sPtr) * (*lPtr) / 255.0);
                         // For example, H ≈ 63.8, S = 255 and L = 255 give sector 1, so R = 255, B
                         // = 0, and G ≈ (63.8 - 42.5)*255/42.5 ≈ 128.
                         switch (hs) {
                             case 1:
-                                *rPtr = (float)(*lPtr);
-                                *bPtr = (float)(p);
-                                *gPtr = (float)(p + (((float)*hPtr) - pi * 1) * (((float)*lPtr) - p) / pi);
+                                *rPtr = (*lPtr);
+                                *bPtr = (p);
+                                *gPtr = (float)(p + ((*hPtr) - pi * 1) * ((*lPtr) - p) / pi);
                                 break;
                             case 2:
-                                *gPtr = (float)(*lPtr);
-                                *bPtr = (float)(p);
-                                *rPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 2) * (((float)*lPtr) - p) / pi);
+                                *gPtr = (*lPtr);
+                                *bPtr = (p);
+                                *rPtr = (float)((*lPtr) - ((*hPtr) - pi * 2) * ((*lPtr) - p) / pi);
                                 break;
                             case 3:
-                                *gPtr = (float)(*lPtr);
-                                *rPtr = (float)(p);
-                                *bPtr = (float)(p + (((float)*hPtr) - pi * 3) * (((float)*lPtr) - p) / pi);
+                                *gPtr = (*lPtr);
+                                *rPtr = (p);
+                                *bPtr = (float)(p + ((*hPtr) - pi * 3) * ((*lPtr) - p) / pi);
                                 break;
                             case 4:
-                                *bPtr = (float)(*lPtr);
-                                *rPtr = (float)(p);
-                                *gPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 4) * (((float)*lPtr) - p) / pi);
+                                *bPtr = (*lPtr);
+                                *rPtr = (p);
+                                *gPtr = (float)((*lPtr) - ((*hPtr) - pi * 4) * ((*lPtr) - p) / pi);
                                 break;
                             case 5:
-                                *bPtr = (float)(*lPtr);
-                                *gPtr = (float)(p);
-                                *rPtr = (float)(p + (((float)*hPtr) - pi * 5) * (((float)*lPtr) - p) / pi);
+                                *bPtr = (*lPtr);
+                                *gPtr = (p);
+                                *rPtr = (float)(p + ((*hPtr) - pi * 5) * ((*lPtr) - p) / pi);
                                 break;
                             // Sector 0, and any H at or above 255, takes this branch, measured
                             // from 0.
                             default:
-                                *rPtr = (float)(*lPtr);
-                                *gPtr = (float)(p);
-                                *bPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 0) * (((float)*lPtr) - p) / pi);
+                                *rPtr = (*lPtr);
+                                *gPtr = (p);
+                                *bPtr = (float)((*lPtr) - ((*hPtr) - pi * 0) * ((*lPtr) - p) / pi);
                                 break;
                         }
 
@@ -2160,45 +2160,45 @@ namespace iUtility
 
                 for (int i = 0; i < imgSize; i++) {
                     *aPtr = *aaPtr;
-                    if (((float)*sPtr) == 0) {
-                        *rPtr = (float)*lPtr;
-                        *gPtr = (float)*lPtr;
-                        *bPtr = (float)*lPtr;
+                    if ((*sPtr) == 0) {
+                        *rPtr = *lPtr;
+                        *gPtr = *lPtr;
+                        *bPtr = *lPtr;
                     }
                     else {
-                        int hs = (int)(((float)*hPtr) / pi);
+                        int hs = (int)((*hPtr) / pi);
                         float p = 0;
-                        p = (float)(((float)*lPtr) - ((float)*sPtr) * ((float)*lPtr) / 255.0);
+                        p = (float)((*lPtr) - (*sPtr) * (*lPtr) / 255.0);
                         switch (hs) {
                             case 1:
-                                *rPtr = (float)(*lPtr);
-                                *bPtr = (float)(p);
-                                *gPtr = (float)(p + (((float)*hPtr) - pi * 1) * (((float)*lPtr) - p) / pi);
+                                *rPtr = (*lPtr);
+                                *bPtr = (p);
+                                *gPtr = (float)(p + ((*hPtr) - pi * 1) * ((*lPtr) - p) / pi);
                                 break;
                             case 2:
-                                *gPtr = (float)(*lPtr);
-                                *bPtr = (float)(p);
-                                *rPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 2) * (((float)*lPtr) - p) / pi);
+                                *gPtr = (*lPtr);
+                                *bPtr = (p);
+                                *rPtr = (float)((*lPtr) - ((*hPtr) - pi * 2) * ((*lPtr) - p) / pi);
                                 break;
                             case 3:
-                                *gPtr = (float)(*lPtr);
-                                *rPtr = (float)(p);
-                                *bPtr = (float)(p + (((float)*hPtr) - pi * 3) * (((float)*lPtr) - p) / pi);
+                                *gPtr = (*lPtr);
+                                *rPtr = (p);
+                                *bPtr = (float)(p + ((*hPtr) - pi * 3) * ((*lPtr) - p) / pi);
                                 break;
                             case 4:
-                                *bPtr = (float)(*lPtr);
-                                *rPtr = (float)(p);
-                                *gPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 4) * (((float)*lPtr) - p) / pi);
+                                *bPtr = (*lPtr);
+                                *rPtr = (p);
+                                *gPtr = (float)((*lPtr) - ((*hPtr) - pi * 4) * ((*lPtr) - p) / pi);
                                 break;
                             case 5:
-                                *bPtr = (float)(*lPtr);
-                                *gPtr = (float)(p);
-                                *rPtr = (float)(p + (((float)*hPtr) - pi * 5) * (((float)*lPtr) - p) / pi);
+                                *bPtr = (*lPtr);
+                                *gPtr = (p);
+                                *rPtr = (float)(p + ((*hPtr) - pi * 5) * ((*lPtr) - p) / pi);
                                 break;
                             default:
-                                *rPtr = (float)(*lPtr);
-                                *gPtr = (float)(p);
-                                *bPtr = (float)(((float)*lPtr) - (((float)*hPtr) - pi * 0) * (((float)*lPtr) - p) / pi);
+                                *rPtr = (*lPtr);
+                                *gPtr = (p);
+                                *bPtr = (float)((*lPtr) - ((*hPtr) - pi * 0) * ((*lPtr) - p) / pi);
                                 break;
                         }
 

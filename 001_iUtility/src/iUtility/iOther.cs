@@ -419,11 +419,11 @@ namespace iUtility
 					if( FSortType== 0 ){
 						double dX = Double.Parse( lviX.SubItems[FColumn].Text );
 						double dY = Double.Parse( lviY.SubItems[FColumn].Text );
-						return (int)(dY - dX == 0 ? 0 : dY - dX < 0 ? 1 : -1);
+						return (dY - dX == 0 ? 0 : dY - dX < 0 ? 1 : -1);
 					} else {
 						double dX = Double.Parse( lviX.SubItems[FColumn].Text );
 						double dY = Double.Parse( lviY.SubItems[FColumn].Text );
-						return (int)(dX - dY == 0 ? 0 : dX - dY < 0 ? 1 : -1);
+						return (dX - dY == 0 ? 0 : dX - dY < 0 ? 1 : -1);
 					}
 			}
 		}

@@ -515,10 +515,10 @@ namespace iUtility
             switch (m_type)
             {
                 case ImageType.Ycc:
-                    srcData = (float[])iImageUtils.Ycc2Rgb(m_srcData, m_width, m_height, m_depth);
+                    srcData = iImageUtils.Ycc2Rgb(m_srcData, m_width, m_height, m_depth);
                     break;
                 case ImageType.Cmyk:
-                    srcData = (float[])iImageUtils.Cmyk2Rgb(m_srcData, m_width, m_height);
+                    srcData = iImageUtils.Cmyk2Rgb(m_srcData, m_width, m_height);
                     break;
                 default:
                     srcData = (float[])m_srcData.Clone();

@@ -80,7 +80,7 @@ namespace torvaLio
 										r = (int) (FData[0][index] + 0.5);
 										g = (int) (FData[1][index] + 0.5);
 										b = (int) (FData[2][index] + 0.5);
-										a = (int) (FAlpha[index]);
+										a = (FAlpha[index]);
 										*(bptr ++) = (byte) (b > 255 ? 255 : (b < 0 ? 0 : b));
 										*(bptr ++) = (byte) (g > 255 ? 255 : (g < 0 ? 0 : g));
 										*(bptr ++) = (byte) (r > 255 ? 255 : (r < 0 ? 0 : r));

@@ -224,7 +224,7 @@ namespace iSelected
                 pp[i] = new Point(m_DrawLines[i].X, m_DrawLines[i].Y);
 
             Bitmap bitmap = new Bitmap(width, height);
-            using (Graphics textGraphics = Graphics.FromImage((Image)bitmap))
+            using (Graphics textGraphics = Graphics.FromImage(bitmap))
             {
                 // In reverse mode the colours are swapped: the background is black and the polygon
                 // is white, so the area outside the polygon comes out black in the mask.

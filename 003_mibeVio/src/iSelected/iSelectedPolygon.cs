@@ -191,11 +191,11 @@ namespace iSelected
                     if (m_nMoveNo >= 0) {
                         // The 8-pixel dot is centred by offsetting 4 pixels. Its size is in screen
                         // pixels, so it stays the same at any zoom.
-                        g.FillEllipse(Brushes.Yellow, (int)m_DrawPoints[m_nMoveNo].X - 4, (int)m_DrawPoints[m_nMoveNo].Y - 4, 8, 8);
+                        g.FillEllipse(Brushes.Yellow, m_DrawPoints[m_nMoveNo].X - 4, m_DrawPoints[m_nMoveNo].Y - 4, 8, 8);
                     }
                     using (Pen penPoint = new Pen(m_pictureBox.LineColor)) {
                         for (int i = 0; i < m_DrawPoints.Length; i++) {
-                            g.DrawEllipse(penPoint, (int)m_DrawPoints[i].X - 4, (int)m_DrawPoints[i].Y - 4, 8, 8);
+                            g.DrawEllipse(penPoint, m_DrawPoints[i].X - 4, m_DrawPoints[i].Y - 4, 8, 8);
                         }
                     }
 
@@ -216,13 +216,13 @@ namespace iSelected
                             // The start vertex is drawn larger (12 pixels), because clicking near
                             // it closes the polygon.
                             Point posS = m_pictureBox.Image2ScreenPos(m_DrawLines[0]);
-                            g.FillEllipse(Brushes.Yellow, (int)posS.X - (6), (int)posS.Y - (6), 12, 12);
-                            g.DrawEllipse(pen, (int)posS.X - 6, (int)posS.Y - 6, 12, 12);
+                            g.FillEllipse(Brushes.Yellow, posS.X - (6), posS.Y - (6), 12, 12);
+                            g.DrawEllipse(pen, posS.X - 6, posS.Y - 6, 12, 12);
                         }
                         // Starts at 1 because vertex 0 already has its larger marker.
                         for (int i = 1; i < m_DrawLines.Count; i++) {
                             Point pos = m_pictureBox.Image2ScreenPos(m_DrawLines[i]);
-                            g.DrawEllipse(pen, (int)pos.X - 4, (int)pos.Y - 4, 8, 8);
+                            g.DrawEllipse(pen, pos.X - 4, pos.Y - 4, 8, 8);
                         }
                     }
                 }
@@ -289,7 +289,7 @@ namespace iSelected
             Point[] points = new Point[m_DrawLines.Count];
             for (int i = 0; i < m_DrawLines.Count; i++)
             {
-                points[i] = new System.Drawing.Point((int)m_DrawLines[i].X, (int)m_DrawLines[i].Y);
+                points[i] = new System.Drawing.Point(m_DrawLines[i].X, m_DrawLines[i].Y);
             }
             Bitmap bmp = new Bitmap(w, h);
             using (Graphics g = Graphics.FromImage(bmp))

@@ -383,7 +383,7 @@ namespace mibeVio
                 return;
 
             //マスク処理
-            if ((object)colMaskImage != null)
+            if (colMaskImage != null)
             {
                 // Pixels where the mask is pure black in channels 0–2 take the pen colour. Because
                 // the pen is always white (255,255,255) or black (0,0,0), the channel order does

@@ -415,7 +415,7 @@ namespace mibeVio
                 if (thumbClickedMax)
                 {
                     // Mouse X divided by tick spacing, truncated, e.g. X 70 at 22.11 gives tick 3.
-                    this.currentTickPositionMax = (int)((float)e.Location.X / (float)tickSpace);
+                    this.currentTickPositionMax = (int)((float)e.Location.X / tickSpace);
                     
                     if (currentTickPositionMax >= (this.numberTicks))
                     {
@@ -447,7 +447,7 @@ namespace mibeVio
                 // Hover states are refreshed only when the min thumb is not being dragged.
                 if (thumbClickedMin)
                 {
-                    this.currentTickPositionMin = (int)((float)e.Location.X / (float)tickSpace);
+                    this.currentTickPositionMin = (int)((float)e.Location.X / tickSpace);
 
                     if (currentTickPositionMin >= (this.numberTicks))
                     {

@@ -412,7 +412,7 @@ namespace mibeVio
                 for (int www = (int)x0; www <= x1; www++)
                 {
                     double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                    ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                    ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                 }
                 return;
             }
@@ -437,7 +437,7 @@ namespace mibeVio
                 int sss = (int)(513 * m_ImageScale);
                 for (int pp = 0; pp < maxWW; pp++)
                 {
-                    int www = (int)(pp);
+                    int www = (pp);
                     int tt1 = (int)newSpline.value(pp);
                     if (double.IsInfinity(tt1))
                     {
@@ -809,7 +809,7 @@ namespace mibeVio
                 for (int www = (int)x0; www <= x1; www++)
                 {
                     double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                    ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                    ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                 }
                 return;
             }
@@ -832,7 +832,7 @@ namespace mibeVio
 
                 for (int pp = 0; pp < maxWW; pp++)
                 {
-                    int www = (int)(pp);
+                    int www = (pp);
                     int tt1 = (int)newSpline.value(pp);
                     if (double.IsInfinity(tt1))
                     {
@@ -1106,11 +1106,11 @@ namespace mibeVio
                         // its default row 512 gives 0 and row 257 gives 255. Columns outside a
                         // curve's span keep 0, which leaves that factor at 1.
                         if (i >= min2 && i < max2)
-                            tone0 = (float)(255.0 - (ptImageLine2[index][(int)((i - min2) * m_ImageScale)].Y / (double)m_ImageScale - 256.0 - 1.0));
+                            tone0 = (float)(255.0 - (ptImageLine2[index][(int)((i - min2) * m_ImageScale)].Y / m_ImageScale - 256.0 - 1.0));
                         // tone1 is the first curve's row itself, 0..255 in table units; its
                         // default row 0 gives 0.
                         if (i >= min && i < max)
-                            tone1 = (float)(ptImageLine[index][(int)((i - min) * m_ImageScale)].Y / (double)m_ImageScale);
+                            tone1 = (float)(ptImageLine[index][(int)((i - min) * m_ImageScale)].Y / m_ImageScale);
                         for (j = 0; j < height; j++)
                         {
                             // Both factors carry the pixel value v, so for v >= 0 this is
@@ -1178,7 +1178,7 @@ namespace mibeVio
                     for (int www = (int)x0; www <= x1; www++)
                     {
                         double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                        ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                        ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                     }
                 }
                 else
@@ -1186,7 +1186,7 @@ namespace mibeVio
                     for (int www = (int)x0; www <= x1; www++)
                     {
                         double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                        ptImageLine2[selectIndex].Add(new PointF((int)www, (float)yy));
+                        ptImageLine2[selectIndex].Add(new PointF(www, (float)yy));
                     }
                 }
                 return;
@@ -1213,7 +1213,7 @@ namespace mibeVio
 
                     for (int pp = 0; pp < maxWW; pp++)
                     {
-                        int www = (int)(pp);
+                        int www = (pp);
                         int tt1 = (int)newSpline.value(pp);
                         if (double.IsInfinity(tt1))
                         {
@@ -1248,7 +1248,7 @@ namespace mibeVio
 
                     for (int pp = 0; pp < maxWW; pp++)
                     {
-                        int www = (int)(pp);
+                        int www = (pp);
                         int tt1 = (int)newSpline.value(pp);
                         if (double.IsInfinity(tt1))
                         {
@@ -1710,7 +1710,7 @@ namespace mibeVio
                 for (int www = (int)x0; www <= x1; www++)
                 {
                     double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                    ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                    ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                 }
                 return;
             }
@@ -1733,7 +1733,7 @@ namespace mibeVio
                 int sss = (int)(256 * m_ImageScale);
                 for (int pp = 0; pp < maxWW; pp++)
                 {
-                    int www = (int)(pp);
+                    int www = (pp);
                     int tt1 = (int)newSpline.value(pp);
                     if (double.IsInfinity(tt1))
                     {
@@ -2666,7 +2666,7 @@ namespace mibeVio
                     for (int www = (int)x0; www <= x1; www++)
                     {
                         double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                        ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                        ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                     }
                 }
                 else
@@ -2674,7 +2674,7 @@ namespace mibeVio
                     for (int www = (int)x0; www <= x1; www++)
                     {
                         double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                        ptImageLine2[selectIndex].Add(new PointF((int)www, (float)yy));
+                        ptImageLine2[selectIndex].Add(new PointF(www, (float)yy));
                     }
                 }
                 return;
@@ -2700,7 +2700,7 @@ namespace mibeVio
 
                     for (int pp = 0; pp < maxWW; pp++)
                     {
-                        int www = (int)(pp);
+                        int www = (pp);
                         int tt1 = (int)newSpline.value(pp);
                         if (double.IsInfinity(tt1))
                         {
@@ -2734,7 +2734,7 @@ namespace mibeVio
 
                     for (int pp = 0; pp < maxWW; pp++)
                     {
-                        int www = (int)(pp);
+                        int www = (pp);
                         int tt1 = (int)newSpline.value(pp);
                         if (double.IsInfinity(tt1))
                         {
@@ -3188,7 +3188,7 @@ namespace mibeVio
                 for (int www = (int)x0; www <= x1; www++)
                 {
                     double yy = (y1 - y0) * (www - x0) / (x1 - x0) + y0;
-                    ptImageLine[selectIndex].Add(new PointF((int)www, (float)yy));
+                    ptImageLine[selectIndex].Add(new PointF(www, (float)yy));
                 }
                 return;
             }
@@ -3209,7 +3209,7 @@ namespace mibeVio
                 int sss = (int)(257 * m_ImageScale);
                 for (int pp = 0; pp < maxWW; pp++)
                 {
-                    int www = (int)(pp);
+                    int www = (pp);
                     int tt1 = (int)newSpline.value(pp);
                     if (double.IsInfinity(tt1))
                     {
@@ -4136,7 +4136,7 @@ namespace mibeVio
                     // under a quarter of it. For a displayed height of 400, yScale is 0.390625 and
                     // 255 ends about 99.6 pixels from the midline.
                     double yHelf = (double)(yMax / 2.0);
-                    double yScale = (double)yHelf / 512.0;
+                    double yScale = yHelf / 512.0;
 
                     iImage tempImage = iImageUtils.Transform(m_colorOutputImage);//転置
                     int dataMin, dataMax;
@@ -4166,7 +4166,7 @@ namespace mibeVio
                             waveformOrigin[k][j] = new float[width];
                         }
                     }
-                    int hHelf = (int)(height / 2);
+                    int hHelf = (height / 2);
                     // Reading sequentially from plane dataMin relies on the transposed copy
                     // holding each original column as one run of height values. For each column,
                     // the first hHelf values and the remaining ones are clamped to 0..255 and

@@ -316,8 +316,8 @@ namespace mibeVio {
                     hs += spData[1][j][i];
                 }
                 // With loop 1 this average is just that single channel.
-                m_SpData[0][0][i] = (float)s / colors;
-                m_SpData[1][0][i] = (float)hs / colors;
+                m_SpData[0][0][i] = s / colors;
+                m_SpData[1][0][i] = hs / colors;
             }
             //もし、RGBなら各成分の値もコピーする
             if(loop > 1) {

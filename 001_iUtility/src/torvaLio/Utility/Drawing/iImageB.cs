@@ -346,7 +346,7 @@ namespace torvaLio.Utility.Drawing {
 		public virtual Bitmap GetOneRgbBitmap(int index) {
 			iImageRgb picDat = ToRgb();
 			if (picDat == null) return null;
-			return (Bitmap)picDat.GetOneRgbBitmap(index, true);
+			return picDat.GetOneRgbBitmap(index, true);
 		}
 		// -------------------------------------------------------------------------
 		public virtual Bitmap GetOneRgbBitmap(int index, bool alpha) {
