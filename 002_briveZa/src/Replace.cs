@@ -169,9 +169,7 @@ namespace briveZa
                 }
             }
 
-            Bitmap tmpBm = BmpConvert.Byte2Bitmap(map.m_width, map.m_height, srcPic);
-
-            return (tmpBm);
+            return BmpConvert.Byte2Bitmap(map.m_width, map.m_height, srcPic);
 
         }
 
@@ -214,9 +212,7 @@ namespace briveZa
                 }
             }
 
-            Bitmap tmpBm = BmpConvert.Byte2Bitmap(image_width, image_height, srcPic);
-
-            return (tmpBm);
+            return BmpConvert.Byte2Bitmap(image_width, image_height, srcPic);
 
         }
 
@@ -516,9 +512,7 @@ namespace briveZa
         public Map<byte> NewImage(byte[] bySrc, int width, int height, byte[] byTex, int t_width, int t_height)
         {
 
-            Map<byte> pData = new Map<byte>(width, height, 8);
-
-            return (pData);
+            return new Map<byte>(width, height, 8);
         }
 
         /// <summary>
@@ -541,8 +535,7 @@ namespace briveZa
                 }
             }
 
-            Bitmap tmpBm = BmpConvert.Byte2Bitmap(map.m_width, map.m_height, srcPic);
-            return (tmpBm);
+            return BmpConvert.Byte2Bitmap(map.m_width, map.m_height, srcPic);
 
         }
         public Bitmap GetImage(byte[, ,] map)
@@ -565,8 +558,7 @@ namespace briveZa
                 }
             }
 
-            Bitmap tmpBm = BmpConvert.Byte2Bitmap(image_width, image_height, srcPic);
-            return (tmpBm);
+            return BmpConvert.Byte2Bitmap(image_width, image_height, srcPic);
 
         }
         public Bitmap GetImage()

@@ -127,8 +127,7 @@ namespace briveZa
             int newW = (int)( img.Width * scale );
             int newH = (int)( img.Height * scale );
 
-            Bitmap thumbnail = new Bitmap( img, newW, newH );
-            return  thumbnail;
+            return new Bitmap( img, newW, newH );
         }
 
         /// <summary>

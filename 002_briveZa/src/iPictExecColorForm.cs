@@ -239,9 +239,7 @@ namespace briveZa
         /// </summary>
         public iImage MurginCut()
         {
-            iImage ret = null;
-
-            return ret;
+            return null;
         }
 
         /// <summary>

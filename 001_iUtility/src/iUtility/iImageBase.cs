@@ -954,8 +954,7 @@ namespace iUtility
 					// Plane-major layout: every channel is a full Width*Height plane. Example: in
 					// a 10x10 image, (x=3, y=2, d=1) is 100 + 23 = 123.
 					int index = myWidth * myHeight * d + (myWidth * y + x);
-					float v = myData[index];
-					return v;
+					return myData[index];
 				}
 				catch(IndexOutOfRangeException e) {
 					throw e;
@@ -984,8 +983,7 @@ namespace iUtility
 					// Indexes into the first plane only; on multi-channel images this reads
 					// channel 0.
 					int index = myWidth * y + x;
-					float v = myData[index];
-					return v;
+					return myData[index];
 				}
 				catch(IndexOutOfRangeException e) {
 					throw e;

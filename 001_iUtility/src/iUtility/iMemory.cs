@@ -20,9 +20,7 @@ namespace iUtility
         // 1次元分の記憶領域を確保する
         public static T[] CreateMemory<T>(int a)
         {
-            T[] array = new T[a];
-
-            return array;
+            return new T[a];
         }
 
         ///<summary>

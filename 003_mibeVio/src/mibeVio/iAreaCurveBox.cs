@@ -3804,8 +3804,7 @@ namespace mibeVio
             // screen x 140 gives image x 200.
             x -= m_rectDraw.X;
             y -= m_rectDraw.Y;
-            Point pt = new Point((int)(x / m_ImageScale), (int)(y / m_ImageScale));
-            return pt;
+            return new Point((int)(x / m_ImageScale), (int)(y / m_ImageScale));
         }
         /// <summary>
         /// スクリーンの座標をイメージ座標にして返します。

@@ -96,10 +96,9 @@ namespace mibeVio
             // becomes 10. The int cast truncates toward zero, so -1.5 becomes -1.
             x = x - m_rectDraw.X;
             y = y - m_rectDraw.Y;
-            Point pt = new Point(
+            return new Point(
                 (int)( ( x/ m_ImageScale) ), 
                 (int)( ( y/ m_ImageScale) ) );
-            return pt;
         }
         public Point Screen2ImagePos( Point pt )
         {

@@ -408,8 +408,7 @@ namespace mibeVio
 			// The offset is removed first and then divided by the scale. The cast truncates toward
 			// zero, so a point less than one image pixel left of or above the image still maps to
 			// 0. For example, with X=50 and scale 2, screen x=71 maps to image x=10.
-			Point dispPt = new Point( (int)( x / m_ImageScale ), (int)( y / m_ImageScale ) );
-			return dispPt;
+			return new Point( (int)( x / m_ImageScale ), (int)( y / m_ImageScale ) );
 		}
 
 		public Point	Screen2ImagePos( Point pt )
