@@ -734,7 +734,7 @@ namespace briveZa {
 			if (FCurrentLine == -1) {
 				for (int i = 0; i < 4; i++) {
 					for (int j = 0; j < 3; j++) {
-						if (e.X > FPointDrawLine[i][j].X + offsetX[i, j] && e.X < FPointDrawLine[i][j].X + offsetX[i, j] + WM_CLOSE && e.Y > FPointDrawLine[i][j].Y + offsetY[i, j] && e.Y < FPointDrawLine[i][j].Y + offsetY[i, j] + WM_CLOSE) {
+						if (e.X > FPointDrawLine[i][j].X + offsetX[i, j] && e.X < FPointDrawLine[i][j].X + offsetX[i, j] + LINE_HANDLE_SIZE && e.Y > FPointDrawLine[i][j].Y + offsetY[i, j] && e.Y < FPointDrawLine[i][j].Y + offsetY[i, j] + LINE_HANDLE_SIZE) {
 							FPointDiff = new Point(FPointDrawLine[i][j].X - e.X, FPointDrawLine[i][j].Y - e.Y);
 							FPointDown = new Point(e.X, e.Y);
 							FCurrentLine = i;
@@ -749,7 +749,7 @@ namespace briveZa {
 				}
 			} else {
 				for (int i = 0; i < 3; i++) {
-					if (e.X > FPointDrawLine[FCurrentLine][i].X + offsetX[FCurrentLine, i] && e.X < FPointDrawLine[FCurrentLine][i].X + offsetX[FCurrentLine, i] + WM_CLOSE && e.Y > FPointDrawLine[FCurrentLine][i].Y + offsetY[FCurrentLine, i] && e.Y < FPointDrawLine[FCurrentLine][i].Y + offsetY[FCurrentLine, i] + WM_CLOSE) {
+					if (e.X > FPointDrawLine[FCurrentLine][i].X + offsetX[FCurrentLine, i] && e.X < FPointDrawLine[FCurrentLine][i].X + offsetX[FCurrentLine, i] + LINE_HANDLE_SIZE && e.Y > FPointDrawLine[FCurrentLine][i].Y + offsetY[FCurrentLine, i] && e.Y < FPointDrawLine[FCurrentLine][i].Y + offsetY[FCurrentLine, i] + LINE_HANDLE_SIZE) {
 						FPointDiff = new Point(FPointDrawLine[FCurrentLine][i].X - e.X, FPointDrawLine[FCurrentLine][i].Y - e.Y);
 						FPointDown = new Point(e.X, e.Y);
 

@@ -17,14 +17,12 @@ namespace briveZa
 
         protected override bool ProcessKeyPreview(ref Message m)
         {
-            // Only on tab index 2 does holding the key swap the binarised view for the original.
+            // Only on tab index 2 does holding Shift swap the binarised view for the original.
             // Releasing the key swaps them back. ShiftLock turns the peek off.
             if (this.tbcMain.SelectedIndex == 2)
             {
-                // This compares the key code carried in WParam with the WM_CLOSE constant, and
-                // m.Msg is checked for key down or up below. The key that is tested is therefore
-                // whichever virtual-key code equals that constant's value.
-                if ((int)m.WParam == WM_CLOSE)
+                // WParam carries the key code, and m.Msg is checked for key down or up below.
+                if ((int)m.WParam == (int)Keys.ShiftKey)
                 {
                     if (!FBinaryForm.ShiftLock)
                     {

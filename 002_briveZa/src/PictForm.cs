@@ -26,7 +26,7 @@ namespace briveZa
 		const int	BEZIER_SIZE = 4;
 		const int	BEZIER_SIZE2 = (BEZIER_SIZE / 2);
 
-		const int	WM_CLOSE	= 0x0010;
+		const int	LINE_HANDLE_SIZE	= 16;
 
 		bool FImageSelect;
 		bool FCornerDown;
