@@ -112,30 +112,30 @@ namespace briveZa
         #region "Win32"
         protected override void WndProc(ref Message m)
         {
-            // 0x112 is WM_SYSCOMMAND. The low four bits of wParam are used by the system and are
-            // masked off before the command is compared.
-            if (m.Msg == 0x112)
+            // The low four bits of wParam are used by the system and are masked off before the
+            // command is compared.
+            if (m.Msg == SYSCOMMAND)
             {
                 int wParam = (m.WParam.ToInt32() & 0xFFF0);
                 switch (wParam)
                 {
-                    // Minimize and maximize (0xF020 and 0xF030) record the normal bounds first.
+                    // Minimize and maximize record the normal bounds first.
                     // Restore can then put them back and FormClosing can save them while
                     // maximized.
-                    case 0xF020:
+                    case MINIMIZE:
                         if (this.WindowState != FormWindowState.Maximized)
                         {
                             this.FRestoreAreaWindowPosition = this.Location;
                             this.FRestoreAreaWindowSize = this.Size;
                         }
                         break;
-                    case 0xF030:
+                    case MAXIMIZE:
                         this.FRestoreAreaWindowPosition = this.Location;
                         this.FRestoreAreaWindowSize = this.Size;
                         break;
-                    // On restore (0xF120), the default handling runs first. The recorded bounds
+                    // On restore, the default handling runs first. The recorded bounds
                     // are applied afterwards so that they win.
-                    case 0xF120:
+                    case RESTORE:
                         base.WndProc(ref m);  // WndProcメソッドを呼ぶ
                         this.Location = this.FRestoreAreaWindowPosition;
                         this.Size = this.FRestoreAreaWindowSize;
@@ -152,10 +152,9 @@ namespace briveZa
         {
             if (this.tbcMain.SelectedIndex == 2)
             {
-                // 0x10 is also the virtual-key code of Shift. On the binary tab, holding Shift
-                // shows the original image in place of the binary one unless the binary form has
-                // Shift lock on.
-                if ((int)m.WParam == WM_CLOSE)
+                // On the binary tab, holding Shift shows the original image in place of the binary
+                // one unless the binary form has Shift lock on.
+                if ((int)m.WParam == (int)Keys.ShiftKey)
                 {
                     if (!this.FBinaryForm.ShiftLock)
                     {

@@ -184,7 +184,7 @@ namespace briveZa
         {
             // WM_SYSCOMMAND. The system uses the low four bits of WParam, so they are masked off
             // before comparing with the command codes below.
-            if (m.Msg == 0x0112)            //WM_SYSCOMMAND
+            if (m.Msg == iWM.SYSCOMMAND)
             {
                 // Check your window state here
                 int sCmd = m.WParam.ToInt32() & 0xfff0;
@@ -193,21 +193,21 @@ namespace briveZa
                     // Minimize and maximize keep the normal bounds first, because Location and
                     // Size give the minimized or maximized bounds afterwards. FormClosing saves
                     // these kept bounds when the window is left maximized.
-                    case 0xF020:  //0xF020=minimize
+                    case iSC.MINIMIZE:
                         if (WindowState != FormWindowState.Maximized)
                         {
                             m_RestoreExecWindowPosition = Location;
                             m_RestoreExecWindowSize = Size;
                         }
                         break;
-                    case 0xF030:  //0xF030=maximize
+                    case iSC.MAXIMIZE:
                         m_RestoreExecWindowPosition = Location;
                         m_RestoreExecWindowSize = Size;
                         break;
                     // Restore lets the base handler change the window state first and then puts
                     // back the kept bounds, so the kept bounds win over whatever the state change
                     // applies.
-                    case 0xF120:    //0xF120=restore
+                    case iSC.RESTORE:
                         base.WndProc(ref m);
                         Location = m_RestoreExecWindowPosition;
                         Size = m_RestoreExecWindowSize;

@@ -79,9 +79,9 @@ namespace briveZa
 
         protected override void WndProc(ref Message m)
         {
-            // 0x112 is WM_SYSCOMMAND. The low four bits of its wParam are used by the system, so
-            // they are masked off before comparing with the SC_ codes.
-            if (m.Msg == 0x112) //WM_SYSCOMMAND
+            // The low four bits of WM_SYSCOMMAND's wParam are used by the system, so they are
+            // masked off before comparing with the SC_ codes.
+            if (m.Msg == iWM.SYSCOMMAND)
             {
                 int wParam = m.WParam.ToInt32() & 0xFFF0;
 
@@ -90,11 +90,11 @@ namespace briveZa
                     // Before maximizing or minimizing, the current normal bounds are saved.
                     // FormClosing stores these bounds instead of the maximized ones, and
                     // SC_RESTORE puts them back.
-                    case 0xF030://SC_MAXIMIZE
+                    case iSC.MAXIMIZE:
                         m_RestoreExecWindowPosition = this.Location;
                         m_RestoreExecWindowSize = this.Size;
                         break;
-                    case 0xF020://SC_MINIMIZE
+                    case iSC.MINIMIZE:
                         if (this.WindowState != FormWindowState.Maximized)
                         {
                             m_RestoreExecWindowPosition = this.Location;
@@ -104,7 +104,7 @@ namespace briveZa
                     // The base handler runs first so the window has left the maximized or
                     // minimized state. Only then are the saved bounds applied; setting them
                     // earlier would be overridden by the restore.
-                    case 0xF120://SC_RESTORE
+                    case iSC.RESTORE:
                         base.WndProc(ref m);
                         this.Location = m_RestoreExecWindowPosition;
                         this.Size = m_RestoreExecWindowSize;

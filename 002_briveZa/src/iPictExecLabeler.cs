@@ -66,23 +66,23 @@ namespace briveZa
       // maximize or minimize, the normal bounds are saved. Restore lets the base handler run first
       // and then puts back those saved bounds, returning early so the base handler does not run
       // twice.
-      if (m.Msg == 0x0112) // WM_SYSCOMMAND
+      if (m.Msg == iWM.SYSCOMMAND)
       {
         int wParam = (m.WParam.ToInt32() & 0xFFF0);
         switch (wParam)
         {
-          case 0xF030: // Maximize event - SC_MAXIMIZE from Winuser.h
+          case iSC.MAXIMIZE:
             FRestoreLabelerWindowPosition = Location;
             FRestoreLabelerWindowSize =     Size;
             break;
-          case 0xF020: // Minimize event - SC_MINIMIZE from Winuser.h
+          case iSC.MINIMIZE:
             if (WindowState != FormWindowState.Maximized)
             {
               FRestoreLabelerWindowPosition = Location;
               FRestoreLabelerWindowSize =     Size;
             }
             break;
-          case 0xF120: // Restore event - SC_RESTORE from Winuser.h
+          case iSC.RESTORE:
             base.WndProc(ref m);
             Location = FRestoreLabelerWindowPosition;
             Size =     FRestoreLabelerWindowSize;
@@ -105,17 +105,16 @@ namespace briveZa
     {
       if(tbcMain.SelectedIndex == 2)
       {
-        // Tab 2 is the binary tab. WParam 0x10 is the Shift virtual key, and messages 0x0100 and
-        // 0x0101 are key down and key up. Holding Shift shows the original image in place of the
+        // Tab 2 is the binary tab. Holding Shift shows the original image in place of the
         // binary one, unless the binary tool has shift lock on.
-        if ((int)m.WParam == 0x0010 && FBinaryForm.ShiftLock == false)
+        if ((int)m.WParam == (int)Keys.ShiftKey && FBinaryForm.ShiftLock == false)
         {
-          if (m.Msg == 0x0100)
+          if (m.Msg == iWM.KEYDOWN)
           {
             ipbBinaryOriginal.Visible = true;
             ipbBinaryImage.Visible    = false;
           }
-          else if (m.Msg == 0x0101)
+          else if (m.Msg == iWM.KEYUP)
           {
             ipbBinaryOriginal.Visible = false;
             ipbBinaryImage.Visible    = true;

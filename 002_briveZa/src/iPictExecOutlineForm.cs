@@ -80,7 +80,7 @@ namespace briveZa
             {
                 // When ShiftLock is on, the original image is already forced visible, so the Shift
                 // key is ignored and its release cannot hide the original.
-                if ((int)m.WParam == 0x0010 && !ShiftLock)    // Shiftキー
+                if ((int)m.WParam == (int)Keys.ShiftKey && !ShiftLock)    // Shiftキー
                 {
                     if (m.Msg == WM_KEYDOWN)
                     {

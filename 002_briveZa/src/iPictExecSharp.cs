@@ -984,19 +984,19 @@ namespace briveZa
             // are just two tabs and this branch never runs.
             if (tbcMain.SelectedIndex == 2)
             {
-                // 256 and 257 are WM_KEYDOWN and WM_KEYUP. Holding Shift swaps the two overlapping
-                // binary-tab boxes, showing ipbBinaryOriginal while the key is down. This is
-                // skipped while the binary tool window has ShiftLock set.
+                // Holding Shift swaps the two overlapping binary-tab boxes, showing
+                // ipbBinaryOriginal while the key is down. This is skipped while the binary tool
+                // window has ShiftLock set.
                 if (m.WParam == (IntPtr)Keys.ShiftKey)
                 {
                     if (m_binaryForm.ShiftLock == false)
                     {
-                        if (m.Msg == 256)
+                        if (m.Msg == iWM.KEYDOWN)
                         {
                             ipbBinaryOriginal.Visible = true;
                             ipbBinaryImage.Visible = false;
                         }
-                        else if (m.Msg == 257)
+                        else if (m.Msg == iWM.KEYUP)
                         {
                             ipbBinaryOriginal.Visible = false;
                             ipbBinaryImage.Visible = true;
@@ -1006,7 +1006,7 @@ namespace briveZa
 
                 // Enter fills the selection on whichever box is visible, so a selection drawn in
                 // the Shift view can be committed as well.
-                if (m.WParam == (IntPtr)Keys.Enter && m.Msg == 256)
+                if (m.WParam == (IntPtr)Keys.Enter && m.Msg == iWM.KEYDOWN)
                 {
                     KeyDownEnter(ipbBinaryOriginal.Visible ? ipbBinaryOriginal : ipbBinaryImage);
                 }

@@ -920,14 +920,13 @@ namespace mibeVio
 
 		protected override bool ProcessKeyPreview(ref Message m)
 		{
-			// 0x100 and 0x101 are WM_KEYDOWN and WM_KEYUP. The base call still runs so normal key
-			// handling goes on.
-			if( m.Msg == 0x100 )
+			// The base call still runs so normal key handling goes on.
+			if( m.Msg == iUtility.iWM.KEYDOWN )
 			{
 				KeyEventArgs e = new KeyEventArgs( (Keys)m.WParam.ToInt32() );
 				m_selecteds[(int)m_currentSelectType].KeyDown(e);
 			}
-			else if( m.Msg == 0x101 )
+			else if( m.Msg == iUtility.iWM.KEYUP )
 			{
 				KeyEventArgs e = new KeyEventArgs( (Keys)m.WParam.ToInt32() );
 				m_selecteds[(int)m_currentSelectType].KeyUp(e);
