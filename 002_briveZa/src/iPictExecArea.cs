@@ -188,7 +188,7 @@ namespace briveZa
         private iImage FLineRootingImage;
         private bool FRootingClick = false;
 
-        private int FPhase = 0;     //[TR000027]add
+        private int FPhase = 0;
 
         private iPictExecAreaList FListForm = null;
         private iPictExecAreaList2 FListForm2 = null;
@@ -424,7 +424,7 @@ namespace briveZa
                 this.FToolForm.ShowInTaskbar = false;
                 this.ChildAdd(this.FToolForm);
 
-                //[TR000037]add ﾒｲﾝｳｨﾝﾄﾞｳとの位置関係の確定
+                //ﾒｲﾝｳｨﾝﾄﾞｳとの位置関係の確定
                 Rectangle winRect = Screen.PrimaryScreen.Bounds;
                 // The main window and the binary form are centred side by side, and the main
                 // window and the list are centred stacked. For example, on a 1920 × 1080 screen,
@@ -979,7 +979,6 @@ namespace briveZa
                     }
                 }
             }
-            //[TR000027]add
             else if (FType == iEnum.PictAreaType.SP)
             {
                 Point imgPt = ipbOutputImage.Screen2ImagePos(e.X, e.Y);
@@ -1107,7 +1106,6 @@ namespace briveZa
                     }
                 }
             }
-            //[TR000039]add
             else if (FType == PictAreaType.FR)
             {
                 // In Free modes, pressing on the image starts phase 0. In phase 0, only clearing
@@ -1610,7 +1608,6 @@ namespace briveZa
                 return;
             }
 
-            //[TR000027]add
             this.FPhase = 1;
             this.SetLineSelectIndex(-1);
 
@@ -1662,7 +1659,6 @@ namespace briveZa
                 return;
             }
 
-            //[TR000027]add
             this.FPhase = 1;
             this.SetLineSelectIndex(-1);
 
@@ -1697,7 +1693,6 @@ namespace briveZa
             this.FListForm2.InsertProperty(no, p, sumL, cx, cy, centerX, centerY, sumC, this.ipbOutputImage.GetPoints());
         }
 
-        //[TR000027]add
         public void ListEdit()
         {
             if (!FIsPolygon)
@@ -2041,7 +2036,7 @@ namespace briveZa
         #endregion
 
         #region "Reset"
-        //[TR000004]ｻﾌﾞ工程の画像生成
+        //ｻﾌﾞ工程の画像生成
         public void Reset()
         {
             // (-1, -1) marks that no route point has been set.
@@ -2057,7 +2052,7 @@ namespace briveZa
         #endregion   
 
         #region "Original"
-        //[TR000004]ｻﾌﾞ工程の画像生成
+        //ｻﾌﾞ工程の画像生成
         public void Original()
         {
             this.FBGImage = this.FSrcImage;
@@ -2086,7 +2081,7 @@ namespace briveZa
         #endregion
 
         #region "Gray"
-        //[TR000004]ｻﾌﾞ工程の画像生成
+        //ｻﾌﾞ工程の画像生成
         public void Gray()
         {
             this.FBGImage = this.FGrayImage;
@@ -2113,7 +2108,7 @@ namespace briveZa
         #endregion
 
         #region "Binary"
-        //[TR000004]ｻﾌﾞ工程の画像生成
+        //ｻﾌﾞ工程の画像生成
         public void Binary()
         {
             if (FType == iEnum.PictAreaType.SP || FType == iEnum.PictAreaType.QT)
@@ -2143,7 +2138,7 @@ namespace briveZa
         #endregion
 
         #region "AreaPull"
-        //[TR000004]ｻﾌﾞ工程の画像生成
+        //ｻﾌﾞ工程の画像生成
         public void AreaPull()
         {
             // FItemCollection is set only by DataColors. Pulling shows nothing until a list
@@ -2199,7 +2194,6 @@ namespace briveZa
         #endregion
 
         #region "SetRooting"
-        //[TR000004]
         public void SetRooting(Point start, Point end, int thresh)
         {
             this.FRootingClick = false;
@@ -2301,7 +2295,6 @@ namespace briveZa
                 selectColor2[i] = collection[i].SubItems[1].BackColor;
             }
 
-            //[TR000029]add
             for (int i = 0; i < selectList.Length; i++)
             {
                 for (int j = 0; j < FArea.FPropertyList.Count; j++)
@@ -2318,7 +2311,6 @@ namespace briveZa
                 }
             }
 
-            //[TR000022]add
             this.FToolForm.PullButtonEnable(collection.Count > 0);
 
             Bitmap newBmp = outImage.GetBitmap();
@@ -2364,7 +2356,6 @@ namespace briveZa
         }
         #endregion
         #region "ThreshChange"
-        //[TR000004]
         public void ThreshChange(int thresh)
         {
             // Used only between the first and second click. The mask is rebuilt from the grey
@@ -2386,7 +2377,6 @@ namespace briveZa
         }
         #endregion
         #region "BinaryCompute"
-        //[TR000004]
         public void BinaryCompute(int min, int max)
         {
             if (this.ipbInputImage.Image != null)
@@ -2432,7 +2422,6 @@ namespace briveZa
         #endregion
 
         #region "EndFixed"
-        //[TR000004]
         public void EndFixed(bool okcancel)
         {
             // OK gives OK only when an output image exists. Cancel leaves DialogResult as it was
