@@ -561,7 +561,7 @@ namespace briveZa {
 			int width = data.Width;
 			int height = data.Height;
 
-			int[] wolf = new int[width];
+			int[] stretchLengths = new int[width];
 			int maxValue = int.MinValue;
 			if (!FLine[0]) {
 				iCircle ci = new iCircle((float)radius, center.X, center.Y);
@@ -571,7 +571,7 @@ namespace briveZa {
 					if (pp == null) {
 						// A null result or no intersection leaves the column at its full height,
 						// so it is not stretched.
-						wolf[i] = height;
+						stretchLengths[i] = height;
 					}
 					else {
 						if (pp.GetLength(0) > 0) {
@@ -580,20 +580,20 @@ namespace briveZa {
 								// With two intersections the one nearer the middle handle is kept,
 								// which is the arc the user drew.
 								float result = Math.Abs(FPointLine[0][1].Y - pp[0].Y) < Math.Abs(FPointLine[0][1].Y - pp[1].Y) ? pp[0].Y : pp[1].Y;
-								wolf[i] = (int)(height - result);
+								stretchLengths[i] = (int)(height - result);
 							}
 							// } 하나라면
 							else {
-								wolf[i] = (int)(height - pp[0].Y);
+								stretchLengths[i] = (int)(height - pp[0].Y);
 							}
 						}
 						else {
-							wolf[i] = height;
+							stretchLengths[i] = height;
 						}
 					}
 					// 가장 가로폭.
-					if (maxValue < wolf[i])
-						maxValue = wolf[i];
+					if (maxValue < stretchLengths[i])
+						maxValue = stretchLengths[i];
 				}
 			}
 			else {
@@ -601,10 +601,10 @@ namespace briveZa {
 					Point left = new Point(i, 0);
 					Point right = new Point(i, height);
 					Point tang = intersectionTo(line[0], line[2], left, right);
-					wolf[i] = (height - tang.Y);
+					stretchLengths[i] = (height - tang.Y);
 					// 가장 가로폭.
-					if (maxValue < wolf[i])
-						maxValue = wolf[i];
+					if (maxValue < stretchLengths[i])
+						maxValue = stretchLengths[i];
 				}
 			}
 
@@ -628,10 +628,10 @@ namespace briveZa {
 						// The value is clamped to 0..255 and truncated to a byte before it is
 						// stored as a float.
 						dest2[i, j, w] = (float)(byte)Math.Max(0, Math.Min(byte.MaxValue, (int)convValue));
-						// Each column is stretched so that its wolf[i] output rows cover the whole
-						// source height; a height of 100 with wolf 50 steps by 2. A zero wolf[i]
+						// Each column is stretched so that its stretchLengths[i] output rows cover the whole
+						// source height; a height of 100 with stretchLengths 50 steps by 2. A zero stretchLengths[i]
 						// makes the step infinite.
-						locationY += (double)height / (double)wolf[i];
+						locationY += (double)height / (double)stretchLengths[i];
 					}
 				}
 
@@ -663,7 +663,7 @@ namespace briveZa {
 			int width = data.Width;
 			int height = data.Height;
 
-			int[] wolf = new int[width];
+			int[] stretchLengths = new int[width];
 			int maxValue = int.MinValue;
 			if (!FLine[1]) {
 				iCircle ci = new iCircle((float)radius, center.X, center.Y);
@@ -671,7 +671,7 @@ namespace briveZa {
 					iLine ln = new iLine(-1, 0, i);
 					PointF[] pp = ci.intersectionByLine(ln);
 					if (pp == null) {
-						wolf[i] = height;
+						stretchLengths[i] = height;
 					}
 					else {
 						if (pp.GetLength(0) > 0) {
@@ -680,20 +680,20 @@ namespace briveZa {
 								float result = Math.Abs(line[1].Y - pp[0].Y) < Math.Abs(line[1].Y - pp[1].Y) ? pp[0].Y : pp[1].Y;
 								// The south edge lies at the bottom, so the circle's Y itself is
 								// the new column height, with no subtraction from height.
-								wolf[i] = (int)result;
+								stretchLengths[i] = (int)result;
 							}
 							// } 하나라면
 							else {
-								wolf[i] = (int)pp[0].Y;
+								stretchLengths[i] = (int)pp[0].Y;
 							}
 						}
 						else {
-							wolf[i] = height;
+							stretchLengths[i] = height;
 						}
 					}
 					// 가장 가로폭.
-					if (maxValue < wolf[i])
-						maxValue = wolf[i];
+					if (maxValue < stretchLengths[i])
+						maxValue = stretchLengths[i];
 				}
 			}
 			else {
@@ -701,10 +701,10 @@ namespace briveZa {
 					Point left = new Point(i, 0);
 					Point right = new Point(i, height);
 					Point tang = intersectionTo(line[0], line[2], left, right);
-					wolf[i] = tang.Y;
+					stretchLengths[i] = tang.Y;
 					// 가장 가로폭.
-					if (maxValue < wolf[i])
-						maxValue = wolf[i];
+					if (maxValue < stretchLengths[i])
+						maxValue = stretchLengths[i];
 				}
 			}
 
@@ -723,7 +723,7 @@ namespace briveZa {
 					for (int j = 0; j < maxValue; j++) {
 						double convValue = CubicConvolution(tempData, locationY);
 						dest2[i, j, w] = (float)(byte)Math.Max(0, Math.Min(byte.MaxValue, (int)convValue));
-						locationY += (double)height / (double)wolf[i];
+						locationY += (double)height / (double)stretchLengths[i];
 					}
 				}
 
@@ -754,7 +754,7 @@ namespace briveZa {
 
 			// Float widths here are rounded with +0.5 when the maximum is taken in the circle
 			// branch, but truncated in the line branch.
-			float[] wolf = new float[height];
+			float[] stretchLengths = new float[height];
 			int maxValue = int.MinValue;
 			if (!FLine[2]) {
 				iCircle ci = new iCircle((float)radius, center.X, center.Y);
@@ -762,25 +762,25 @@ namespace briveZa {
 					iLine ln = new iLine(0, -1, i);
 					PointF[] pp = ci.intersectionByLine(ln);
 					if (pp == null) {
-						wolf[i] = width;
+						stretchLengths[i] = width;
 					} else {
 						if (pp.GetLength(0) > 0) {
 							// { 두개라면
 							if (pp.GetLength(0) == 2) {
 								float result = Math.Abs(line[1].X - pp[0].X) < Math.Abs(line[1].X - pp[1].X) ? pp[0].X : pp[1].X;
-								wolf[i] = width - result;
+								stretchLengths[i] = width - result;
 							}
 							// } 하나라면
 							else {
-								wolf[i] = width - pp[0].X;
+								stretchLengths[i] = width - pp[0].X;
 							}
 						} else {
-							wolf[i] = width;
+							stretchLengths[i] = width;
 						}
 					}
 					// 가장 세로폭.
-					if (maxValue < wolf[i])
-						maxValue = (int)(wolf[i] + 0.5);
+					if (maxValue < stretchLengths[i])
+						maxValue = (int)(stretchLengths[i] + 0.5);
 				}
 			}
 			else {
@@ -788,10 +788,10 @@ namespace briveZa {
 					Point left = new Point(0, i);
 					Point right = new Point(width, i);
 					Point tang = intersectionTo(line[0], line[2], left, right);
-					wolf[i] = width - tang.X;
+					stretchLengths[i] = width - tang.X;
 					// 가장 세로폭.
-					if (maxValue < wolf[i])
-						maxValue = (int)wolf[i];
+					if (maxValue < stretchLengths[i])
+						maxValue = (int)stretchLengths[i];
 				}
 			}
 
@@ -810,9 +810,9 @@ namespace briveZa {
 					for (int j = 0; j < maxValue; j++) {
 						double convValue = CubicConvolution(tempData, locationX);
 						dest2[j, i, w] = (float)(byte)Math.Max(0, Math.Min(byte.MaxValue, (int)convValue));
-						// Each row's source width is squeezed into wolf[i] output pixels, the
+						// Each row's source width is squeezed into stretchLengths[i] output pixels, the
 						// transpose of the column stretch in LensUpdateImage.
-						locationX += (double)width / (double)wolf[i];
+						locationX += (double)width / (double)stretchLengths[i];
 					}
 				}
 
