@@ -411,7 +411,7 @@ namespace briveZa
 					{
 						// Moving an area point can shift grid points, so in WARP mode all 8 curves
 						// are recomputed afterwards.
-						Func(FAreaPoint, e.X, e.Y);
+						AreaPointMove(FAreaPoint, e.X, e.Y);
 						if (FType == iUtility.iEnum.PictFormType.WARP)
 							for (int i = 0; i < 8; i++)
 								CurveClac(i);

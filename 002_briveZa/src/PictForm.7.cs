@@ -65,7 +65,7 @@ namespace briveZa {
         /// Only the four corner areas 0, 2, 6 and 8 of a 3x3 hit grid move the mesh; edge and
         /// centre areas return without changes.
         /// </summary>
-        private void Func(int Area, int ex, int ey) {
+        private void AreaPointMove(int Area, int ex, int ey) {
 
             // Width and height count grid nodes in FPaintPoint, not image pixels, and both must be
             // at least 2 or the divisions by width - 1 and height - 1 fail.
