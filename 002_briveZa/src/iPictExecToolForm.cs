@@ -68,7 +68,7 @@ namespace briveZa
         //配置用のポイント
         private System.Drawing.Size m_loc = new System.Drawing.Size(0, 0);
 
-        private iPictExecTypes m_extypes;                       //拡張フォームタイプ
+        private iPictExecTypes m_ExecTypes;                       //拡張フォームタイプ
         #endregion
 
         #region マウス用
@@ -558,23 +558,23 @@ namespace briveZa
         /// <summary>フォーム上に作る物を作る（コンストラクト）</summary>
         public void CreateForm(iPictExecTypes exTypes, iEnum.InterfaceType interfaceType)
         {
-            m_extypes = exTypes;
+            m_ExecTypes = exTypes;
 
             // Any image type other than Rgb takes the YCC layouts. sharpType, cast to int, is the
             // outer index into Alpha.
-            if (iEnum.ImageType.Rgb == m_extypes.iType)
+            if (iEnum.ImageType.Rgb == m_ExecTypes.iType)
             {
                 if (iEnum.InterfaceType.Type1 == interfaceType)
-                    CreateSharpRgbToolBox1((int)m_extypes.sharpType);
+                    CreateSharpRgbToolBox1((int)m_ExecTypes.sharpType);
                 else
-                    CreateSharpRgbToolBox2((int)m_extypes.sharpType);
+                    CreateSharpRgbToolBox2((int)m_ExecTypes.sharpType);
             }
             else
             {
                 if (iEnum.InterfaceType.Type1 == interfaceType)
-                    CreateSharpYccToolBox1((int)m_extypes.sharpType);
+                    CreateSharpYccToolBox1((int)m_ExecTypes.sharpType);
                 else
-                    CreateSharpYccToolBox2((int)m_extypes.sharpType);
+                    CreateSharpYccToolBox2((int)m_ExecTypes.sharpType);
             }
 
             //この時点でDockingがOKになることを保証する。
@@ -743,7 +743,7 @@ namespace briveZa
         {
             // Radio buttons in the same container uncheck each other, so this one handler also
             // fires when rbTitle2 is chosen. The enable switch is skipped for PictSharpType.Sy.
-            if (m_extypes.sharpType != iEnum.PictSharpType.Sy)
+            if (m_ExecTypes.sharpType != iEnum.PictSharpType.Sy)
             {
                 if (this.rbTitle1.Checked)
                 {

@@ -30,7 +30,7 @@ namespace briveZa
         /// own family's field; fType comes from the family buttons and bType from the Sharp tab.
         /// Values of other fields stay from earlier choices when it is handed to the owner.
         /// </summary>
-        private iPictExecTypes m_execTyeps = new iPictExecTypes();
+        private iPictExecTypes m_ExecTypes = new iPictExecTypes();
         /// <summary>
         /// One flag per radius box, indexed 0 High, 1 Middle, 2 Low. Enter sets it when it commits
         /// a value, and the Leave that follows clears it.
@@ -119,27 +119,27 @@ namespace briveZa
             if (cbSharp.Checked)
             {
                 cbSharp_CheckedChanged(cbSharp, null);
-                m_execTyeps.fType = PictFamilyType.Sharp;
+                m_ExecTypes.fType = PictFamilyType.Sharp;
             }
             else if (cbColor.Checked)
             {
                 cbColor_CheckedChanged(cbColor, null);
-                m_execTyeps.fType = PictFamilyType.Color;
+                m_ExecTypes.fType = PictFamilyType.Color;
             }
             else if (cbLayer.Checked)
             {
                 cbLayer_CheckedChanged(cbLayer, null);
-                m_execTyeps.fType = PictFamilyType.Layer;
+                m_ExecTypes.fType = PictFamilyType.Layer;
             }
             else if (cbBorder.Checked)
             {
                 cbBorder_CheckedChanged(cbBorder, null);
-                m_execTyeps.fType = PictFamilyType.Border;
+                m_ExecTypes.fType = PictFamilyType.Border;
             }
             else if (cbArea.Checked)
             {
                 cbArea_CheckedChanged(cbArea, null);
-                m_execTyeps.fType = PictFamilyType.Area;
+                m_ExecTypes.fType = PictFamilyType.Area;
             }
             else if (cbForm.Checked)
             {
@@ -147,17 +147,17 @@ namespace briveZa
                 // already run their CheckedChanged handlers. The handler of the checked family is
                 // called again here to show its panel and attach it to panelTab.
                 cbForm_CheckedChanged(cbForm, null);
-                m_execTyeps.fType = PictFamilyType.Form;
+                m_ExecTypes.fType = PictFamilyType.Form;
             }
             else if (cbReplace.Checked)
             {
                 cbReplace_CheckedChanged(cbReplace, null);
-                m_execTyeps.fType = PictFamilyType.Replace;
+                m_ExecTypes.fType = PictFamilyType.Replace;
             }
             // Defaults that match the normal Sharp tab and the RGB PF button.
-            m_execTyeps.bType = PictBinaryType.Normal;
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.PF;
+            m_ExecTypes.bType = PictBinaryType.Normal;
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.PF;
 
             // The Color handlers cast this index straight to ImageType, so the item order RGB,
             // YCC, HSL, XYZ, LAB, CMYK has to follow ImageType's numbering. Index 0 keeps the cast
@@ -189,51 +189,51 @@ namespace briveZa
         {
             // The binary or outline mode comes from the selected Sharp tab, already stored in
             // bType.
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.SG;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.SG;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_PF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.PF;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.PF;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.SC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.SC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_SD_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.SD;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.SD;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_SN_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.SN;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.SN;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_PA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.PA;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.PA;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_RGB_SF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.sharpType = PictSharpType.SF;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.sharpType = PictSharpType.SF;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Sharp Ycc -----------------------------------
@@ -241,51 +241,51 @@ namespace briveZa
         private void btnSP_YCC_SG_Click(object sender, EventArgs e)
         {
             // Same filters as the RGB group, sent with the YCC colour space.
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.SG;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.SG;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_PF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.PF;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.PF;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.SC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.SC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_SD_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.SD;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.SD;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_SN_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.SN;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.SN;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_PA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.PA;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.PA;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSP_YCC_SF_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.sharpType = PictSharpType.SF;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.sharpType = PictSharpType.SF;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Color -----------------------------------
@@ -293,86 +293,86 @@ namespace briveZa
         private void btnCL_ALL_TC_Click(object sender, EventArgs e)
         {
             // The colour space comes from cbColorType, unlike the other families, which fix it.
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.All_TC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.All_TC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_ALL_GM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.All_GM;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.All_GM;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_ALL_LV_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.All_LV;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.All_LV;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_ALL_BL_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.All_BL;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.All_BL;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_ALL_BG_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.All_BG;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.All_BG;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_AREA_TC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Area_TC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Area_TC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_AREA_GM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Area_GM;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Area_GM;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_AREA_LV_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Area_LV;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Area_LV;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_AREA_BL_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Area_BL;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Area_BL;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnCL_AREA_BG_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Area_BG;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Area_BG;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnHistgram_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Histgram;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Histgram;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnSpectrum_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = (ImageType)cbColorType.SelectedIndex;
-            m_execTyeps.colorType = PictColorType.Spectrum;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = (ImageType)cbColorType.SelectedIndex;
+            m_ExecTypes.colorType = PictColorType.Spectrum;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Layer -----------------------------------
@@ -380,132 +380,132 @@ namespace briveZa
         private void btnLY_NL_Click(object sender, EventArgs e)
         {
             // Layer, Border and Area filters are always sent as RGB.
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.layerType = PictLayerType.NL;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.layerType = PictLayerType.NL;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnLY_CH_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.layerType = PictLayerType.CH;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.layerType = PictLayerType.CH;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Border -----------------------------------
 
         private void btnBD_SPD_OC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.SPD_OC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.SPD_OC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_SPD_MC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.SPD_MC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.SPD_MC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_SPD_GR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.SPD_GR;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.SPD_GR;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_SPD_BI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.SPD_BI;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.SPD_BI;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_QLT_OC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.QLT_OC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.QLT_OC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_QLT_MC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.QLT_MC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.QLT_MC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_QLT_GR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.QLT_GR;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.QLT_GR;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnBD_QLT_BI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.borderType = PictBorderType.QLT_BI;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.borderType = PictBorderType.QLT_BI;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Area -----------------------------------
 
         private void btnAR_RGB_GAT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.G_AT;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.G_AT;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_RGB_GMA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.G_MA;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.G_MA;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_RGB_TAT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.T_AT;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.T_AT;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_RGB_TMA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.T_MA;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.T_MA;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_RGB_SP_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.SP;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.SP;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_RGB_QT_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.QT;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.QT;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_FR_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.FR;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.FR;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnAR_FRG_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.areaType = PictAreaType.FR_G;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.areaType = PictAreaType.FR_G;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ Form -----------------------------------
@@ -513,107 +513,107 @@ namespace briveZa
         private void btnFM_WP_Click(object sender, EventArgs e)
         {
             // Every Form filter is sent as YCC, whatever cbColorType holds.
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.WARP;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.WARP;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_SWP_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.SWARP;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.SWARP;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_PS_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.PS;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.PS;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_TX_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.TEX;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.TEX;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_LS1_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.LS1;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.LS1;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_LS2_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.LS2;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.LS2;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_CS_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.CS;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.CS;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_SC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.SC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.SC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_PL_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.PL;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.PL;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_RC_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.RC;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.RC;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_SSO_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.SSO;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.SSO;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_SSI_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.SSI;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.SSI;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_eSA_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.ESA;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.ESA;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_eSM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.ESM;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.ESM;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         private void btnFM_eM_Click(object sender, EventArgs e)
         {
-            m_execTyeps.iType = ImageType.Ycc;
-            m_execTyeps.formType = PictFormType.EM;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.iType = ImageType.Ycc;
+            m_ExecTypes.formType = PictFormType.EM;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
 
         //------------------------------ 編集メニューイベント
@@ -794,20 +794,20 @@ namespace briveZa
                 // the normal page.
                 case 1:
                     tpBinary.Controls.Add(ExecToolSharpPanel);
-                    m_execTyeps.bType = PictBinaryType.Binary;
+                    m_ExecTypes.bType = PictBinaryType.Binary;
                     btnSP_RGB_PA.Visible = true;
                     btnSP_YCC_PA.Visible = true;
                     break;
                 case 2:
                     tpOutLine.Controls.Add(ExecToolSharpPanel);
-                    m_execTyeps.bType = PictBinaryType.Outline;
+                    m_ExecTypes.bType = PictBinaryType.Outline;
                     // The PA buttons are hidden on the outline tab only.
                     btnSP_RGB_PA.Visible = false;
                     btnSP_YCC_PA.Visible = false;
                     break;
                 default:
                     tpNormal.Controls.Add(ExecToolSharpPanel);
-                    m_execTyeps.bType = PictBinaryType.Normal;
+                    m_ExecTypes.bType = PictBinaryType.Normal;
                     btnSP_RGB_PA.Visible = true;
                     btnSP_YCC_PA.Visible = true;
                     break;
@@ -826,17 +826,17 @@ namespace briveZa
             cbForm.Checked = false;
             cb.Checked = true;
             if (cb == cbSharp)
-                m_execTyeps.fType = PictFamilyType.Sharp;
+                m_ExecTypes.fType = PictFamilyType.Sharp;
             else if (cb == cbColor)
-                m_execTyeps.fType = PictFamilyType.Color;
+                m_ExecTypes.fType = PictFamilyType.Color;
             else if (cb == cbLayer)
-                m_execTyeps.fType = PictFamilyType.Layer;
+                m_ExecTypes.fType = PictFamilyType.Layer;
             else if (cb == cbBorder)
-                m_execTyeps.fType = PictFamilyType.Border;
+                m_ExecTypes.fType = PictFamilyType.Border;
             else if (cb == cbArea)
-                m_execTyeps.fType = PictFamilyType.Area;
+                m_ExecTypes.fType = PictFamilyType.Area;
             else if (cb == cbForm)
-                m_execTyeps.fType = PictFamilyType.Form;
+                m_ExecTypes.fType = PictFamilyType.Form;
         }
 
         private void checkedColor(CheckBox cb)
@@ -1050,10 +1050,10 @@ namespace briveZa
         /// </summary>
         private void cbReplace_Click(object sender, EventArgs e)
         {
-            m_execTyeps.fType = PictFamilyType.Replace;
-            m_execTyeps.iType = ImageType.Rgb;
-            m_execTyeps.replaceType = PictReplaceType.NORMAL;
-            ((iPictMainForm)Owner).ShowNextForm(m_execTyeps);
+            m_ExecTypes.fType = PictFamilyType.Replace;
+            m_ExecTypes.iType = ImageType.Rgb;
+            m_ExecTypes.replaceType = PictReplaceType.NORMAL;
+            ((iPictMainForm)Owner).ShowNextForm(m_ExecTypes);
         }
     }
 }
