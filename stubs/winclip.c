@@ -4,7 +4,7 @@
  *   user32:   OpenClipboard, CloseClipboard, EmptyClipboard, SetClipboardData, GetClipboardData,
  *             GetPriorityClipboardFormat, RegisterClipboardFormat
  *   kernel32: GlobalAlloc, GlobalLock, GlobalUnlock, GlobalSize, CopyMemory, RtlMoveMemory
- * The build compiles it into libwinclip.so beside iUtility.dll (001_iUtility/iUtility.csproj), and
+ * The build compiles it into libwinclip.so beside iUtility.dll (iUtility/iUtility.csproj), and
  * iUtility.dll.config maps user32 and kernel32 to it.
  *
  * The clipboard is a folder with one file per format: a registered format is named by its name
