@@ -140,10 +140,7 @@ namespace mibeVio {
 				this.numberTicks = value;
 				// Changing Ticks resets Max to the last tick and pulls Min back into the new range.
 				this.currentTickPositionMax = this.numberTicks - 1;
-				if(this.currentTickPositionMin > this.numberTicks - 1)
-					this.currentTickPositionMin = this.numberTicks - 1;
-				if(this.m_bSection && this.currentTickPositionMin >= this.currentTickPositionMax)
-					this.currentTickPositionMin = this.currentTickPositionMax - 1;
+				this.SetMinValue(this.currentTickPositionMin);
 				// Layout is redone here because tickSpace and both thumb X positions depend on the
 				// tick count.
 				this.SetupTrackBar();
