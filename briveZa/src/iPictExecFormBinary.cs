@@ -252,7 +252,7 @@ namespace briveZa {
 		}
 
 		private void tbData1_KeyDown(object sender, KeyEventArgs e) {
-			int no = DataTextKeyDown(e, 0);
+			DataTextKeyDown(e, 0);
             ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)0, FDataTRB[0].Value, FMin, FMax);
 		}
 
@@ -262,7 +262,7 @@ namespace briveZa {
 		}
 
 		private void tbData2_KeyDown(object sender, KeyEventArgs e) {
-			int no = DataTextKeyDown(e, 1);
+			DataTextKeyDown(e, 1);
             ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)1, FDataTRB[1].Value, FMin, FMax);
 		}
 
@@ -272,7 +272,7 @@ namespace briveZa {
 		}
 
 		private void tbData3_KeyDown(object sender, KeyEventArgs e) {
-			int no = DataTextKeyDown(e, 2);
+			DataTextKeyDown(e, 2);
             ((iPictExecArea)FParent).BinaryChange((iUtility.iEnum.DataNo)2, FDataTRB[2].Value, FMin, FMax);
 		}
 
