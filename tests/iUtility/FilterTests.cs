@@ -176,13 +176,18 @@ namespace Tests.iUtilityTests
             for (int d = 0; d < 3; d++)
                 for (int y = 0; y < 24; y++)
                     for (int x = 0; x < 24; x++) img[x, y, d] = 128 + rnd.Next(-20, 21);
-            // The fast patch-distance table equals the direct sums wherever the filter reads it.
+            // The fast patch-distance table equals the direct sums wherever the filter reads it,
+            // also with a sampling wider than the radius.
             var nl = new iNLMeans(img);
-            float[][] slow = nl.CreateSumData(img, 2, 1), fast = nl.CreateSumData2m(img, 2, 1);
-            for (int y = 3; y < 21; y++)
-                for (int x = 3; x < 21; x++)
-                    for (int j = 0; j < 25; j++)
-                        Assert.True(Math.Abs(slow[y * 24 + x][j] - fast[y * 24 + x][j]) <= 1e-3 * (1 + slow[y * 24 + x][j]), x + "," + y);
+            foreach (var rs in new[] { new[] { 2, 1 }, new[] { 1, 2 } })
+            {
+                float[][] slow = nl.CreateSumData(img, rs[0], rs[1]), fast = nl.CreateSumData2m(img, rs[0], rs[1]);
+                new iNLMeans(new iImage(22, 22, 3)).CreateSumData2m(rs[0], rs[1]);
+                for (int y = 3; y < 21; y++)
+                    for (int x = 3; x < 21; x++)
+                        for (int j = 0; j < slow[0].Length; j++)
+                            Assert.True(Math.Abs(slow[y * 24 + x][j] - fast[y * 24 + x][j]) <= 1e-3 * (1 + slow[y * 24 + x][j]), x + "," + y);
+            }
             var m = new iNLMeansManager(img, 2, 1, new double[] { 4, 8 });
             double v0 = Variance(img, out double m0), v1 = Variance(m[0], out double m1), v2 = Variance(m[1], out double m2);
             // Stronger alpha smooths more; the mean grey stays (plus the code's 0.5 rounding).

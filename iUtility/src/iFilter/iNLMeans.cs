@@ -324,6 +324,7 @@ namespace iFilter
                                     {
                                         for (int x = 0; x <= s_x + sampling; x++)
                                         {
+                                            if (n_y + y >= height || n_x + x >= width) continue;
                                             sumdata[(n_y + y) * width + (n_x + x)][j] += temp;
 
                                         }
@@ -386,6 +387,9 @@ namespace iFilter
                             {
                                 for (int s_x = -sampling; s_x <= sampling; s_x++)
                                 {
+                                    // With sampling above radius the window can reach past the image edge,
+                                    // where there is no pixel to add to.
+                                    if (n_y + s_y + sampling < 0 || n_y + s_y + sampling >= height || n_x + s_x + sampling < 0 || n_x + s_x + sampling >= width) continue;
                                     index_pixcel = (n_y + s_y + sampling) * width + (n_x + s_x + sampling);
                                     //Ｓｕｍｏｆ　ｓｑｕａｒ　ｄｉｆｆｅｒｅｎｃｅ　のＤｉｆｆｒｎｃｅ部分のみ取得
                                     sumdata[index_pixcel][j] += temp;
