@@ -166,6 +166,9 @@ namespace Tests.iUtilityTests
             for (int y = 2; y < 14; y++)
                 for (int x = 1; x < 15; x++)
                     Assert.Equal(x == 7 ? 255f : 0f, e[x, y]);
+            // The overload that hands back its buffers gives the same edge map.
+            new iCunny(img).Create(out _, out _, out _, out _, out byte[] edge);
+            for (int i = 0; i < edge.Length; i++) Assert.Equal(e[i % 16, i / 16], edge[i]);
         }
 
         [Fact]
