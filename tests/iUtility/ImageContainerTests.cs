@@ -69,6 +69,19 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void ImageCGetBitmapDrawsItsPlanes()
+        {
+            var c = new iImageC(Ramp());
+            c.AlphaData[1, 1] = 100;
+            Assert.Equal(Color.FromArgb(120, 100, 7).ToArgb(), c.GetBitmap().GetPixel(3, 2).ToArgb());
+            Assert.Equal(Color.FromArgb(100, 40, 50, 7).ToArgb(), c.GetBitmap().GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.FromArgb(40, 50, 7).ToArgb(), c.GetBitmap(false).GetPixel(1, 1).ToArgb());
+            // A grey image's one plane is drawn as grey.
+            int w = (77 * 120 + 150 * 100 + 29 * 7) >> 8;
+            Assert.Equal(Color.FromArgb(w, w, w).ToArgb(), new iImageC(Ramp(), iImageC.EmImageType.Gray).GetBitmap().GetPixel(3, 2).ToArgb());
+        }
+
+        [Fact]
         public void SectionDataWritesAndReadsBackTheSelection()
         {
             var bmp = new Bitmap(20, 16);

@@ -104,7 +104,14 @@ namespace torvaLio.Utility.Drawing
 		{
 			iImageC rgb = iImageC.ToRgb(this);
 			if(rgb==null) return null;
-			return rgb.GetBitmap( alpha );
+			// The planes are drawn through an iImageRgb; a grey image's one plane goes to all three.
+			iImageRgb picDat = new iImageRgb(FWidth, FHeight);
+			for(int i=0; i<FWidth*FHeight; i++)
+			{
+				for(int d=0; d<3; d++) picDat.GetData(d)[i] = rgb.FData[(rgb.FDepth==1) ? 0 : d][i];
+				picDat.GetAlpha()[i] = (int)rgb.FAlphaData[i];
+			}
+			return picDat.GetBitmap( alpha );
 		}
 
 		public virtual Bitmap GetOneRgbBitmap(int index)
