@@ -82,6 +82,17 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void ImageCCloneKeepsTheCmykTag()
+        {
+            var cmyk = new iImageC(5, 3, iImageC.EmImageType.Cmyk) { ImageType = iImageC.EmImageType.Cmyk };
+            cmyk[3, 2, 0] = 100;
+            var copy = cmyk.Clone();
+            Assert.Equal(iImageC.EmImageType.Cmyk, copy.ImageType);
+            // Ink is drawn inverted: 100 as 154.
+            Assert.Equal(Color.FromArgb(154, 154, 154).ToArgb(), copy.GetOneDepthBitmap(0).GetPixel(3, 2).ToArgb());
+        }
+
+        [Fact]
         public void SectionDataWritesAndReadsBackTheSelection()
         {
             var bmp = new Bitmap(20, 16);

@@ -412,6 +412,7 @@ namespace torvaLio.Utility.Drawing
 	
 		public void Copy(iImageC src)
 		{
+			FImageType = src.FImageType;
 			FWidth = src.FWidth;
 			FHeight = src.FHeight;
 			FDepth = src.FDepth;
