@@ -332,11 +332,11 @@ namespace briveZa
                 this.m_Type = PictReplaceType.PERIPHERY;
 
             Bitmap bm = (src).GetBitmap();
-            byte[] bmp_data = BmpConvert.Bitmap2Byte(bm);
 
             // Bytes per pixel of the source format, for example 4 for a 32-bit format and 3 for a
-            // 24-bit one.
+            // 24-bit one. The bytes are read in that same layout.
             m_nImageMatchBpp = (byte)(Bitmap.GetPixelFormatSize(bm.PixelFormat) / 8);
+            byte[] bmp_data = BmpConvert.Bitmap2Byte(bm, (BmpConvert.EmColorBpp)m_nImageMatchBpp);
 
             if (m_nImageMatchBpp == 4)
             {
@@ -401,11 +401,10 @@ namespace briveZa
             for (int y = 0; y < m_DataHeight; y++)
                 for (int x = 0; x < m_DataWidth; x++)
                 {
-                    // The mask bitmaps are 32bpp, but they are indexed here with the image's own
-                    // bytes per pixel, so this lines up only when that is 4.
-                    m_ImageData[0, x, y] = bmp_target_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
-                    m_CorpusData[0, x, y] = bmp_corpus_mask[((src).Width * y + x) * m_nImageMatchBpp + 3];
-                    if (bmp_corpus_mask[((src).Width * y + x) * m_nImageMatchBpp + 3] == MASK_TOTALLY_SELECTED)
+                    // The mask bitmaps are 32bpp, whatever the image's own bytes per pixel.
+                    m_ImageData[0, x, y] = bmp_target_mask[((src).Width * y + x) * 4 + 3];
+                    m_CorpusData[0, x, y] = bmp_corpus_mask[((src).Width * y + x) * 4 + 3];
+                    if (bmp_corpus_mask[((src).Width * y + x) * 4 + 3] == MASK_TOTALLY_SELECTED)
                         bHasCorpus = true;
                 }
             // With nothing outside the selection to copy from, the whole picture, selection
@@ -549,12 +548,13 @@ namespace briveZa
             {
                 for (int w = 0; w < image_width; w++)
                 {
-                    // With m_nColorEndBip equal to 4, this copies colour and alpha. Bytes beyond
-                    // that stay 0.
-                    for (int i = 0; i < m_nColorEndBip; i++)
+                    // Colour planes 1..3 go to bytes 0..2, and byte 3 takes the alpha plane, or
+                    // 255 when the picture has none.
+                    for (int i = 0; i < m_nColorEndBip - 1; i++)
                     {
                         srcPic[(image_width * h + w) * 4 + i] = map[i + 1, w, h];
                     }
+                    srcPic[(image_width * h + w) * 4 + 3] = m_bIsAlphaImage ? map[m_nAlphaBip, w, h] : (byte)MASK_TOTALLY_SELECTED;
                 }
             }
 
@@ -919,7 +919,8 @@ namespace briveZa
             byte a = this.m_ImageData[1, neighbor_point.x, neighbor_point.y];
             byte b = this.m_ImageData[2, neighbor_point.x, neighbor_point.y];
             byte c = this.m_ImageData[3, neighbor_point.x, neighbor_point.y];
-            byte d = this.m_ImageData[4, neighbor_point.x, neighbor_point.y];
+            // Without an alpha plane every pixel is opaque.
+            byte d = m_bIsAlphaImage ? this.m_ImageData[m_nAlphaBip, neighbor_point.x, neighbor_point.y] : (byte)MASK_TOTALLY_SELECTED;
             this.m_coaNeighbourValues[index] = Color.FromArgb(d, a, b, c);
         }
 
@@ -976,7 +977,7 @@ namespace briveZa
                     byte r2 = m_CorpusData[1, nextPos.x, nextPos.y];
                     byte g2 = m_CorpusData[2, nextPos.x, nextPos.y];
                     byte b2 = m_CorpusData[3, nextPos.x, nextPos.y];
-                    byte a2 = m_CorpusData[4, nextPos.x, nextPos.y];
+                    byte a2 = m_bIsAlphaCorpus ? m_CorpusData[m_nAlphaBip, nextPos.x, nextPos.y] : (byte)MASK_TOTALLY_SELECTED;
 
                     Color col2 = Color.FromArgb(a2, r2, g2, b2);
                     Color col1 = this.m_coaNeighbourValues[k];
@@ -1074,7 +1075,8 @@ namespace briveZa
                 this.m_ImageData[2, targetPosition.x, targetPosition.y] = this.m_CorpusData[2, this.m_cBestPoint.x, this.m_cBestPoint.y];
                 this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
                 // The alpha byte of a filled pixel is set to 255, not copied from the source.
-                this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
+                if (m_bIsAlphaImage)
+                    this.m_ImageData[m_nAlphaBip, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
                 this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
@@ -1150,7 +1152,8 @@ namespace briveZa
                         this.m_ImageData[1, targetPosition.x, targetPosition.y] = this.m_CorpusData[1, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[2, targetPosition.x, targetPosition.y] = this.m_CorpusData[2, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
-                        this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
+                        if (m_bIsAlphaImage)
+                            this.m_ImageData[m_nAlphaBip, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
                         this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
@@ -1205,7 +1208,8 @@ namespace briveZa
                 this.m_ImageData[1, targetPosition.x, targetPosition.y] = this.m_CorpusData[1, this.m_cBestPoint.x, this.m_cBestPoint.y];
                 this.m_ImageData[2, targetPosition.x, targetPosition.y] = this.m_CorpusData[2, this.m_cBestPoint.x, this.m_cBestPoint.y];
                 this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
-                this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
+                if (m_bIsAlphaImage)
+                    this.m_ImageData[m_nAlphaBip, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
                 this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 
@@ -1271,7 +1275,8 @@ namespace briveZa
                         this.m_ImageData[1, targetPosition.x, targetPosition.y] = this.m_CorpusData[1, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[2, targetPosition.x, targetPosition.y] = this.m_CorpusData[2, this.m_cBestPoint.x, this.m_cBestPoint.y];
                         this.m_ImageData[3, targetPosition.x, targetPosition.y] = this.m_CorpusData[3, this.m_cBestPoint.x, this.m_cBestPoint.y];
-                        this.m_ImageData[4, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
+                        if (m_bIsAlphaImage)
+                            this.m_ImageData[m_nAlphaBip, targetPosition.x, targetPosition.y] = (byte)MASK_TOTALLY_SELECTED;
 
                         this.m_mcSourceOf.SetData(targetPosition, this.m_cBestPoint);
 

@@ -65,6 +65,35 @@ namespace Tests.briveZaTests
             Assert.Equal(Stripes[0].ToArgb(), replace.GetImage().GetPixel(4, 4).ToArgb());
         }
 
+        // A 24-bit picture has no alpha plane: its bytes, masks and output are read as such.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void TwentyFourBitPictureIsFilledAndComesBackOpaque(int periphery)
+        {
+            Bitmap src = new Bitmap(12, 12, PixelFormat.Format24bppRgb);
+            SectionData sd = new SectionData { m_ptEnd = new Point(12, 12), m_nMask = new int[12, 12] };
+            for (int y = 0; y < 12; y++)
+                for (int x = 0; x < 12; x++)
+                {
+                    bool hole = x >= 4 && x < 8 && y >= 4 && y < 8;
+                    src.SetPixel(x, y, hole ? Color.White : Stripes[x / 2 % 3]);
+                    sd.m_nMask[x, y] = hole ? 0 : -1;
+                }
+            Replace replace = new Replace(new iImage(src), sd, periphery);
+            replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
+            Bitmap result = replace.GetImage();
+            for (int y = 0; y < 12; y++)
+                for (int x = 0; x < 12; x++)
+                {
+                    int argb = result.GetPixel(x, y).ToArgb();
+                    if (sd.m_nMask[x, y] == -1)
+                        Assert.Equal(src.GetPixel(x, y).ToArgb(), argb);
+                    else
+                        Assert.Contains(argb, System.Array.ConvertAll(Stripes, c => c.ToArgb()));
+                }
+        }
+
         [Fact]
         public void SelectedPixelIsFilledFromTheNearerColour()
         {
