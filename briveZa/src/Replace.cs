@@ -322,7 +322,7 @@ namespace briveZa
         /// Builds the colour planes and masks from the picture and the selection. A periphery of 0
         /// or less gives the NORMAL type, which samples from the whole corpus. A positive
         /// periphery gives the PERIPHERY type, which samples only from a ring of that width around the
-        /// selection.
+        /// selection, or from the whole picture when the selection covers it all.
         /// </summary>
         public Replace(iUtility.iImage src, SectionData sd, int periphery)
         {
@@ -408,13 +408,16 @@ namespace briveZa
                         bHasCorpus = true;
                 }
             // With nothing outside the selection to copy from, the whole picture, selection
-            // included, becomes the corpus.
+            // included, becomes the corpus and, for the PERIPHERY type, stands in for the ring,
+            // which is then empty.
             if (!bHasCorpus)
             {
                 for (int y = 0; y < m_DataHeight; y++)
                     for (int x = 0; x < m_DataWidth; x++)
                     {
                         m_CorpusData[0, x, y] = MASK_TOTALLY_SELECTED; //not mask
+                        if (m_Type == PictReplaceType.PERIPHERY)
+                            m_RandomMask[3][x][y] = MASK_TOTALLY_SELECTED;
                     }
             }
 
@@ -1172,8 +1175,8 @@ namespace briveZa
 
         /// <summary>
         /// PERIPHERY pass: the same as Synthesize1, except that random candidates come only from the
-        /// ring around the selection (m_lcRandomPoints). An empty ring makes m_prng.Next(0) return
-        /// 0 and index an empty list.
+        /// ring around the selection (m_lcRandomPoints), or from the whole picture when the
+        /// selection covers it all.
         /// </summary>
         private int Synthesize2(int iteration, ProgressBar pb)
         {

@@ -94,6 +94,26 @@ namespace Tests.briveZaTests
                 }
         }
 
+        // With the whole picture selected there is nothing outside it and no ring around it:
+        // both types draw from the whole picture, so every pixel comes back a stripe colour.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void WholePictureSelectedIsFilledFromItself(int periphery)
+        {
+            Bitmap src = new Bitmap(12, 12, PixelFormat.Format32bppArgb);
+            SectionData sd = new SectionData { m_ptEnd = new Point(12, 12), m_nMask = new int[12, 12] };
+            for (int y = 0; y < 12; y++)
+                for (int x = 0; x < 12; x++)
+                    src.SetPixel(x, y, Stripes[x / 2 % 3]);
+            Replace replace = new Replace(new iImage(src), sd, periphery);
+            replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
+            Bitmap result = replace.GetImage();
+            for (int y = 0; y < 12; y++)
+                for (int x = 0; x < 12; x++)
+                    Assert.Contains(result.GetPixel(x, y).ToArgb(), System.Array.ConvertAll(Stripes, c => c.ToArgb()));
+        }
+
         [Fact]
         public void SelectedPixelIsFilledFromTheNearerColour()
         {
