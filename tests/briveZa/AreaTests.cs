@@ -131,6 +131,23 @@ namespace Tests.briveZaTests
                 for (int x = 0; x < 16; x++) Assert.Equal(before.GetPixel(x, y), after.GetPixel(x, y));
         }
 
+        // A route's row gives its luminance band under the matching headers: grey 100 with
+        // threshold 30 has the upper limit 130 and the lower limit 70.
+        [Fact]
+        public void RouteRowPutsTheUpperAndLowerLimitsUnderTheirHeaders()
+        {
+            iImage src = new iImage(8, 8, 4);
+            src.Fill(100);
+            iPictExecArea dlg = new iPictExecArea(src, null, new int[] { 1, 2, 3, 4 }, new iPictExecTypes());
+            iPictExecAreaList list = new iPictExecAreaList(dlg, iEnum.PictAreaType.QT);
+            list.SetDataShortRoot(src, new iImage(8, 8), new iImage(8, 8), new Point(1, 1), new Point(6, 6), 30);
+            ListView lv = Field<ListView>(list, "lvLabel");
+            Assert.Equal("開始 上限", lv.Columns[10].Text);
+            Assert.Equal("130", lv.Items[0].SubItems[10].Text);
+            Assert.Equal("開始 下限", lv.Columns[11].Text);
+            Assert.Equal("70", lv.Items[0].SubItems[11].Text);
+        }
+
         static void Run(object o, string handler, EventArgs e)
         {
             o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, e });
