@@ -1226,7 +1226,7 @@ namespace briveZa
 						// adds (1-f) times the coefficient, boosting high frequencies up to a gain
 						// of 2 while DC is unchanged.
 						if ( value < 0 ) {
-							for ( int ss = 0; ss < 3; ss++ ) {
+							for ( int ss = 0; ss < real_dpt; ss++ ) {
 								for ( int yy = 0; yy < cpy; yy++ ) {
 									// u and v are each index's distance to the nearest DC corner,
 									// scaled to 0..1 by the 2/size factor, so the filter is
@@ -1263,7 +1263,7 @@ namespace briveZa
 							}
 						}
 						else {
-							for ( int ss = 0; ss < 3; ss++ ) {
+							for ( int ss = 0; ss < real_dpt; ss++ ) {
 								for ( int yy = 0; yy < cpy; yy++ ) {
 									float u = 2.0f * yy / height;
 									for ( int xx = 0; xx < cpx; xx++ ) {

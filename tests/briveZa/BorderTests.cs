@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using briveZa;
 using iUtility;
 using Xunit;
@@ -26,6 +28,30 @@ namespace Tests.briveZaTests
         }
 
         static bool Dark(Bitmap b, int x, int y) { return b.GetPixel(x, y).R < 128; }
+
+        // The noise slider B (DataNo.Data2) filters as many spectrum channels as the picture has:
+        // a one-channel picture gets a new output image and no error box.
+        [Fact]
+        public void NoiseBOfAOneChannelPictureMakesAnImage()
+        {
+            iImage src = new iImage(16, 16, 1);
+            for (int y = 0; y < 16; y++)
+                for (int x = 0; x < 16; x++)
+                    src[x, y] = x >= 5 && x < 11 && y >= 5 && y < 11 ? 200 : 60;
+            var dlg = new iPictBorderForm(src, new iPictExecTypes { borderType = iEnum.PictBorderType.QLT_GR });
+            bool error = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Text == "Error") { error = true; f.Close(); break; } };
+            timer.Start();
+            dlg.Show();
+            var box = (mibeVio.iPictureBox)typeof(iPictBorderForm).GetField("ipbOutputImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+            Image before = box.Image;
+            dlg.DataChange(iEnum.DataNo.Data2, 10);
+            timer.Stop();
+            dlg.Close();
+            Assert.False(error);
+            Assert.NotSame(before, box.Image);
+        }
 
         // QLT pads the picture to powers of two: a width of 31 gets one new column, past the mirror.
         [Theory]
