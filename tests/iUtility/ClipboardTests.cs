@@ -65,6 +65,13 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void TextGivenAsAStringGoesOnTheClipboardAsCfText()
+        {
+            iClipboard.SetDataObject(new DataObject("hello"));
+            Assert.Equal("hello", File.ReadAllText(Path.Combine(dir, "1")).TrimEnd('\0'));
+        }
+
+        [Fact]
         public void EmptyClipboardGivesNull()
         {
             Assert.Null(iClipboard.GetDataObject());

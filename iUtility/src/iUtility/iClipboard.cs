@@ -431,13 +431,21 @@ namespace iUtility
                 }
                 else if ("PNG" == format)
                 {
-                    // "PNG" and "System.String" data must be a MemoryStream, or this cast throws.
+                    // "PNG" data must be a MemoryStream, or this cast throws.
                     MemoryStream ms = (MemoryStream)dataobject.GetData(format);
                     DefaultClipboardSet(format, ms);
                 }
                 else if ("System.String" == format)
                 {
-                    MemoryStream ms = (MemoryStream)dataobject.GetData(format);
+                    // Text comes either as a stream of bytes in the system ANSI code page, as the
+                    // list windows pass it, or as a string, which is turned into such bytes.
+                    object text = dataobject.GetData(format);
+                    MemoryStream ms = text as MemoryStream;
+                    if (ms == null)
+                    {
+                        byte[] bytes = System.Text.Encoding.Default.GetBytes((string)text);
+                        ms = new MemoryStream(bytes, 0, bytes.Length, true, true);
+                    }
                     TextClipboardSet(format, ms);
                 }
             }
