@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using iUtility;
 using Xunit;
@@ -72,9 +73,40 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void ClipboardIsFreeForOthersAfterSettingDataFails()
+        {
+            // A stream over a fixed array has no buffer to hand out, so GetBuffer throws.
+            DataObject data = new DataObject();
+            data.SetData("PNG", new MemoryStream(new byte[] { 137, 80, 78, 71 }));
+            Assert.Throws<UnauthorizedAccessException>(() => iClipboard.SetDataObject(data));
+            int fd = LockAsAnotherProgram();
+            close(fd);
+            Assert.True(fd >= 0);
+        }
+
+        [Fact]
         public void EmptyClipboardGivesNull()
         {
             Assert.Null(iClipboard.GetDataObject());
+        }
+
+        [DllImport("libc")]
+        static extern int open(string path, int flags);
+        [DllImport("libc")]
+        static extern int flock(int fd, int operation);
+        [DllImport("libc")]
+        static extern int close(int fd);
+
+        // Takes the stand-in's lock file as another program would (O_RDONLY, LOCK_EX | LOCK_NB):
+        // the open descriptor, or -1 while the clipboard is open elsewhere.
+        int LockAsAnotherProgram()
+        {
+            File.Open(Path.Combine(dir, ".lock"), FileMode.OpenOrCreate).Dispose();
+            int fd = open(Path.Combine(dir, ".lock"), 0);
+            if (flock(fd, 2 | 4) == 0)
+                return fd;
+            close(fd);
+            return -1;
         }
 
         static void AssertSamePixels(Bitmap expected, Bitmap actual)

@@ -411,49 +411,54 @@ namespace iUtility
                 Marshal.GetLastWin32Error();
             }
 
-            // Taking ownership with EmptyClipboard is required before SetClipboardData, and it
-            // removes every format already on the clipboard.
-            EmptyClipboard();
-
-            string[] formats = dataobject.GetFormats();
-            foreach (string format in formats)
+            try
             {
-                if (DataFormats.Bitmap == format)
+                // Taking ownership with EmptyClipboard is required before SetClipboardData, and it
+                // removes every format already on the clipboard.
+                EmptyClipboard();
+
+                string[] formats = dataobject.GetFormats();
+                foreach (string format in formats)
                 {
-                    Bitmap bmp = (Bitmap)dataobject.GetData(format);
-                    MemoryStream ms = new MemoryStream();
-                    bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-                    BitmapClipboardSet(ms);
-                    ms.Dispose();
-                }
-                else if ("System.Drawing.Bitmap" == format)
-                {
-                }
-                else if ("PNG" == format)
-                {
-                    // "PNG" data must be a MemoryStream, or this cast throws.
-                    MemoryStream ms = (MemoryStream)dataobject.GetData(format);
-                    DefaultClipboardSet(format, ms);
-                }
-                else if ("System.String" == format)
-                {
-                    // Text comes either as a stream of bytes in the system ANSI code page, as the
-                    // list windows pass it, or as a string, which is turned into such bytes.
-                    object text = dataobject.GetData(format);
-                    MemoryStream ms = text as MemoryStream;
-                    if (ms == null)
+                    if (DataFormats.Bitmap == format)
                     {
-                        byte[] bytes = System.Text.Encoding.Default.GetBytes((string)text);
-                        ms = new MemoryStream(bytes, 0, bytes.Length, true, true);
+                        Bitmap bmp = (Bitmap)dataobject.GetData(format);
+                        MemoryStream ms = new MemoryStream();
+                        bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                        BitmapClipboardSet(ms);
+                        ms.Dispose();
                     }
-                    TextClipboardSet(format, ms);
+                    else if ("System.Drawing.Bitmap" == format)
+                    {
+                    }
+                    else if ("PNG" == format)
+                    {
+                        // "PNG" data must be a MemoryStream, or this cast throws.
+                        MemoryStream ms = (MemoryStream)dataobject.GetData(format);
+                        DefaultClipboardSet(format, ms);
+                    }
+                    else if ("System.String" == format)
+                    {
+                        // Text comes either as a stream of bytes in the system ANSI code page,
+                        // as the list windows pass it, or as a string, turned into such bytes.
+                        object text = dataobject.GetData(format);
+                        MemoryStream ms = text as MemoryStream;
+                        if (ms == null)
+                        {
+                            byte[] bytes = System.Text.Encoding.Default.GetBytes((string)text);
+                            ms = new MemoryStream(bytes, 0, bytes.Length, true, true);
+                        }
+                        TextClipboardSet(format, ms);
+                    }
                 }
             }
-
-            ret = CloseClipboard();
-            if (!ret)
+            finally
             {
-                System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                ret = CloseClipboard();
+                if (!ret)
+                {
+                    System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                }
             }
 
             return true;
