@@ -66,6 +66,24 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void DibPixelsStartAfterTheWholeHeaderAndItsColourMasks()
+        {
+            // 1x1 32-bit BI_BITFIELDS CF_DIBs of B 10, G 20, R 30, A 255: the masks R 0xFF0000,
+            // G 0xFF00, B 0xFF sit at byte 40, after a 40-byte header or inside a 124-byte one.
+            foreach (int size in new[] { 40, 124 })
+            {
+                int pixel = Math.Max(size, 52);
+                var dib = new byte[pixel + 4];
+                foreach (var f in new[] { new[] { 0, size }, new[] { 4, 1 }, new[] { 8, 1 }, new[] { 12, 1 }, new[] { 14, 32 }, new[] { 16, 3 },
+                    new[] { 42, 255 }, new[] { 45, 255 }, new[] { 48, 255 }, new[] { pixel, 10 }, new[] { pixel + 1, 20 }, new[] { pixel + 2, 30 }, new[] { pixel + 3, 255 } })
+                    dib[f[0]] = (byte)f[1];
+                File.WriteAllBytes(Path.Combine(dir, "8"), dib);
+                Bitmap bmp = (Bitmap)iClipboard.GetDataObject().GetData(DataFormats.Bitmap);
+                Assert.Equal(Color.FromArgb(255, 30, 20, 10).ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+            }
+        }
+
+        [Fact]
         public void TextGivenAsAStringGoesOnTheClipboardAsCfText()
         {
             iClipboard.SetDataObject(new DataObject("hello"));

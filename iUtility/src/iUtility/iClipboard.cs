@@ -190,9 +190,14 @@ namespace iUtility
 
                     BITMAPINFOHEADER bi = (BITMAPINFOHEADER)Marshal.PtrToStructure(bmpbuffer, typeof(BITMAPINFOHEADER));
                     Marshal.FreeHGlobal(bmpbuffer);
-                    // offset is 40, the packed size of BITMAPINFOHEADER. The palette, or the
-                    // pixels, start right after it; biSize is not consulted.
-                    int offset = Marshal.SizeOf(bi);
+                    // The palette, or the pixels, start after the header's biSize bytes (40, or
+                    // up to 124 for the later headers). A 40-byte header with BI_BITFIELDS (3) is
+                    // followed by three DWORD colour masks; the later headers hold them inside.
+                    int offset = (int)Math.Min(bi.biSize, (uint)data.Length);
+                    if (bi.biSize == 40 && bi.biCompression == 3)
+                    {
+                        offset += 12;
+                    }
 
                     // フル カラー以外はCLUTなので
                     long imagepalette = 0;
