@@ -103,6 +103,21 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void PastingWhileAnotherProgramHoldsTheClipboardGivesNoData()
+        {
+            File.WriteAllBytes(Path.Combine(dir, "PNG"), new byte[] { 137, 80, 78, 71 });
+            int fd = LockAsAnotherProgram();
+            try
+            {
+                Assert.Empty(iClipboard.GetDataObject().GetFormats());
+            }
+            finally
+            {
+                close(fd);
+            }
+        }
+
+        [Fact]
         public void EmptyClipboardGivesNull()
         {
             Assert.Null(iClipboard.GetDataObject());

@@ -122,8 +122,8 @@ namespace iUtility
 
         /// <summary>
         /// Returns null when none of PNG, DIB or BITMAP is on the clipboard, and otherwise a
-        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when the DIB header
-        /// or size checks fail.
+        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when another program
+        /// holds the clipboard open or the DIB header or size checks fail.
         /// </summary>
         public static IDataObject GetDataObject()
         {
@@ -148,6 +148,7 @@ namespace iUtility
                 if (!ret)
                 {
                     Marshal.GetLastWin32Error();
+                    return dataobj;
                 }
 
                 // CF_BITMAP can be chosen here but has no branch below, so that case gives an
