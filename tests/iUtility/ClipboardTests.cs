@@ -84,6 +84,20 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void EightBitDibPixelsFollowAPaletteOfBiClrUsedEntries()
+        {
+            // A 2x1 8-bit CF_DIB with biClrUsed 2: header, palette black and white, then the row W B.
+            var dib = new byte[40 + 8 + 4];
+            foreach (var f in new[] { new[] { 0, 40 }, new[] { 4, 2 }, new[] { 8, 1 }, new[] { 12, 1 }, new[] { 14, 8 }, new[] { 32, 2 }, new[] { 48, 1 } })
+                dib[f[0]] = (byte)f[1];
+            dib[44] = dib[45] = dib[46] = 255;
+            File.WriteAllBytes(Path.Combine(dir, "8"), dib);
+            Bitmap bmp = (Bitmap)iClipboard.GetDataObject().GetData(DataFormats.Bitmap);
+            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(1, 0).ToArgb());
+        }
+
+        [Fact]
         public void TextGivenAsAStringGoesOnTheClipboardAsCfText()
         {
             iClipboard.SetDataObject(new DataObject("hello"));

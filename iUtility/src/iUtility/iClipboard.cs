@@ -214,6 +214,11 @@ namespace iUtility
                     {
                         imagepalette = 2;
                     }
+                    // A non-zero biClrUsed is the number of palette entries actually stored.
+                    if (imagepalette != 0 && bi.biClrUsed != 0 && bi.biClrUsed < imagepalette)
+                    {
+                        imagepalette = bi.biClrUsed;
+                    }
 
                     // Bytes per pixel: 3 for 24-bit and 4 for 32-bit. For 8-bit it is 1, which
                     // makes ix2 step over one index byte per pixel.
@@ -249,7 +254,7 @@ namespace iUtility
                     if (imagepalette != 0)
                     {
                         //格納テーブルの作成
-                        System.Drawing.Color[] colArr = new System.Drawing.Color[imagepalette];
+                        System.Drawing.Color[] colArr = new System.Drawing.Color[256];
                         for (int i = 0; i < imagepalette; i++)
                         {
                             // Palette entries are stored B, G, R, reserved. The reserved byte
