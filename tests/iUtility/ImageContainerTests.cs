@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -45,6 +46,17 @@ namespace Tests.iUtilityTests
             var img = new iImage(100, 2);
             Assert.Equal(10, img.GetImage(90, 0, 20, 1).Width);
             Assert.Equal(10, img.GetBitmap(90, 1, 20, 1).Width);
+        }
+
+        [Fact]
+        public void ImageCropsOfOtherColourSpacesAreDrawnInRgbAsTheWholeImageIs()
+        {
+            var img = new iImage(new Bitmap(Ramp()));
+            foreach (var toSpace in new Func<iImage, iImage>[] { iImageUtils.Rgb2Ycc, iImageUtils.Rgb2Cmyk, iImageUtils.Rgb2Lab, iImageUtils.Rgb2Xyz, iImageUtils.Rgb2Hsl })
+            {
+                var mid = toSpace(img);
+                Assert.Equal(mid.GetBitmap().GetPixel(3, 2).ToArgb(), mid.GetBitmap(2, 1, 2, 2).GetPixel(1, 1).ToArgb());
+            }
         }
 
         [Fact]

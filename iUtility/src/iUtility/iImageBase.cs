@@ -565,15 +565,42 @@ namespace iUtility
 		public Bitmap GetBitmap(int x, int y, int width, int height)
 		{
 			Bitmap bmp = null;
+			float[] datas = null;
+
+			// Non-RGB colour models are converted to RGB planes first, as in GetBitmap().
+			switch (m_type) {
+				case iEnum.ImageType.Ycc:
+					datas = iImageUtils.Ycc2Rgb(myData, myWidth, myHeight, myDepth);
+					break;
+				case iEnum.ImageType.Cmyk:
+					datas = iImageUtils.Cmyk2Rgb(myData, myWidth, myHeight);
+					break;
+				case iEnum.ImageType.Lab:
+					datas = iImageUtils.Lab2Rgb(myData, myWidth, myHeight);
+					break;
+				case iEnum.ImageType.Xyz:
+					datas = iImageUtils.Xyz2Rgb(myData, myWidth, myHeight);
+					break;
+				case iEnum.ImageType.Hsl:
+					datas = iImageUtils.Hsl2Rgb(myData, myWidth, myHeight);
+					break;
+				default:
+					datas = myData;
+					break;
+			}
+
 			switch (myDepth) {
 				case 1:
-					bmp = Bit82Bmp(myData, myWidth, myHeight, x, y, width, height);
+					bmp = Bit82Bmp(datas, myWidth, myHeight, x, y, width, height);
 					break;
 				case 3:
-					bmp = Bit242Bmp(myData, myWidth, myHeight, x, y, width, height);
+					bmp = Bit242Bmp(datas, myWidth, myHeight, x, y, width, height);
 					break;
 				case 4:
-					bmp = Bit322Bmp(myData, myWidth, myHeight, x, y, width, height);
+					bmp = Bit322Bmp(datas, myWidth, myHeight, x, y, width, height);
+					break;
+				case 5:	//CMYK + Alpha専用
+					bmp = Bit322Bmp(datas, myWidth, myHeight, x, y, width, height);
 					break;
 				default:
 					return bmp;
