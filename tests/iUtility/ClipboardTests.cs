@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using iUtility;
 using Xunit;
@@ -65,9 +66,94 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
+        public void DibPixelsStartAfterTheWholeHeaderAndItsColourMasks()
+        {
+            // 1x1 32-bit BI_BITFIELDS CF_DIBs of B 10, G 20, R 30, A 255: the masks R 0xFF0000,
+            // G 0xFF00, B 0xFF sit at byte 40, after a 40-byte header or inside a 124-byte one.
+            foreach (int size in new[] { 40, 124 })
+            {
+                int pixel = Math.Max(size, 52);
+                var dib = new byte[pixel + 4];
+                foreach (var f in new[] { new[] { 0, size }, new[] { 4, 1 }, new[] { 8, 1 }, new[] { 12, 1 }, new[] { 14, 32 }, new[] { 16, 3 },
+                    new[] { 42, 255 }, new[] { 45, 255 }, new[] { 48, 255 }, new[] { pixel, 10 }, new[] { pixel + 1, 20 }, new[] { pixel + 2, 30 }, new[] { pixel + 3, 255 } })
+                    dib[f[0]] = (byte)f[1];
+                File.WriteAllBytes(Path.Combine(dir, "8"), dib);
+                Bitmap bmp = (Bitmap)iClipboard.GetDataObject().GetData(DataFormats.Bitmap);
+                Assert.Equal(Color.FromArgb(255, 30, 20, 10).ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void EightBitDibPixelsFollowAPaletteOfBiClrUsedEntries()
+        {
+            // A 2x1 8-bit CF_DIB with biClrUsed 2: header, palette black and white, then the row W B.
+            var dib = new byte[40 + 8 + 4];
+            foreach (var f in new[] { new[] { 0, 40 }, new[] { 4, 2 }, new[] { 8, 1 }, new[] { 12, 1 }, new[] { 14, 8 }, new[] { 32, 2 }, new[] { 48, 1 } })
+                dib[f[0]] = (byte)f[1];
+            dib[44] = dib[45] = dib[46] = 255;
+            File.WriteAllBytes(Path.Combine(dir, "8"), dib);
+            Bitmap bmp = (Bitmap)iClipboard.GetDataObject().GetData(DataFormats.Bitmap);
+            Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(1, 0).ToArgb());
+        }
+
+        [Fact]
+        public void TextGivenAsAStringGoesOnTheClipboardAsCfText()
+        {
+            iClipboard.SetDataObject(new DataObject("hello"));
+            Assert.Equal("hello", File.ReadAllText(Path.Combine(dir, "1")).TrimEnd('\0'));
+        }
+
+        [Fact]
+        public void ClipboardIsFreeForOthersAfterSettingDataFails()
+        {
+            // A stream over a fixed array has no buffer to hand out, so GetBuffer throws.
+            DataObject data = new DataObject();
+            data.SetData("PNG", new MemoryStream(new byte[] { 137, 80, 78, 71 }));
+            Assert.Throws<UnauthorizedAccessException>(() => iClipboard.SetDataObject(data));
+            int fd = LockAsAnotherProgram();
+            close(fd);
+            Assert.True(fd >= 0);
+        }
+
+        [Fact]
+        public void PastingWhileAnotherProgramHoldsTheClipboardGivesNoData()
+        {
+            File.WriteAllBytes(Path.Combine(dir, "PNG"), new byte[] { 137, 80, 78, 71 });
+            int fd = LockAsAnotherProgram();
+            try
+            {
+                Assert.Empty(iClipboard.GetDataObject().GetFormats());
+            }
+            finally
+            {
+                close(fd);
+            }
+        }
+
+        [Fact]
         public void EmptyClipboardGivesNull()
         {
             Assert.Null(iClipboard.GetDataObject());
+        }
+
+        [DllImport("libc")]
+        static extern int open(string path, int flags);
+        [DllImport("libc")]
+        static extern int flock(int fd, int operation);
+        [DllImport("libc")]
+        static extern int close(int fd);
+
+        // Takes the stand-in's lock file as another program would (O_RDONLY, LOCK_EX | LOCK_NB):
+        // the open descriptor, or -1 while the clipboard is open elsewhere.
+        int LockAsAnotherProgram()
+        {
+            File.Open(Path.Combine(dir, ".lock"), FileMode.OpenOrCreate).Dispose();
+            int fd = open(Path.Combine(dir, ".lock"), 0);
+            if (flock(fd, 2 | 4) == 0)
+                return fd;
+            close(fd);
+            return -1;
         }
 
         static void AssertSamePixels(Bitmap expected, Bitmap actual)

@@ -122,8 +122,8 @@ namespace iUtility
 
         /// <summary>
         /// Returns null when none of PNG, DIB or BITMAP is on the clipboard, and otherwise a
-        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when the DIB header
-        /// or size checks fail.
+        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when another program
+        /// holds the clipboard open or the DIB header or size checks fail.
         /// </summary>
         public static IDataObject GetDataObject()
         {
@@ -148,6 +148,7 @@ namespace iUtility
                 if (!ret)
                 {
                     Marshal.GetLastWin32Error();
+                    return dataobj;
                 }
 
                 // CF_BITMAP can be chosen here but has no branch below, so that case gives an
@@ -190,9 +191,14 @@ namespace iUtility
 
                     BITMAPINFOHEADER bi = (BITMAPINFOHEADER)Marshal.PtrToStructure(bmpbuffer, typeof(BITMAPINFOHEADER));
                     Marshal.FreeHGlobal(bmpbuffer);
-                    // offset is 40, the packed size of BITMAPINFOHEADER. The palette, or the
-                    // pixels, start right after it; biSize is not consulted.
-                    int offset = Marshal.SizeOf(bi);
+                    // The palette, or the pixels, start after the header's biSize bytes (40, or
+                    // up to 124 for the later headers). A 40-byte header with BI_BITFIELDS (3) is
+                    // followed by three DWORD colour masks; the later headers hold them inside.
+                    int offset = (int)Math.Min(bi.biSize, (uint)data.Length);
+                    if (bi.biSize == 40 && bi.biCompression == 3)
+                    {
+                        offset += 12;
+                    }
 
                     // フル カラー以外はCLUTなので
                     long imagepalette = 0;
@@ -207,6 +213,11 @@ namespace iUtility
                     else if (bi.biBitCount == 1)
                     {
                         imagepalette = 2;
+                    }
+                    // A non-zero biClrUsed is the number of palette entries actually stored.
+                    if (imagepalette != 0 && bi.biClrUsed != 0 && bi.biClrUsed < imagepalette)
+                    {
+                        imagepalette = bi.biClrUsed;
                     }
 
                     // Bytes per pixel: 3 for 24-bit and 4 for 32-bit. For 8-bit it is 1, which
@@ -243,7 +254,7 @@ namespace iUtility
                     if (imagepalette != 0)
                     {
                         //格納テーブルの作成
-                        System.Drawing.Color[] colArr = new System.Drawing.Color[imagepalette];
+                        System.Drawing.Color[] colArr = new System.Drawing.Color[256];
                         for (int i = 0; i < imagepalette; i++)
                         {
                             // Palette entries are stored B, G, R, reserved. The reserved byte
@@ -411,41 +422,54 @@ namespace iUtility
                 Marshal.GetLastWin32Error();
             }
 
-            // Taking ownership with EmptyClipboard is required before SetClipboardData, and it
-            // removes every format already on the clipboard.
-            EmptyClipboard();
-
-            string[] formats = dataobject.GetFormats();
-            foreach (string format in formats)
+            try
             {
-                if (DataFormats.Bitmap == format)
+                // Taking ownership with EmptyClipboard is required before SetClipboardData, and it
+                // removes every format already on the clipboard.
+                EmptyClipboard();
+
+                string[] formats = dataobject.GetFormats();
+                foreach (string format in formats)
                 {
-                    Bitmap bmp = (Bitmap)dataobject.GetData(format);
-                    MemoryStream ms = new MemoryStream();
-                    bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-                    BitmapClipboardSet(ms);
-                    ms.Dispose();
-                }
-                else if ("System.Drawing.Bitmap" == format)
-                {
-                }
-                else if ("PNG" == format)
-                {
-                    // "PNG" and "System.String" data must be a MemoryStream, or this cast throws.
-                    MemoryStream ms = (MemoryStream)dataobject.GetData(format);
-                    DefaultClipboardSet(format, ms);
-                }
-                else if ("System.String" == format)
-                {
-                    MemoryStream ms = (MemoryStream)dataobject.GetData(format);
-                    TextClipboardSet(format, ms);
+                    if (DataFormats.Bitmap == format)
+                    {
+                        Bitmap bmp = (Bitmap)dataobject.GetData(format);
+                        MemoryStream ms = new MemoryStream();
+                        bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                        BitmapClipboardSet(ms);
+                        ms.Dispose();
+                    }
+                    else if ("System.Drawing.Bitmap" == format)
+                    {
+                    }
+                    else if ("PNG" == format)
+                    {
+                        // "PNG" data must be a MemoryStream, or this cast throws.
+                        MemoryStream ms = (MemoryStream)dataobject.GetData(format);
+                        DefaultClipboardSet(format, ms);
+                    }
+                    else if ("System.String" == format)
+                    {
+                        // Text comes either as a stream of bytes in the system ANSI code page,
+                        // as the list windows pass it, or as a string, turned into such bytes.
+                        object text = dataobject.GetData(format);
+                        MemoryStream ms = text as MemoryStream;
+                        if (ms == null)
+                        {
+                            byte[] bytes = System.Text.Encoding.Default.GetBytes((string)text);
+                            ms = new MemoryStream(bytes, 0, bytes.Length, true, true);
+                        }
+                        TextClipboardSet(format, ms);
+                    }
                 }
             }
-
-            ret = CloseClipboard();
-            if (!ret)
+            finally
             {
-                System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                ret = CloseClipboard();
+                if (!ret)
+                {
+                    System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                }
             }
 
             return true;
