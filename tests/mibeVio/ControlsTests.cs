@@ -146,6 +146,21 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void LayerBoxAddedBeforeItsCanvasPaintsOnceTheCanvasIsSet()
+        {
+            var box = new iLayerBox { Size = new Size(40, 40) };
+            var red = new Bitmap(20, 20);
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            box.AddBitmap(red);
+            var shot = new Bitmap(40, 40);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 40, 40));
+            box.SetCanvas(20, 20);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 40, 40));
+            Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(15, 15).ToArgb());
+        }
+
+        [Fact]
         public void OwnerDrawListBoxSelectsByClickAndKeysAndKeepsTheSelectionInView()
         {
             var list = new iOwnerDrawListBox { Size = new Size(100, 62) };    // 5 rows of 12 pixels

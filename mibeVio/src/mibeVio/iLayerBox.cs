@@ -56,8 +56,8 @@ namespace mibeVio
                 g.FillRectangle( Brushes.AliceBlue, 0, 0, m_canvas.Width, m_canvas.Height );
             }
 
-            // Any layers that already exist only show once a canvas is set, because Paint draws
-            // m_canvas first.
+            // Any layers that already exist only show once a canvas is set, because Paint waits
+            // for m_canvas.
             this.ClacDrawRectangle();
             this.Refresh();
         }
@@ -281,8 +281,8 @@ namespace mibeVio
 
         private void iLayerBox_Paint( object sender, PaintEventArgs e )
         {
-            // Nothing is drawn, not even the canvas, until at least one layer exists.
-            if ( m_bmpList.Count > 0 )
+            // Nothing is drawn until a canvas is set and at least one layer exists.
+            if ( m_bmpList.Count > 0 && m_canvas != null )
             {
                 e.Graphics.PixelOffsetMode = this.PixelOffsetMode;
                 e.Graphics.InterpolationMode = this.InterpolationMode;
