@@ -127,6 +127,29 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void SpectrumWindowSetWhileAChannelIsSelectedDrawsThatChannel()
+        {
+            // Red 255, green 0, blue 255: a red or blue band reaches row 60 of the 250-pixel box,
+            // a green one stays a line on row 125.
+            var image = new iImage(8, 4, 3);
+            for (int y = 0; y < 4; y++)
+                for (int x = 0; x < 8; x++)
+                {
+                    image[x, y, 0] = 255;
+                    image[x, y, 2] = 255;
+                }
+            Color Band(int index)
+            {
+                var window = new iSpectrumWindow();
+                window.SetSelectIndex(index);
+                window.SetSpectrumImage(image);
+                var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                return ((Bitmap)box.Image).GetPixel(box.Width / 2, 60);
+            }
+            Assert.Equal(Color.Red.ToArgb(), Band(1).ToArgb());
+        }
+
+        [Fact]
         public void HistgramWindowBarsFollowTheCounts()
         {
             // 48 pixels at level 0 and 16 at level 255, in every channel.

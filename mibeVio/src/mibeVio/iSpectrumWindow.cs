@@ -319,13 +319,12 @@ namespace mibeVio {
                 m_SpData[0][0][i] = s / colors;
                 m_SpData[1][0][i] = hs / colors;
             }
-            //もし、RGBなら各成分の値もコピーする
-            if(loop > 1) {
-                for(int i = 0;i < w;i++) {
-                    for(int j = 0;j < loop;j++) {
-                        m_SpData[0][j + 1][i] = spData[0][j][i];
-                        m_SpData[1][j + 1][i] = spData[1][j][i];
-                    }
+            // Each channel is copied to its own row as well, a single one too, because drawing
+            // reads the row of the selected index.
+            for(int i = 0;i < w;i++) {
+                for(int j = 0;j < loop;j++) {
+                    m_SpData[0][j + 1][i] = spData[0][j][i];
+                    m_SpData[1][j + 1][i] = spData[1][j][i];
                 }
             }
             // -1 marks "no selection" for both pixel and image positions.
