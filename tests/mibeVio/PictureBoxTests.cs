@@ -146,7 +146,8 @@ namespace Tests.mibeVioTests
                 var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
                 return ((Bitmap)box.Image).GetPixel(box.Width / 2, 60);
             }
-            Assert.Equal(Color.Red.ToArgb(), Band(1).ToArgb());
+            Assert.Equal(new[] { Color.Red.ToArgb(), Color.Gray.ToArgb(), Color.Blue.ToArgb() },
+                new[] { Band(1).ToArgb(), Band(2).ToArgb(), Band(3).ToArgb() });
         }
 
         [Fact]

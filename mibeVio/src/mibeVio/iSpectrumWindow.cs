@@ -246,14 +246,14 @@ namespace mibeVio {
             m_SpData = new float[2][][];
             float[][][] spData = new float[2][][];
             for(int m = 0;m < 2;m++) {
-                // Index 0 holds the average over the colour channels. Indexes 1..loop hold each
-                // channel, and drawing picks the row by m_selectIndex.
-                m_SpData[m] = new float[1 + loop][];	//MAXとカラー別の参照を指す
+                // Index 0 holds the average over the colour channels. Plane p is held at index
+                // p+1, start+1..start+loop, and drawing picks the row by m_selectIndex.
+                m_SpData[m] = new float[1 + start + loop][];	//MAXとカラー別の参照を指す
                 spData[m] = new float[loop][];		//カラー別
                 for(int i = 0;i < loop;i++) {
                     spData[m][i] = new float[w];		//カラー別参照
                 }
-                for(int i = 0;i < 1 + loop;i++) {
+                for(int i = 0;i < 1 + start + loop;i++) {
                     m_SpData[m][i] = new float[w];	//MAXとカラー別参照
                 }
             }
@@ -323,8 +323,8 @@ namespace mibeVio {
             // reads the row of the selected index.
             for(int i = 0;i < w;i++) {
                 for(int j = 0;j < loop;j++) {
-                    m_SpData[0][j + 1][i] = spData[0][j][i];
-                    m_SpData[1][j + 1][i] = spData[1][j][i];
+                    m_SpData[0][start + j + 1][i] = spData[0][j][i];
+                    m_SpData[1][start + j + 1][i] = spData[1][j][i];
                 }
             }
             // -1 marks "no selection" for both pixel and image positions.
