@@ -90,6 +90,20 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void SpectrumOfACmykImageShowsItsKeyPlate()
+        {
+            // As the Spectrum dialog feeds a CMYK image and picks the KeyPlate picture (index 4).
+            iImage cmyk = iImageUtils.Rgb2Cmyk(new iImage(new Bitmap(Ramp(8, 4, x => 0))));
+            iPictureBox box = new iPictureBox();
+            box.SetExecType(iEnum.PictColorType.Spectrum);
+            box.SetExecImage(cmyk);
+            box.SelectIndex(4);
+            object window = typeof(iPictureBox).GetField("m_SpectrumWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            float[][][] band = (float[][][])window.GetType().GetField("m_SpData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Assert.Equal(new[] { -cmyk[3, 0, 3], cmyk[3, 0, 3] }, new[] { band[0][4][3], band[1][4][3] });
+        }
+
+        [Fact]
         public void ToneCurveMapsGreysThroughTheSplineOfItsPoints()
         {
             // A press on the diagonal at input 64 adds a point and the drag takes it to row 128

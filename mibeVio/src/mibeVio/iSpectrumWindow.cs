@@ -368,7 +368,10 @@ namespace mibeVio {
             }
 
             SelectedClear();
-            CreateSpectrumBitmap();
+            // The data was analysed for the previous index: it may hold one other channel only,
+            // or leave out this one (the combined CMYK view has no key plate row), so the image is
+            // analysed again for this index.
+            if(m_image != null) SetSpectrumImage(m_image);
         }
         private void CreateSpectrumBitmap() {
             // Nothing can be drawn until SetSpectrumImage has run.
