@@ -151,6 +151,17 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void SpectrumWindowPressedBeforeItsImageSelectsNothing()
+        {
+            var window = new iSpectrumWindow();
+            var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Mouse(box, "OnMouseDown", 50, 50);
+            Mouse(box, "OnMouseMove", 80, 50);
+            window.SetSpectrumImage(new iImage(8, 4, 3));
+            Assert.Equal("Spectrum", window.Text);
+        }
+
+        [Fact]
         public void HistgramWindowBarsFollowTheCounts()
         {
             // 48 pixels at level 0 and 16 at level 255, in every channel.

@@ -466,6 +466,8 @@ namespace mibeVio {
         #region MouseEvents
 
 		private void pbSpectrum_MouseDown(object sender, MouseEventArgs e) {
+			// Before SetSpectrumImage there is no band to select in and no column ratio.
+			if(m_SpData == null) return;
 			m_windowClick = true;	//マウスがPictureBoxの中のクリックだとわかる
 			m_startMouseTemp = e.X;	//クリックした地点の座標を指します
 			m_startMouse = e.X;
