@@ -56,6 +56,19 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void DragReleasesThePreviewItReplacesAndDisposeReleasesTheLast()
+        {
+            Box box = new Box(iEnum.ColorExecType.AllGamma, Ramp(256, 4, x => 64));
+            Bitmap before = box.Image;
+            box.Drag(128, 2, 166, 2);
+            Bitmap after = box.Image;
+            Assert.Throws<ArgumentException>(() => before.Width);
+            Assert.Equal(256, after.Width);
+            box.Dispose();
+            Assert.Throws<ArgumentException>(() => after.Width);
+        }
+
+        [Fact]
         public void BinaryLevelSplitsAtItsThreshold()
         {
             // Handle 2 starts at column 32 on row 128 (threshold 127); at column 50 of 64 it

@@ -365,7 +365,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
 
@@ -769,7 +769,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
 
@@ -1122,7 +1122,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
 
@@ -1670,7 +1670,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
 
@@ -1990,7 +1990,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
 
@@ -2169,7 +2169,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
         /// <summary>
@@ -2326,7 +2326,7 @@ namespace mibeVio
             {
                 m_colorOutputImage = iImageUtils.CreateThresholdRengeOneColor(m_colorImage, tone0, tone1, index - 1);
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
         /// <summary>
@@ -2612,7 +2612,7 @@ namespace mibeVio
             }
 
             m_colorOutputImage = iImageUtils.Transform(tempIImage);//転置
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
         /// <summary>
@@ -3149,7 +3149,7 @@ namespace mibeVio
                     }
                 }
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
         /// <summary>
@@ -3439,7 +3439,7 @@ namespace mibeVio
             {
                 m_colorOutputImage = iImageUtils.CreateThresholdOneColor(m_colorImage, tone, index - 1);
             }
-            return m_colorOutputImage.GetBitmap();
+            return NewPreview();
         }
         #endregion
         /// <summary>
@@ -3611,6 +3611,17 @@ namespace mibeVio
             Initialize();
             Refresh();
             return m_srcBitmap;
+        }
+        /// <summary>
+        /// The preview that each *Image method returns goes into m_srcBitmap, so the one it
+        /// replaces is released here.
+        /// </summary>
+        private Bitmap NewPreview()
+        {
+            Bitmap bmp = m_colorOutputImage.GetBitmap();
+            if (m_srcBitmap != null)
+                m_srcBitmap.Dispose();
+            return bmp;
         }
         #endregion
 
@@ -4610,6 +4621,9 @@ namespace mibeVio
             {
                 components.Dispose();
             }
+            // The last preview goes with the control.
+            if (disposing && m_srcBitmap != null)
+                m_srcBitmap.Dispose();
             base.Dispose(disposing);
         }
 
