@@ -188,6 +188,15 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void OwnerDrawListBoxIgnoresEndWhileEmpty()
+        {
+            var list = new iOwnerDrawListBox { Size = new Size(100, 62) };
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { new PreviewKeyDownEventArgs(Keys.End) });
+            Assert.Equal(-1, list.SelectIndex);
+        }
+
+        [Fact]
         public void TrackBarsClampSetValuesToTheTicksAndKeepMinBelowMaxInSection()
         {
             void Check(Func<int, int> setMin, Func<int, int> setMax, Action<bool> section)

@@ -187,6 +187,8 @@ namespace mibeVio
 					Refresh();
 					break;
 				case Keys.End:
+					// An empty list has no last row to select or scroll to.
+					if (Items.Count == 0) break;
 					SelectIndex = Items.Count - 1;
 					EnsureVisible(SelectIndex);
 					Refresh();
