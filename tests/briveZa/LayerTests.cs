@@ -83,6 +83,24 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void ClBoxDragReleasesTheGhostEachMoveReplacesAndTheLastOnRelease()
+        {
+            var box = new iCLBox();
+            box.SetSourceImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            box.SetTargetImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            FieldInfo ghost = typeof(iCLBox).GetField("FDragImage", BindingFlags.NonPublic | BindingFlags.Instance);
+            // On the first target tile and within it, so the drop hits no source tile.
+            Mouse(box, "OnMouseDown", new Point(150, 30));
+            Mouse(box, "OnMouseMove", new Point(151, 30));
+            var first = (Bitmap)ghost.GetValue(box);
+            Mouse(box, "OnMouseMove", new Point(152, 30));
+            var second = (Bitmap)ghost.GetValue(box);
+            Mouse(box, "OnMouseUp", new Point(152, 30));
+            Assert.Throws<ArgumentException>(() => first.Width);
+            Assert.Throws<ArgumentException>(() => second.Width);
+        }
+
+        [Fact]
         public void DraggingRedOntoBlueAndBlueOntoRedSwapsThemAndKeepsTheUnselectedPixelTransparent()
         {
             Bitmap src = Colours();

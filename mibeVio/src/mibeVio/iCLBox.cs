@@ -441,6 +441,8 @@ namespace mibeVio
                 // Subtracting the grab offset places the ghost's top-left so the cursor stays
                 // where the tile was grabbed.
                 FDragPoint = new Point (e.X - FClickPoint.X, e.Y - FClickPoint.Y);
+                // Each move builds a new ghost, so the one it replaces is released.
+                if (FDragImage != null) FDragImage.Dispose ();
                 FDragImage = FListTargetPicture[FTargetSelectIndex].GetPictureImage();
 
                 int i = 0, fsel = FSourceSelectIndex;
@@ -495,6 +497,7 @@ namespace mibeVio
 
             // The drag always ends here, even when the drop hit no source tile.
             FMouse = false;
+            if (FDragImage != null) FDragImage.Dispose ();
             FDragImage = null;
             this.Refresh ();
         }
