@@ -101,6 +101,20 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void ClBoxShrunkToNoHeightDrawsItsTilesAgainWhenItGrows()
+        {
+            var box = new iCLBox();
+            box.SetSourceImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            box.SetTargetImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            // As the tool window, to which the box is anchored on all sides, is made short.
+            box.Height = 0;
+            box.Height = 171;
+            var shot = new Bitmap(217, 171);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 217, 171));
+            Assert.NotEqual(box.BackColor.ToArgb(), shot.GetPixel(50, 30).ToArgb());    // the red tile
+        }
+
+        [Fact]
         public void DraggingRedOntoBlueAndBlueOntoRedSwapsThemAndKeepsTheUnselectedPixelTransparent()
         {
             Bitmap src = Colours();

@@ -505,7 +505,12 @@ namespace mibeVio
         private void iCLBox_Resize(object sender, EventArgs e)
         {
             // The canvas must match the new client size. Tiles are re-laid out only once a source
-            // image exists.
+            // image exists. A window shrunk until the box has no area keeps the last canvas, as a
+            // bitmap needs a width and height of at least 1.
+            if (this.Width <= 0 || this.Height <= 0)
+            {
+                return;
+            }
             FMainBitmap = new Bitmap (this.Width, this.Height);
             if (FSourceImage != null)
             {
