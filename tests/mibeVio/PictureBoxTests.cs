@@ -162,6 +162,22 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void SpectrumWindowDragReleasesTheBandBitmapEachMoveReplacesAndDisposeTheLast()
+        {
+            var window = new iSpectrumWindow();
+            window.SetSpectrumImage(new iImage(8, 4, 3));
+            var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Mouse(box, "OnMouseDown", 50, 50);
+            var before = box.Image;
+            Mouse(box, "OnMouseMove", 80, 50);
+            Assert.Throws<ArgumentException>(() => before.Width);
+            var last = box.Image;
+            Assert.Equal(box.Width, last.Width);
+            window.Dispose();
+            Assert.Throws<ArgumentException>(() => last.Width);
+        }
+
+        [Fact]
         public void HistgramWindowBarsFollowTheCounts()
         {
             // 48 pixels at level 0 and 16 at level 255, in every channel.

@@ -83,6 +83,8 @@ namespace mibeVio {
                 if(components != null) {
                     components.Dispose();
                 }
+                // The picture box does not dispose the last band bitmap itself.
+                if(pbSpectrum.Image != null) pbSpectrum.Image.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -446,6 +448,8 @@ namespace mibeVio {
                     }
                 }
             }
+            // Every caller puts the new bitmap in pbSpectrum, so the one it replaces is released.
+            if(pbSpectrum.Image != null) pbSpectrum.Image.Dispose();
             return BitMap;
         }
         /// <summary>
