@@ -197,6 +197,17 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void OwnerDrawListBoxShrunkToNoHeightShowsFiveRowsAgainWhenItGrows()
+        {
+            var list = new iOwnerDrawListBox { Size = new Size(100, 62) };
+            for (int i = 0; i < 20; i++)
+                list.ItemAdd("item" + i);
+            list.Size = new Size(10, 0);
+            list.Size = new Size(100, 62);
+            Assert.Equal(5, ((VScrollBar)list.Controls[0]).LargeChange);
+        }
+
+        [Fact]
         public void TrackBarsClampSetValuesToTheTicksAndKeepMinBelowMaxInSection()
         {
             void Check(Func<int, int> setMin, Func<int, int> setMax, Action<bool> section)

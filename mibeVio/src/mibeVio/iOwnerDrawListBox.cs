@@ -216,15 +216,15 @@ namespace mibeVio
 				FVS.Visible = true;
 				FVS.LargeChange = DrawCount;
 				// The offscreen width leaves out the scrollbar and a one-pixel border on each
-				// side.
-				FOffScreen = new Bitmap(ClientSize.Width - SCROLL_WIDTH - 2, ClientSize.Height - 2);
+				// side. A box shrunk past them still gets the one pixel a bitmap needs.
+				FOffScreen = new Bitmap(Math.Max(1, ClientSize.Width - SCROLL_WIDTH - 2), Math.Max(1, ClientSize.Height - 2));
 
 			}
 			else
 			{
 				FVS.Visible = false;
 				FVS.LargeChange = Items.Count;
-				FOffScreen = new Bitmap(ClientSize.Width - 2, ClientSize.Height - 2);
+				FOffScreen = new Bitmap(Math.Max(1, ClientSize.Width - 2), Math.Max(1, ClientSize.Height - 2));
 			}
 			
 			if (Items.Count > 0)
