@@ -56,6 +56,19 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void DragReleasesThePreviewItReplacesAndDisposeReleasesTheLast()
+        {
+            Box box = new Box(iEnum.ColorExecType.AllGamma, Ramp(256, 4, x => 64));
+            Bitmap before = box.Image;
+            box.Drag(128, 2, 166, 2);
+            Bitmap after = box.Image;
+            Assert.Throws<ArgumentException>(() => before.Width);
+            Assert.Equal(256, after.Width);
+            box.Dispose();
+            Assert.Throws<ArgumentException>(() => after.Width);
+        }
+
+        [Fact]
         public void BinaryLevelSplitsAtItsThreshold()
         {
             // Handle 2 starts at column 32 on row 128 (threshold 127); at column 50 of 64 it
@@ -87,6 +100,20 @@ namespace Tests.briveZaTests
             object window = typeof(iPictureBox).GetField("m_SpectrumWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             float[][][] band = (float[][][])window.GetType().GetField("m_SpData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             Assert.Equal(new float[] { 0, 0 }, new[] { band[0][0][3], band[1][0][3] });
+        }
+
+        [Fact]
+        public void SpectrumOfACmykImageShowsItsKeyPlate()
+        {
+            // As the Spectrum dialog feeds a CMYK image and picks the KeyPlate picture (index 4).
+            iImage cmyk = iImageUtils.Rgb2Cmyk(new iImage(new Bitmap(Ramp(8, 4, x => 0))));
+            iPictureBox box = new iPictureBox();
+            box.SetExecType(iEnum.PictColorType.Spectrum);
+            box.SetExecImage(cmyk);
+            box.SelectIndex(4);
+            object window = typeof(iPictureBox).GetField("m_SpectrumWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            float[][][] band = (float[][][])window.GetType().GetField("m_SpData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Assert.Equal(new[] { -cmyk[3, 0, 3], cmyk[3, 0, 3] }, new[] { band[0][4][3], band[1][4][3] });
         }
 
         [Fact]

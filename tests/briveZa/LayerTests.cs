@@ -83,6 +83,38 @@ namespace Tests.briveZaTests
         }
 
         [Fact]
+        public void ClBoxDragReleasesTheGhostEachMoveReplacesAndTheLastOnRelease()
+        {
+            var box = new iCLBox();
+            box.SetSourceImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            box.SetTargetImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            FieldInfo ghost = typeof(iCLBox).GetField("FDragImage", BindingFlags.NonPublic | BindingFlags.Instance);
+            // On the first target tile and within it, so the drop hits no source tile.
+            Mouse(box, "OnMouseDown", new Point(150, 30));
+            Mouse(box, "OnMouseMove", new Point(151, 30));
+            var first = (Bitmap)ghost.GetValue(box);
+            Mouse(box, "OnMouseMove", new Point(152, 30));
+            var second = (Bitmap)ghost.GetValue(box);
+            Mouse(box, "OnMouseUp", new Point(152, 30));
+            Assert.Throws<ArgumentException>(() => first.Width);
+            Assert.Throws<ArgumentException>(() => second.Width);
+        }
+
+        [Fact]
+        public void ClBoxShrunkToNoHeightDrawsItsTilesAgainWhenItGrows()
+        {
+            var box = new iCLBox();
+            box.SetSourceImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            box.SetTargetImage(new iImage(Colours()), iImageB.ImageType.Rgb);
+            // As the tool window, to which the box is anchored on all sides, is made short.
+            box.Height = 0;
+            box.Height = 171;
+            var shot = new Bitmap(217, 171);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 217, 171));
+            Assert.NotEqual(box.BackColor.ToArgb(), shot.GetPixel(50, 30).ToArgb());    // the red tile
+        }
+
+        [Fact]
         public void DraggingRedOntoBlueAndBlueOntoRedSwapsThemAndKeepsTheUnselectedPixelTransparent()
         {
             Bitmap src = Colours();

@@ -146,6 +146,21 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void LayerBoxAddedBeforeItsCanvasPaintsOnceTheCanvasIsSet()
+        {
+            var box = new iLayerBox { Size = new Size(40, 40) };
+            var red = new Bitmap(20, 20);
+            using (Graphics g = Graphics.FromImage(red))
+                g.Clear(Color.Red);
+            box.AddBitmap(red);
+            var shot = new Bitmap(40, 40);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 40, 40));
+            box.SetCanvas(20, 20);
+            box.DrawToBitmap(shot, new Rectangle(0, 0, 40, 40));
+            Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(15, 15).ToArgb());
+        }
+
+        [Fact]
         public void OwnerDrawListBoxSelectsByClickAndKeysAndKeepsTheSelectionInView()
         {
             var list = new iOwnerDrawListBox { Size = new Size(100, 62) };    // 5 rows of 12 pixels
@@ -170,6 +185,26 @@ namespace Tests.mibeVioTests
             Assert.Equal(15, bar.Value);
             Key(Keys.Down);
             Assert.Equal(new List<int> { 2, 3, 4, 5, 19 }, changes);
+        }
+
+        [Fact]
+        public void OwnerDrawListBoxIgnoresEndWhileEmpty()
+        {
+            var list = new iOwnerDrawListBox { Size = new Size(100, 62) };
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(list, new object[] { new PreviewKeyDownEventArgs(Keys.End) });
+            Assert.Equal(-1, list.SelectIndex);
+        }
+
+        [Fact]
+        public void OwnerDrawListBoxShrunkToNoHeightShowsFiveRowsAgainWhenItGrows()
+        {
+            var list = new iOwnerDrawListBox { Size = new Size(100, 62) };
+            for (int i = 0; i < 20; i++)
+                list.ItemAdd("item" + i);
+            list.Size = new Size(10, 0);
+            list.Size = new Size(100, 62);
+            Assert.Equal(5, ((VScrollBar)list.Controls[0]).LargeChange);
         }
 
         [Fact]

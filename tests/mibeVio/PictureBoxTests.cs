@@ -127,6 +127,57 @@ namespace Tests.mibeVioTests
         }
 
         [Fact]
+        public void SpectrumWindowSetWhileAChannelIsSelectedDrawsThatChannel()
+        {
+            // Red 255, green 0, blue 255: a red or blue band reaches row 60 of the 250-pixel box,
+            // a green one stays a line on row 125.
+            var image = new iImage(8, 4, 3);
+            for (int y = 0; y < 4; y++)
+                for (int x = 0; x < 8; x++)
+                {
+                    image[x, y, 0] = 255;
+                    image[x, y, 2] = 255;
+                }
+            Color Band(int index)
+            {
+                var window = new iSpectrumWindow();
+                window.SetSelectIndex(index);
+                window.SetSpectrumImage(image);
+                var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                return ((Bitmap)box.Image).GetPixel(box.Width / 2, 60);
+            }
+            Assert.Equal(new[] { Color.Red.ToArgb(), Color.Gray.ToArgb(), Color.Blue.ToArgb() },
+                new[] { Band(1).ToArgb(), Band(2).ToArgb(), Band(3).ToArgb() });
+        }
+
+        [Fact]
+        public void SpectrumWindowPressedBeforeItsImageSelectsNothing()
+        {
+            var window = new iSpectrumWindow();
+            var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Mouse(box, "OnMouseDown", 50, 50);
+            Mouse(box, "OnMouseMove", 80, 50);
+            window.SetSpectrumImage(new iImage(8, 4, 3));
+            Assert.Equal("Spectrum", window.Text);
+        }
+
+        [Fact]
+        public void SpectrumWindowDragReleasesTheBandBitmapEachMoveReplacesAndDisposeTheLast()
+        {
+            var window = new iSpectrumWindow();
+            window.SetSpectrumImage(new iImage(8, 4, 3));
+            var box = (PictureBox)typeof(iSpectrumWindow).GetField("pbSpectrum", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            Mouse(box, "OnMouseDown", 50, 50);
+            var before = box.Image;
+            Mouse(box, "OnMouseMove", 80, 50);
+            Assert.Throws<ArgumentException>(() => before.Width);
+            var last = box.Image;
+            Assert.Equal(box.Width, last.Width);
+            window.Dispose();
+            Assert.Throws<ArgumentException>(() => last.Width);
+        }
+
+        [Fact]
         public void HistgramWindowBarsFollowTheCounts()
         {
             // 48 pixels at level 0 and 16 at level 255, in every channel.

@@ -441,6 +441,8 @@ namespace mibeVio
                 // Subtracting the grab offset places the ghost's top-left so the cursor stays
                 // where the tile was grabbed.
                 FDragPoint = new Point (e.X - FClickPoint.X, e.Y - FClickPoint.Y);
+                // Each move builds a new ghost, so the one it replaces is released.
+                if (FDragImage != null) FDragImage.Dispose ();
                 FDragImage = FListTargetPicture[FTargetSelectIndex].GetPictureImage();
 
                 int i = 0, fsel = FSourceSelectIndex;
@@ -495,6 +497,7 @@ namespace mibeVio
 
             // The drag always ends here, even when the drop hit no source tile.
             FMouse = false;
+            if (FDragImage != null) FDragImage.Dispose ();
             FDragImage = null;
             this.Refresh ();
         }
@@ -502,7 +505,12 @@ namespace mibeVio
         private void iCLBox_Resize(object sender, EventArgs e)
         {
             // The canvas must match the new client size. Tiles are re-laid out only once a source
-            // image exists.
+            // image exists. A window shrunk until the box has no area keeps the last canvas, as a
+            // bitmap needs a width and height of at least 1.
+            if (this.Width <= 0 || this.Height <= 0)
+            {
+                return;
+            }
             FMainBitmap = new Bitmap (this.Width, this.Height);
             if (FSourceImage != null)
             {

@@ -83,6 +83,8 @@ namespace mibeVio {
                 if(components != null) {
                     components.Dispose();
                 }
+                // The picture box does not dispose the last band bitmap itself.
+                if(pbSpectrum.Image != null) pbSpectrum.Image.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -246,14 +248,14 @@ namespace mibeVio {
             m_SpData = new float[2][][];
             float[][][] spData = new float[2][][];
             for(int m = 0;m < 2;m++) {
-                // Index 0 holds the average over the colour channels. Indexes 1..loop hold each
-                // channel, and drawing picks the row by m_selectIndex.
-                m_SpData[m] = new float[1 + loop][];	//MAXとカラー別の参照を指す
+                // Index 0 holds the average over the colour channels. Plane p is held at index
+                // p+1, start+1..start+loop, and drawing picks the row by m_selectIndex.
+                m_SpData[m] = new float[1 + start + loop][];	//MAXとカラー別の参照を指す
                 spData[m] = new float[loop][];		//カラー別
                 for(int i = 0;i < loop;i++) {
                     spData[m][i] = new float[w];		//カラー別参照
                 }
-                for(int i = 0;i < 1 + loop;i++) {
+                for(int i = 0;i < 1 + start + loop;i++) {
                     m_SpData[m][i] = new float[w];	//MAXとカラー別参照
                 }
             }
@@ -319,13 +321,12 @@ namespace mibeVio {
                 m_SpData[0][0][i] = s / colors;
                 m_SpData[1][0][i] = hs / colors;
             }
-            //もし、RGBなら各成分の値もコピーする
-            if(loop > 1) {
-                for(int i = 0;i < w;i++) {
-                    for(int j = 0;j < loop;j++) {
-                        m_SpData[0][j + 1][i] = spData[0][j][i];
-                        m_SpData[1][j + 1][i] = spData[1][j][i];
-                    }
+            // Each channel is copied to its own row as well, a single one too, because drawing
+            // reads the row of the selected index.
+            for(int i = 0;i < w;i++) {
+                for(int j = 0;j < loop;j++) {
+                    m_SpData[0][start + j + 1][i] = spData[0][j][i];
+                    m_SpData[1][start + j + 1][i] = spData[1][j][i];
                 }
             }
             // -1 marks "no selection" for both pixel and image positions.
@@ -369,7 +370,10 @@ namespace mibeVio {
             }
 
             SelectedClear();
-            CreateSpectrumBitmap();
+            // The data was analysed for the previous index: it may hold one other channel only,
+            // or leave out this one (the combined CMYK view has no key plate row), so the image is
+            // analysed again for this index.
+            if(m_image != null) SetSpectrumImage(m_image);
         }
         private void CreateSpectrumBitmap() {
             // Nothing can be drawn until SetSpectrumImage has run.
@@ -444,6 +448,8 @@ namespace mibeVio {
                     }
                 }
             }
+            // Every caller puts the new bitmap in pbSpectrum, so the one it replaces is released.
+            if(pbSpectrum.Image != null) pbSpectrum.Image.Dispose();
             return BitMap;
         }
         /// <summary>
@@ -464,6 +470,8 @@ namespace mibeVio {
         #region MouseEvents
 
 		private void pbSpectrum_MouseDown(object sender, MouseEventArgs e) {
+			// Before SetSpectrumImage there is no band to select in and no column ratio.
+			if(m_SpData == null) return;
 			m_windowClick = true;	//マウスがPictureBoxの中のクリックだとわかる
 			m_startMouseTemp = e.X;	//クリックした地点の座標を指します
 			m_startMouse = e.X;
