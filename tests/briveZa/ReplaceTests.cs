@@ -12,14 +12,17 @@ namespace Tests.briveZaTests
         static readonly Color[] Stripes = { Color.FromArgb(200, 30, 30), Color.FromArgb(30, 160, 40), Color.FromArgb(20, 40, 210) };
 
         // Periphery 0 draws candidates from the whole picture (NORMAL), 1 from the ring around
-        // the selection (PERIPHERY).
+        // the selection (PERIPHERY). A 24-bit picture has no alpha plane: its bytes, masks and
+        // output are read as such, and it comes back opaque.
         [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        public void SelectionIsFilledFromTheStripesAndTheRestIsKept(int periphery)
+        [InlineData(0, PixelFormat.Format32bppArgb)]
+        [InlineData(1, PixelFormat.Format32bppArgb)]
+        [InlineData(0, PixelFormat.Format24bppRgb)]
+        [InlineData(1, PixelFormat.Format24bppRgb)]
+        public void SelectionIsFilledFromTheStripesAndTheRestIsKept(int periphery, PixelFormat format)
         {
             // Vertical stripes two pixels wide, with a white 8x8 hole selected in the middle.
-            Bitmap src = new Bitmap(24, 24, PixelFormat.Format32bppArgb);
+            Bitmap src = new Bitmap(24, 24, format);
             SectionData sd = new SectionData();
             sd.m_ptEnd = new Point(24, 24);
             sd.m_nMask = new int[24, 24];
@@ -63,35 +66,6 @@ namespace Tests.briveZaTests
             Replace replace = new Replace(new iImage(src), sd, periphery);
             replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
             Assert.Equal(Stripes[0].ToArgb(), replace.GetImage().GetPixel(4, 4).ToArgb());
-        }
-
-        // A 24-bit picture has no alpha plane: its bytes, masks and output are read as such.
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        public void TwentyFourBitPictureIsFilledAndComesBackOpaque(int periphery)
-        {
-            Bitmap src = new Bitmap(12, 12, PixelFormat.Format24bppRgb);
-            SectionData sd = new SectionData { m_ptEnd = new Point(12, 12), m_nMask = new int[12, 12] };
-            for (int y = 0; y < 12; y++)
-                for (int x = 0; x < 12; x++)
-                {
-                    bool hole = x >= 4 && x < 8 && y >= 4 && y < 8;
-                    src.SetPixel(x, y, hole ? Color.White : Stripes[x / 2 % 3]);
-                    sd.m_nMask[x, y] = hole ? 0 : -1;
-                }
-            Replace replace = new Replace(new iImage(src), sd, periphery);
-            replace.Compute(new ReplaceParam { m_neighbours = 30, m_trys = 200, m_iteration = 6, m_UseBorder = true }, new ProgressBar());
-            Bitmap result = replace.GetImage();
-            for (int y = 0; y < 12; y++)
-                for (int x = 0; x < 12; x++)
-                {
-                    int argb = result.GetPixel(x, y).ToArgb();
-                    if (sd.m_nMask[x, y] == -1)
-                        Assert.Equal(src.GetPixel(x, y).ToArgb(), argb);
-                    else
-                        Assert.Contains(argb, System.Array.ConvertAll(Stripes, c => c.ToArgb()));
-                }
         }
 
         // With the whole picture selected there is nothing outside it and no ring around it:
