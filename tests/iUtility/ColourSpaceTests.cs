@@ -29,9 +29,11 @@ namespace Tests.iUtilityTests
                 Tuple.Create(iEnum.ImageType.Lab, (Func<iImage, iImage>)iImageUtils.Rgb2Lab, (Func<iImage, iImage>)iImageUtils.Lab2Rgb),
                 Tuple.Create(iEnum.ImageType.Xyz, (Func<iImage, iImage>)iImageUtils.Rgb2Xyz, (Func<iImage, iImage>)iImageUtils.Xyz2Rgb),
                 Tuple.Create(iEnum.ImageType.Cmyk, (Func<iImage, iImage>)iImageUtils.Rgb2Cmyk, (Func<iImage, iImage>)iImageUtils.Cmyk2Rgb) };
+            // Also the Rgb image that Gray2Rgb makes from a grey one.
+            foreach (var src in new[] { img, iImageUtils.Gray2Rgb(iImageUtils.Rgb2Gray(img)) })
             foreach (var s in spaces)
             {
-                var mid = s.Item2(img);
+                var mid = s.Item2(src);
                 Assert.Equal(s.Item1, mid.ImageType);
                 var back = s.Item3(mid);
                 Assert.Equal(iEnum.ImageType.Rgb, back.ImageType);
@@ -40,8 +42,8 @@ namespace Tests.iUtilityTests
                     {
                         // Lab and Xyz add 0.5 so that a later truncation rounds.
                         for (int d = 0; d < 3; d++)
-                            Assert.True(Math.Abs(back[x, y, d] - img[x, y, d]) < 1, s.Item1 + " " + x + "," + y + "," + d + ": " + back[x, y, d] + " vs " + img[x, y, d]);
-                        Assert.Equal(200f, back[x, y, 3]);
+                            Assert.True(Math.Abs(back[x, y, d] - src[x, y, d]) < 1, s.Item1 + " " + x + "," + y + "," + d + ": " + back[x, y, d] + " vs " + src[x, y, d]);
+                        Assert.Equal(src[x, y, 3], back[x, y, 3]);
                     }
             }
         }

@@ -739,8 +739,8 @@ namespace iUtility
         }
 
         /// <summary>
-        /// Copies the gray plane into all three Rgb planes and keeps alpha. Input that is not Gray
-        /// gives null.
+        /// Copies the gray plane into all three Rgb planes and keeps alpha, in the alpha data and in
+        /// plane 3, where the other Rgb conversions read it. Input that is not Gray gives null.
         /// </summary>
         public static iImage Gray2Rgb(iImage img)
         {
@@ -753,7 +753,7 @@ namespace iUtility
 
             iImage im = null;
             try {
-                im = new iImage(img.Width, img.Height, 3);
+                im = new iImage(img.Width, img.Height, 4);
                 im.ImageType = iEnum.ImageType.Rgb;
 
                 for (int row = 0; row < img.Height; row++) {
@@ -761,6 +761,7 @@ namespace iUtility
                         im[col, row, 0] = img[col, row, 0];
                         im[col, row, 1] = img[col, row, 0];
                         im[col, row, 2] = img[col, row, 0];
+                        im[col, row, 3] = img.GetAlpha(col, row);
                         im.SetAlpha(col, row, img.GetAlpha(col, row));
                     }
                 }
