@@ -179,13 +179,14 @@ namespace Tests.iUtilityTests
             for (int d = 0; d < 3; d++)
                 for (int y = 0; y < 24; y++)
                     for (int x = 0; x < 24; x++) img[x, y, d] = 128 + rnd.Next(-20, 21);
-            // The fast patch-distance table equals the direct sums wherever the filter reads it,
+            // Both fast patch-distance tables equal the direct sums wherever the filter reads them,
             // also with a sampling wider than the radius.
             var nl = new iNLMeans(img);
             foreach (var rs in new[] { new[] { 2, 1 }, new[] { 1, 2 } })
             {
-                float[][] slow = nl.CreateSumData(img, rs[0], rs[1]), fast = nl.CreateSumData2m(img, rs[0], rs[1]);
+                float[][] slow = nl.CreateSumData(img, rs[0], rs[1]);
                 new iNLMeans(new iImage(22, 22, 3)).CreateSumData2m(rs[0], rs[1]);
+                foreach (float[][] fast in new[] { nl.CreateSumData2m(img, rs[0], rs[1]), nl.CreateSumData2m(rs[0], rs[1]) })
                 for (int y = 3; y < 21; y++)
                     for (int x = 3; x < 21; x++)
                         for (int j = 0; j < slow[0].Length; j++)

@@ -296,15 +296,16 @@ namespace iFilter
             int borders = radius + sampling;
             int patch_width = (radius << 1) + 1;
             // The loop steps by block width, so only one pixel per (2s+1)-sized block serves as an
-            // anchor.
+            // anchor. The anchors' blocks tile every pixel from radius to the far edge less radius,
+            // all that the windows NLMeans reads can cover.
             int samp_width = (sampling << 1) + 1;
             int pixcels = width * height;
 
             float[][] sumdata = iMemory.CreateMemory<float>(pixcels, patch_width * patch_width);
 
-            for (int n_y = borders; n_y < height - borders; n_y += samp_width)
+            for (int n_y = borders; n_y < height - radius + sampling; n_y += samp_width)
             {
-                for (int n_x = borders; n_x < width - borders; n_x += samp_width)
+                for (int n_x = borders; n_x < width - radius + sampling; n_x += samp_width)
                 {
                     for (int j_y = -radius; j_y <= radius; j_y++)   //相対的なピクセルのインデックス
                     {
@@ -315,16 +316,16 @@ namespace iFilter
                             {
                                 for (int s_x = -sampling; s_x <= sampling; s_x++)
                                 {
+                                    if (n_y + s_y >= height - radius || n_x + s_x >= width - radius) continue;
                                     float temp = (float)((gray[n_x + s_x, n_y + s_y, 0] - gray[n_x + j_x + s_x, n_y + j_y + s_y, 0]) * (gray[n_x + s_x, n_y + s_y, 0] - gray[n_x + j_x + s_x, n_y + j_y + s_y, 0]));
-                                    // Each squared difference is added to a triangle of pixels to
-                                    // the right of and below the anchor, (s_y+s+1)*(s_x+s+1) of
-                                    // them. The entries are therefore partial sums, not
-                                    // full-window SSDs.
-                                    for (int y = 0; y <= s_y + sampling; y++)
+                                    // Each squared difference is added to every pixel whose
+                                    // (2s+1)^2 window covers it, so each entry is the full-window
+                                    // SSD, as in CreateSumData.
+                                    for (int y = s_y - sampling; y <= s_y + sampling; y++)
                                     {
-                                        for (int x = 0; x <= s_x + sampling; x++)
+                                        for (int x = s_x - sampling; x <= s_x + sampling; x++)
                                         {
-                                            if (n_y + y >= height || n_x + x >= width) continue;
+                                            if (n_y + y < 0 || n_y + y >= height || n_x + x < 0 || n_x + x >= width) continue;
                                             sumdata[(n_y + y) * width + (n_x + x)][j] += temp;
 
                                         }
