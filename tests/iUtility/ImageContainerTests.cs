@@ -64,6 +64,10 @@ namespace Tests.iUtilityTests
         {
             var c = new iImageC(Ramp());
             Assert.Equal(new[] { 120f, 100f, 7f, 255f }, new[] { c[3, 2, 0], c[3, 2, 1], c[3, 2, 2], c.AlphaData[3, 2] });
+            // A transparent pixel keeps its alpha.
+            var clear = new Bitmap(Ramp());
+            clear.SetPixel(1, 1, Color.FromArgb(60, 40, 50, 7));
+            Assert.Equal(60f, new iImageC(clear).AlphaData[1, 1]);
             // Grey weights 77/150/29 of 256.
             Assert.Equal((77 * 120 + 150 * 100 + 29 * 7) >> 8, (int)new iImageC(Ramp(), iImageC.EmImageType.Gray)[3, 2]);
             var copy = c.Clone();

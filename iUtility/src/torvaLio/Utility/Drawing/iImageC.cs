@@ -349,9 +349,9 @@ namespace torvaLio.Utility.Drawing
 			}
 
 			Rectangle rct = new Rectangle(0, 0, bmp.Width, bmp.Height);
-			// The bits are read as 32bpp with bytes in B, G, R, fourth-byte order. Each row is
+			// The bits are read as 32bpp with bytes in B, G, R, A order. Each row is
 			// Width*4 bytes, so the loops need no padding skip.
-			BitmapData bitmapData = bmp.LockBits( rct, ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb );
+			BitmapData bitmapData = bmp.LockBits( rct, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb );
 			byte * pbase = (byte *)bitmapData.Scan0; 
 			switch(type)
 			{
