@@ -15,6 +15,7 @@
  * on the folder's file ".lock", so another process cannot open it, as in Win32.
  */
 #include <dirent.h>
+#include <errno.h>
 #include <fcntl.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -165,6 +166,7 @@ int OpenClipboard(void *owner)
 	if (lockfd >= 0 && flock(lockfd, LOCK_EX | LOCK_NB) != 0) {
 		close(lockfd);
 		lockfd = -1;
+		errno = 5; /* ERROR_ACCESS_DENIED, the last error Win32 gives while another window holds it */
 	}
 	return lockfd >= 0;
 }

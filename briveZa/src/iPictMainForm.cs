@@ -145,7 +145,16 @@ namespace briveZa
 
         public void ClipboardPaste()
         {
-            IDataObject data = iClipboard.GetDataObject();
+            IDataObject data;
+            try
+            {
+                data = iClipboard.GetDataObject();
+            }
+            catch (System.ComponentModel.Win32Exception e)
+            {
+                MessageBox.Show(e.Message, "Error");
+                return;
+            }
             if (data == null) return;
             Image img = null;
             if (data.GetDataPresent("PNG"))

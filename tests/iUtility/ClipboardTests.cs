@@ -117,13 +117,13 @@ namespace Tests.iUtilityTests
         }
 
         [Fact]
-        public void PastingWhileAnotherProgramHoldsTheClipboardGivesNoData()
+        public void PastingWhileAnotherProgramHoldsTheClipboardFails()
         {
             File.WriteAllBytes(Path.Combine(dir, "PNG"), new byte[] { 137, 80, 78, 71 });
             int fd = LockAsAnotherProgram();
             try
             {
-                Assert.Empty(iClipboard.GetDataObject().GetFormats());
+                Assert.Throws<System.ComponentModel.Win32Exception>(() => iClipboard.GetDataObject());
             }
             finally
             {

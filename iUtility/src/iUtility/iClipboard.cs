@@ -122,8 +122,8 @@ namespace iUtility
 
         /// <summary>
         /// Returns null when none of PNG, DIB or BITMAP is on the clipboard, and otherwise a
-        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when another program
-        /// holds the clipboard open or the DIB header or size checks fail.
+        /// DataObject holding "PNG" or Bitmap data. The DataObject can be empty when the DIB header
+        /// or size checks fail. A Win32Exception tells that another program holds the clipboard open.
         /// </summary>
         public static IDataObject GetDataObject()
         {
@@ -147,8 +147,7 @@ namespace iUtility
                 ret = OpenClipboard(IntPtr.Zero);
                 if (!ret)
                 {
-                    Marshal.GetLastWin32Error();
-                    return dataobj;
+                    throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
                 }
 
                 // CF_BITMAP can be chosen here but has no branch below, so that case gives an
