@@ -501,36 +501,35 @@ namespace iUtility
 		#endregion
 		#region Getメソッド
 		/// <summary>
+		/// The planes in RGB for the drawing methods: non-RGB colour models are converted, and Rgb
+		/// and Gray give myData itself, which the drawing methods only read.
+		/// </summary>
+		private float[] RgbData()
+		{
+			switch (m_type) {
+				case iEnum.ImageType.Ycc:
+					return iImageUtils.Ycc2Rgb(myData, myWidth, myHeight, myDepth);
+				case iEnum.ImageType.Cmyk:
+					return iImageUtils.Cmyk2Rgb(myData, myWidth, myHeight);
+				case iEnum.ImageType.Lab:
+					return iImageUtils.Lab2Rgb(myData, myWidth, myHeight);
+				case iEnum.ImageType.Xyz:
+					return iImageUtils.Xyz2Rgb(myData, myWidth, myHeight);
+				case iEnum.ImageType.Hsl:
+					return iImageUtils.Hsl2Rgb(myData, myWidth, myHeight);
+				default:
+					return myData;
+			}
+		}
+
+		/// <summary>
 		/// 全画像をビットマップで返す
 		/// </summary>
 		/// <returns></returns>
 		public Bitmap GetBitmap()
 		{
 			Bitmap bmp = null;
-			float[] datas = null;
-
-			// Non-RGB colour models are first converted to RGB planes. Rgb and Gray are cloned so
-			// later code never writes into myData.
-			switch (m_type) {
-				case iEnum.ImageType.Ycc:
-					datas = iImageUtils.Ycc2Rgb(myData, myWidth, myHeight, myDepth);
-					break;
-				case iEnum.ImageType.Cmyk:
-					datas = iImageUtils.Cmyk2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Lab:
-					datas = iImageUtils.Lab2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Xyz:
-					datas = iImageUtils.Xyz2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Hsl:
-					datas = iImageUtils.Hsl2Rgb(myData, myWidth, myHeight);
-					break;
-				default:
-					datas = (float[])myData.Clone();
-					break;
-			}
+			float[] datas = RgbData();
 
 			switch (myDepth) {
 				case 1:
@@ -565,29 +564,7 @@ namespace iUtility
 		public Bitmap GetBitmap(int x, int y, int width, int height)
 		{
 			Bitmap bmp = null;
-			float[] datas = null;
-
-			// Non-RGB colour models are converted to RGB planes first, as in GetBitmap().
-			switch (m_type) {
-				case iEnum.ImageType.Ycc:
-					datas = iImageUtils.Ycc2Rgb(myData, myWidth, myHeight, myDepth);
-					break;
-				case iEnum.ImageType.Cmyk:
-					datas = iImageUtils.Cmyk2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Lab:
-					datas = iImageUtils.Lab2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Xyz:
-					datas = iImageUtils.Xyz2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Hsl:
-					datas = iImageUtils.Hsl2Rgb(myData, myWidth, myHeight);
-					break;
-				default:
-					datas = myData;
-					break;
-			}
+			float[] datas = RgbData();
 
 			switch (myDepth) {
 				case 1:
@@ -615,28 +592,7 @@ namespace iUtility
 		public Bitmap GetGrayBitmap()
 		{
 			Bitmap bmp = null;
-			float[] datas = null;
-
-			switch (m_type) {
-				case iEnum.ImageType.Ycc:
-					datas = iImageUtils.Ycc2Rgb(myData, myWidth, myHeight, myDepth);
-					break;
-				case iEnum.ImageType.Cmyk:
-					datas = iImageUtils.Cmyk2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Lab:
-					datas = iImageUtils.Lab2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Xyz:
-					datas = iImageUtils.Xyz2Rgb(myData, myWidth, myHeight);
-					break;
-				case iEnum.ImageType.Hsl:
-					datas = iImageUtils.Hsl2Rgb(myData, myWidth, myHeight);
-					break;
-				default:
-					datas = (float[])myData.Clone();
-					break;
-			}
+			float[] datas = RgbData();
 
 			switch (myDepth) {
 				case 1:
